@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so instances carry no state or behaviour.
+/// </summary>
+public class CreatePrjAssetBunldes {
+
+    
+    
+    
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MBTListItem : MUIButton 
+{
+	public object ObjInfo;
+}

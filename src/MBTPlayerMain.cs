@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MBTPlayerMain : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MRoleViewInfoBar : MonoBehaviour
+{
+    public UILabel talentLabel;
+    public UISprite qualityStar;
+}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using ProtoGameRequest;
 using ProtoGameRespon;
-using ProtoRequest;
 using ProtoTip;
 using ProtoRoleFight;
 

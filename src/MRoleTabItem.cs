@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoRequest;
 using ProtoGameRespon;
 using ProtoItem;
 

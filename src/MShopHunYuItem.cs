@@ -1,4 +1,3 @@
-using Util;
 using UnityEngine;
 using ProtoGameRequest;
 using ProtoGameRespon;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoGameRespon;
-using Util;
 
 public class MShopList : MBaseList
 {

@@ -278,6 +278,58 @@ public class MSysUpdate : MUIPanel
         }
     }
 
+    /// <summary>
+    /// 数据包解压: the data pack shipped with the game (StreamingAssets/Data.zip, a 7z archive like
+    /// the downloaded packs) is extracted into the writable folder once per version (the
+    /// Version+"D" flag), on a worker thread; then the start goes on without the extract step.
+    /// No shipped pack, or already extracted: it goes straight on.
+    /// </summary>
+    void DataExtract()
+    {
+        string dataPack = Path.Combine(Application.streamingAssetsPath, "Data.zip");
+        if (!File.Exists(dataPack) || MPrefs.GetBool(UserConfig.Version + "D", false))
+        {
+            IsDataExtract = false;
+            DataInit(IsDataExtract, IsUpdateRes);
+            return;
+        }
+        StartCoroutine(DataExtractAsyn(dataPack));
+    }
+
+    System.Collections.IEnumerator DataExtractAsyn(string dataPack)
+    {
+        MNGUITools.SetActive(TxtTS.gameObject, true);
+        MNGUITools.SetActive(sliderProgress.gameObject, true);
+        TxtTS.text = Txt.GetString("ResUpdate14");
+        int result = 0;
+        bool isDone = false;
+        Thread extractThread = new Thread(delegate()
+        {
+            result = lzma.doDecompress7zip(dataPack, MABundleManager.CanWritePath, false, true, null);
+            isDone = true;
+        });
+        extractThread.IsBackground = true;
+        ProgressValue = 0;
+        InvokeRepeating("UpdateJD", 0, 1);
+        extractThread.Start();
+        while (!isDone)
+        {
+            yield return null;
+        }
+        CancelInvoke("UpdateJD");
+        if (result != 1)
+        {
+            TxtTS.text = Txt.GetString("ResUpdate6");
+            UIFactory.Instance.AlertConfirmInfoLK(Txt.GetString("ResUpdate18"), Txt.GetString("ResUpdate19" + result), Txt.GetString("IsOKBTOK"), Txt.GetString("IsOKBTClose"), DataExtract, IsQuitApp);
+            yield break;
+        }
+        sliderProgress.UpdateValue(100, 100);
+        MPrefs.SetBool(UserConfig.Version + "D", true);
+        MPrefs.Save();
+        IsDataExtract = false;
+        DataInit(IsDataExtract, IsUpdateRes);
+    }
+
     public void UpdateProgress()
     {
         Debug.Log(MABundleManager.Instance.WWWSpeed);

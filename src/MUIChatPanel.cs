@@ -4,6 +4,7 @@ using ProtoErrorCode;
 using ProtoGameRespon;
 using UnityEngine;
 using LitJson;
+using UIPropties;
 
 /// <summary>
 /// Chat screen; the selected tab object's name starts with the channel digit, which HandleClick and

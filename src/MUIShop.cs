@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoGameRequest;
 using ProtoGameRespon;
-using Util;
 
 /// <summary>
 /// Shop frame with tabs; a tab name can be preset in the static default before the panel starts.

@@ -3,7 +3,6 @@ using UnityEngine;
 using ProtoGameRequest;
 using ProtoGameRespon;
 using NetEvent;
-using Util;
 
 /// <summary>
 /// Hero recruit shop; the digit at the start of a button name is the recruit type sent to the

@@ -131,6 +131,42 @@ public class UserConfig
         }
     }
 
+    public static string ChannelName_MSEED
+    {
+        get
+        {
+            if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.OSXEditor)
+            {
+                return UIPropties.VersionChannel.IOS_MSEED.ToString();
+            }
+            return UIPropties.VersionChannel.ANDROID_MSEED.ToString();
+        }
+    }
+
+    public static string UserName_MSEED
+    {
+        get
+        {
+            return MPrefs.GetString("UserName_MSEED", string.Empty);
+        }
+        set
+        {
+            MPrefs.SetString("UserName_MSEED", value);
+        }
+    }
+
+    public static string UserPwd_MSEED
+    {
+        get
+        {
+            return MPrefs.GetString("UserPwd_MSEED", string.Empty);
+        }
+        set
+        {
+            MPrefs.SetString("UserPwd_MSEED", value);
+        }
+    }
+
     public static string model
     {
         get

@@ -484,6 +484,13 @@ namespace ProtoGameRequest
         /// </summary>
         public const byte PVENormal = 1;
         public const byte ShopHunYu = 2;
+
+        // IDType values; PVERfreshCD is the PVENormal kind, SweepCD takes the next free number.
+        public enum EnumCDCleanKind
+        {
+            PVERfreshCD = PVENormal,
+            SweepCD = 3,
+        }
         [ProtoMember(1)]
         public int IDType;
         [ProtoMember(2)]

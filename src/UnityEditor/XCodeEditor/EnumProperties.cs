@@ -563,6 +563,7 @@ namespace UIPropties
         //应合 2015-1-25
         YINGHE,
         AY,
+        ANDROID_DORVAFEN,
     }
 
     public enum ViewType

@@ -1,0 +1,7 @@
+/// <summary>
+/// Told when a screen fade-in has finished.
+/// </summary>
+public interface IFadeIn
+{
+    void FadeInCompleted();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Floating tip spawned by the float-tip panels; SetFloatObj hands it its data.
+/// </summary>
+public interface IFloatSpaw
+{
+    void SetFloatObj(object objData);
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Recycling scroll view of the list test scene.
+/// </summary>
+public class LoopScrollView_ZX : MonoBehaviour
+{
+}

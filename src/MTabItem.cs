@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Tab of an MUISelected tab bar.
+/// </summary>
+public class MTabItem : MSelectItem
+{
+}

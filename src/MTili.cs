@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Stamina of the player in the HUD. The owner of the value sets IsUpdate when it changes; the label is redrawn on the next frame.
+/// </summary>
+public class MTili : MonoBehaviour
+{
+    public static bool IsUpdate = true;
+
+    public UILabel lableNums;
+
+    void OnEnable()
+    {
+        IsUpdate = true;
+    }
+
+    void Update()
+    {
+        if (!IsUpdate)
+        {
+            return;
+        }
+        IsUpdate = false;
+        if (lableNums != null)
+        {
+            lableNums.text = UserConfig.Tili.ToString();
+        }
+    }
+}

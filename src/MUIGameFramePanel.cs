@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// 主界面框架 (PanelGameFrame): the frame around the main screen with the menu bar, shown after
+/// login and hidden while full-screen views and battles run.
+/// </summary>
+public class MUIGameFramePanel : MUIPanel
+{
+    public MUIGameMenuList MenuList;
+
+    /// <summary>
+    /// The gang menu is shown instead of the main menu.
+    /// </summary>
+    public bool IsGangMenu;
+
+    /// <summary>
+    /// The main menu (PanelGameMain) is open.
+    /// </summary>
+    public bool IsMainMenu
+    {
+        get { return UIFactory.Instance.GetPanel(UIFactory.PanelGameMain) != null; }
+    }
+
+    /// <summary>
+    /// The main menu is open and visible.
+    /// </summary>
+    public bool IsMainPanelShow
+    {
+        get
+        {
+            MUIPanel main = UIFactory.Instance.GetPanel(UIFactory.PanelGameMain);
+            return main != null && main.gameObject.activeInHierarchy;
+        }
+    }
+
+    /// <summary>
+    /// Entering the game from login: the main menu opens.
+    /// </summary>
+    public void BackToFromLogin()
+    {
+        IsGangMenu = false;
+        UIFactory.Instance.EnterMainUI();
+    }
+
+    /// <summary>
+    /// Hides the red-dot hints of the menu.
+    /// </summary>
+    public void HiddenPoint()
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// VIP level of the player in the HUD. The owner of the value sets isUpdate when it changes; the label is redrawn on the next frame.
+/// </summary>
+public class MVip : MonoBehaviour
+{
+    public static bool isUpdate = true;
+
+    public UILabel lableNums;
+
+    void OnEnable()
+    {
+        isUpdate = true;
+    }
+
+    void Update()
+    {
+        if (!isUpdate)
+        {
+            return;
+        }
+        isUpdate = false;
+        if (lableNums != null)
+        {
+            lableNums.text = UserConfig.VipLevel.ToString();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+
+using ProtoBuf;
+
+namespace ProtoGameRespon
+{
+	[ProtoContract]
+	public class ItemCurrency
+	{
+		[ProtoMember(1)]
+		public int IDItem;
+		[ProtoMember(2)]
+		public int Nums;
+
+		public ProtoItem.ItemBaseInfo ItemInfo
+		{
+			get
+			{
+				ProtoItem.ItemBaseInfo item = MDBFactory.Instance.GetItemBase(IDItem);
+				if (item == null) return null;
+				item = item.Clone();
+				item.Nums = Nums;
+				return item;
+			}
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+using ProtoBuf;
+
+namespace ProtoGameRespon
+{
+	[ProtoContract]
+	public class MQiNiuUrlList
+	{
+	}
+}

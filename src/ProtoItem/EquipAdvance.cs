@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+using ProtoBuf;
+
+namespace ProtoItem
+{
+    [ProtoContract]
+    public class EquipAdvance : ItemBaseInfo
+    {
+    }
+}

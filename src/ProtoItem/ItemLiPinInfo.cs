@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+using ProtoBuf;
+
+namespace ProtoItem
+{
+    [ProtoContract]
+    public class ItemLiPinInfo : ItemBaseInfo
+    {
+        [ProtoMember(1)]
+        public int Price;
+        [ProtoMember(2)]
+        public int NumsNice;
+    }
+}

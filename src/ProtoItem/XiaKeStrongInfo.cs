@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+using ProtoBuf;
+
+namespace ProtoItem
+{
+    [ProtoContract]
+    public class XiaKeStrongInfo
+    {
+        [ProtoMember(1)]
+        public int ID;
+        [ProtoMember(2)]
+        public int[] HP;
+        [ProtoMember(3)]
+        public int[] Attack;
+        [ProtoMember(4)]
+        public int[] DefWai;
+        [ProtoMember(5)]
+        public int[] DefNei;
+    }
+}

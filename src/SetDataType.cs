@@ -1,0 +1,5 @@
+// MarryType of a PartakeMarryRequest.
+public enum SetDataType
+{
+	XIANGQIN_SELECT = 1,
+}

@@ -1,0 +1,81 @@
+// Stand-in for the game's servers: the tool shop (1131 list, 1032 buy) and item use (1057).
+using System;
+using System.Linq;
+using ProtoGameRequest;
+using ProtoGameRespon;
+
+namespace GameServer
+{
+    public sealed partial class GameCommands
+    {
+        /// <summary>1131: the tool shop's goods (BagItem, as the client stores the shop list) with price and today's buys left.</summary>
+        private void ShopList(PlayerState p, ProtoRespon r)
+        {
+            r.BagItem = new MBagItemTools
+            {
+                ItemList = state.Catalogue.Values.Where(d => d.PriceGold > 0).OrderBy(d => d.Id).Select(d => new MItemToolsInfo
+                {
+                    IDItem = d.Id, Nums = ServerState.CountInBag(p, d.Id), Price = d.PriceGold, NumsBuyLeft = BuysLeft(p, d),
+                }).ToArray(),
+            };
+        }
+
+        private static int BuysLeft(PlayerState p, ItemDef d)
+        {
+            int bought;
+            p.ShopBoughtToday.TryGetValue(d.Id, out bought);
+            return Math.Max(0, d.DailyLimit - bought);
+        }
+
+        /// <summary>1032: price x count in gold (ingots); too little gold or no buys left today is an error and changes nothing.</summary>
+        private void ItemBuy(PlayerState p, ItemBuyRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed buy request"); return; }
+            ItemDef def;
+            if (!state.Catalogue.TryGetValue(req.IDItem, out def) || def.PriceGold <= 0) { Error(r, "Item " + req.IDItem + " is not sold here"); return; }
+            if (req.Nums <= 0 || req.Nums > 999) { Error(r, "Invalid quantity " + req.Nums); return; }
+            int left = BuysLeft(p, def);
+            if (req.Nums > left) { Error(r, "You can buy only " + left + " more " + def.Name + " today"); return; }
+            long cost = (long)def.PriceGold * req.Nums;
+            if (p.Gold < cost) { Error(r, "Not enough gold: " + def.Name + " x" + req.Nums + " costs " + cost + ", you have " + p.Gold); return; }
+            p.Gold -= (int)cost;
+            int bought;
+            p.ShopBoughtToday.TryGetValue(def.Id, out bought);
+            p.ShopBoughtToday[def.Id] = bought + req.Nums;
+            ServerState.AddToBag(p, def.Id, req.Nums);
+            r.PlayerInfo = PlayerInfoOf(p);
+            if (ServerState.IsLipin(def.Id)) r.BagLipin = BagLipinOf(p); else r.BagItem = BagItemsOf(p);
+            Notice(r, "Bought " + def.Name + " x" + req.Nums + " for " + cost + " gold");
+        }
+
+        /// <summary>1057: uses Nums of a bag item (tools or gift boxes) and applies its effect.</summary>
+        private void ItemUse(PlayerState p, ItemUseRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed use request"); return; }
+            int nums = req.Nums <= 0 ? 1 : req.Nums;
+            int have = ServerState.CountInBag(p, req.IDItem);
+            string name = state.ItemName(req.IDItem);
+            if (have < nums) { Error(r, "Not enough " + name + ": you have " + have); return; }
+            ItemDef def;
+            if (!state.Catalogue.TryGetValue(req.IDItem, out def) || def.Effect == ItemEffect.None) { Error(r, name + " cannot be used from the bag"); return; }
+            ServerState.TakeFromBag(p, req.IDItem, nums);
+            string what;
+            switch (def.Effect)
+            {
+                case ItemEffect.Tili: p.Tili += def.Amount * nums; what = "energy +" + def.Amount * nums; break;
+                case ItemEffect.Naili: p.Naili += def.Amount * nums; what = "stamina +" + def.Amount * nums; break;
+                case ItemEffect.Money: p.Money += def.Amount * nums; what = "silver +" + def.Amount * nums; break;
+                case ItemEffect.ExpXiaKe: p.ExpXiaKe += def.Amount * nums; what = "hero experience +" + def.Amount * nums; break;
+                case ItemEffect.OpenBox:
+                    foreach (var c in def.Contents) ServerState.AddToBag(p, c.Key, c.Value * nums);
+                    what = string.Join(", ", def.Contents.Select(c => state.ItemName(c.Key) + " x" + c.Value * nums));
+                    break;
+                default: what = string.Empty; break;
+            }
+            r.PlayerInfo = PlayerInfoOf(p);
+            r.BagItem = BagItemsOf(p);
+            r.BagLipin = BagLipinOf(p);
+            Notice(r, "Used " + name + " x" + nums + ": " + what);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+// Stand-in for the game's servers: pay and recharge (1117 list, 1123 order, 1112 verify) — always unpaid, no gold is ever credited.
+using System;
+using System.Linq;
+using ProtoGameRequest;
+using ProtoGameRespon;
+
+namespace GameServer
+{
+    public sealed partial class GameCommands
+    {
+        private static readonly int[] VipGold = { 0, 60, 300, 1000, 2000, 5000, 10000, 20000, 50000, 100000 };
+        private static readonly int[][] PayGoods =
+        {
+            // id, price in cents, gold, bonus gold
+            new[] { 1, 600, 60, 0 }, new[] { 2, 3000, 300, 30 }, new[] { 3, 9800, 980, 120 },
+            new[] { 4, 19800, 1980, 300 }, new[] { 5, 32800, 3280, 600 }, new[] { 6, 64800, 6480, 1500 },
+        };
+
+        /// <summary>1117: the recharge offers and the VIP progress (gold recharged so far / next VIP step). Nothing here is bought.</summary>
+        private void PayList(PlayerState p, PayListInfoRequest req, ProtoRespon r)
+        {
+            int next = VipGold.FirstOrDefault(g => g > p.GoldRecord);
+            r.PayListInfoRespon = new PayListInfo
+            {
+                CurrGoldNum = p.GoldRecord,
+                MaxGoldNum = next > 0 ? next : VipGold[VipGold.Length - 1],
+                PayList = PayGoods.Select(g => new PayGoodsInfo
+                {
+                    ID = g[0], GoodsID = "local.gold." + g[2], IconID = g[0], PriceRMB = g[1], GoldNums = g[2], PresentGoldNums = g[3],
+                    LiftBuyTimes = 0, IsBuy = false,
+                }).ToArray(),
+            };
+        }
+
+        /// <summary>1123: no payment channel exists here; an error notice, so the client never starts a payment.</summary>
+        private void Recharge(PlayerState p, ClientRechargeRequest req, ProtoRespon r)
+        {
+            Error(r, "Payment is not available on the local server: nothing was charged");
+        }
+
+        /// <summary>1112: every order is unpaid: IsOk false, no gold.</summary>
+        private void PayVerify(PlayerState p, PayOrderVerifyRequest req, ProtoRespon r)
+        {
+            r.PayOrderVerifyRespon = new PayOrderVerify { IsOk = false, GoldNumsGet = 0, MsgRet = "unpaid", sCodeNo = string.Empty };
+            Error(r, "The order is not paid: no gold was credited");
+        }
+    }
+}

@@ -1,0 +1,378 @@
+// Stand-in for the game's servers: the in-memory state (accounts, roles, players, friends, chat) and the item catalogue.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ProtoGameRespon;
+
+namespace GameServer
+{
+    /// <summary>An account of the account server (doReg, doQuickReg).</summary>
+    public sealed class Account
+    {
+        public string Name;
+        public string Password;
+        public bool IsGuest;
+        public string Device;
+        public DateTime Created;
+    }
+
+    /// <summary>One entry of the server list doLogin hands out.</summary>
+    public sealed class ServerEntry
+    {
+        public int Id;
+        public string Name;
+        public string Status;
+    }
+
+    /// <summary>A friend gift waiting to be collected (friends list type 3).</summary>
+    public sealed class FriendGift
+    {
+        public string Uid;
+        public long FromPlayerId;
+        public DateTime Sent;
+    }
+
+    /// <summary>One slot of the team formation.</summary>
+    public sealed class FormationSlot
+    {
+        public int PosID;
+        public long HeroUuid;
+    }
+
+    /// <summary>A chat message kept by the server.</summary>
+    public sealed class ChatMessage
+    {
+        public long Id;
+        public int ServerId;
+        public int Channel;
+        public long SenderId;
+        public long ReceiverId;
+        public int GangId;
+        public ChatInfo Info;
+    }
+
+    /// <summary>One role on one server with its whole game state.</summary>
+    public sealed class PlayerState
+    {
+        public long PlayerId;
+        public string AccountName;
+        public int ServerId;
+        public string Name;
+        public int Sex;
+        public int HeadId, FaceId, ClothId;
+        public DateTime Created;
+
+        // Currencies and counters (ProtoGameRespon.MPlayerInfo): Money is silver, Gold is the ingot/yuanbao.
+        public int Money, Gold, GoldRecord, HunYu, ShengWang, RongYu, ExpXiaKe, VipLevel;
+        public int Tili, TiliMax, Naili, NailiMax, NumsXiLian, GangID, LevelJingMai, LevelStar;
+        public string GangName = string.Empty;
+
+        public int BagMaxXiake = 50;
+        public int BagMaxEquip = 100;
+        public readonly List<MXiaKeInfo> Heroes = new List<MXiaKeInfo>();
+        public readonly List<MEquipInfo> Equips = new List<MEquipInfo>();
+        public readonly List<MBaoWuInfo> Treasures = new List<MBaoWuInfo>();
+        public readonly List<FormationSlot> Formation = new List<FormationSlot>();
+        public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();       // 7xxxxxx tools
+        public readonly SortedDictionary<int, int> Lipin = new SortedDictionary<int, int>();       // 8xxxxxx gift boxes
+        public readonly SortedDictionary<int, int> HeroShards = new SortedDictionary<int, int>();  // 2xxxxxx
+        public readonly SortedDictionary<int, int> EquipShards = new SortedDictionary<int, int>(); // 4xxxxxx
+        public readonly List<int> Partners = new List<int>();
+
+        public readonly HashSet<long> Friends = new HashSet<long>();
+        public readonly HashSet<long> GiftSentToday = new HashSet<long>();
+        public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
+        public int GiftTakesLeft = ServerState.GiftTakesPerDay;
+        public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public DateTime Day = DateTime.Today;
+
+        public bool Online;
+        public long NextUuid = 1;
+
+        public MXiaKeInfo MainHero
+        {
+            get { return Heroes.FirstOrDefault(h => ProtoItem.XiaKeBaseInfo.IsMainPlayer(h.IDXiake)) ?? Heroes.FirstOrDefault(); }
+        }
+
+        public int Level
+        {
+            get { MXiaKeInfo h = MainHero; return h == null ? 1 : h.Level; }
+        }
+
+        public int Avatar
+        {
+            get { MXiaKeInfo h = MainHero; return h == null ? 0 : (h.IDAvartar > 0 ? h.IDAvartar : h.IDXiake); }
+        }
+
+        public int AtkNums
+        {
+            get { return Heroes.Where(h => h.PosID > 0).Sum(h => h.AtkNumsShow); }
+        }
+
+        public long NewUuid()
+        {
+            return PlayerId * 100000 + NextUuid++;
+        }
+
+        /// <summary>Starts a new day: daily gift and shop counters go back to full.</summary>
+        public void RollDay(DateTime today)
+        {
+            if (Day == today) return;
+            Day = today;
+            GiftSentToday.Clear();
+            GiftTakesLeft = ServerState.GiftTakesPerDay;
+            ShopBoughtToday.Clear();
+        }
+    }
+
+    /// <summary>What a catalogue item does when used (1057).</summary>
+    public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox }
+
+    /// <summary>A server-side item definition: shop price, daily limit, use effect.</summary>
+    public sealed class ItemDef
+    {
+        public int Id;
+        public string Name;
+        public int PriceGold;        // 0: not sold in the tool shop
+        public int DailyLimit;
+        public ItemEffect Effect;
+        public int Amount;
+        public KeyValuePair<int, int>[] Contents; // OpenBox: item id and count
+    }
+
+    /// <summary>The whole in-memory world. Every read and write happens under <see cref="Sync"/>.</summary>
+    public sealed class ServerState
+    {
+        public const int GiftTakesPerDay = 10;
+        public const int GiftTili = 2;
+        public const int FriendsMax = 50;
+        public const int ChatKeepPerServer = 500;
+        public const int ChatListMax = 50;
+
+        public readonly object Sync = new object();
+        public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
+        public readonly List<ServerEntry> Servers = new List<ServerEntry>();
+        public readonly Dictionary<long, PlayerState> Players = new Dictionary<long, PlayerState>();
+        public readonly Dictionary<string, string> Registrations = new Dictionary<string, string>(); // registerId -> imei
+        public readonly List<ChatMessage> Chat = new List<ChatMessage>();
+        public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
+        public readonly Random Rng = new Random();
+
+        private long nextPlayerId = 10001;
+        private long nextChatId = 1;
+        private long nextGiftId = 1;
+        private int nextGuest = 1;
+
+        public ServerState()
+        {
+            Servers.Add(new ServerEntry { Id = 1, Name = "Local 1", Status = "1" });
+            Servers.Add(new ServerEntry { Id = 2, Name = "Local 2", Status = "1" });
+
+            AddItem(7000005, "Energy pill", 20, 20, ItemEffect.Tili, 20);
+            AddItem(7000006, "Stamina pill", 20, 20, ItemEffect.Naili, 10);
+            AddItem(7000007, "Silver pouch", 10, 50, ItemEffect.Money, 5000);
+            AddItem(7000008, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
+            AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
+            AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
+            Catalogue[8000001] = new ItemDef
+            {
+                Id = 8000001, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
+                Contents = new[] { new KeyValuePair<int, int>(7000005, 2), new KeyValuePair<int, int>(7000007, 1) }
+            };
+        }
+
+        private void AddItem(int id, string name, int price, int limit, ItemEffect effect, int amount)
+        {
+            Catalogue[id] = new ItemDef { Id = id, Name = name, PriceGold = price, DailyLimit = limit, Effect = effect, Amount = amount };
+        }
+
+        public string ItemName(int id)
+        {
+            ItemDef def;
+            return Catalogue.TryGetValue(id, out def) ? def.Name : "item " + id;
+        }
+
+        public static bool IsLipin(int id)
+        {
+            return id / 1000000 == 8;
+        }
+
+        public ServerEntry FindServer(int id)
+        {
+            return Servers.FirstOrDefault(s => s.Id == id);
+        }
+
+        public Account FindAccount(string name)
+        {
+            Account a;
+            return name != null && Accounts.TryGetValue(name, out a) ? a : null;
+        }
+
+        public IEnumerable<PlayerState> RolesOf(string accountName)
+        {
+            return Players.Values.Where(p => p.AccountName == accountName).OrderBy(p => p.ServerId);
+        }
+
+        public PlayerState RoleOn(string accountName, int serverId)
+        {
+            return Players.Values.FirstOrDefault(p => p.AccountName == accountName && p.ServerId == serverId);
+        }
+
+        public PlayerState FindPlayer(long id)
+        {
+            PlayerState p;
+            return Players.TryGetValue(id, out p) ? p : null;
+        }
+
+        public PlayerState FindPlayerByName(int serverId, string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            return Players.Values.FirstOrDefault(p => p.ServerId == serverId && p.Name == name.Trim());
+        }
+
+        public bool IsNameTaken(string name)
+        {
+            return Players.Values.Any(p => string.Equals(p.Name, name, StringComparison.Ordinal));
+        }
+
+        public Account CreateAccount(string name, string password, bool guest, string device)
+        {
+            Account a = new Account { Name = name, Password = password, IsGuest = guest, Device = device, Created = DateTime.UtcNow };
+            Accounts[name] = a;
+            return a;
+        }
+
+        public string NextGuestName()
+        {
+            string name;
+            do { name = "guest" + (nextGuest++).ToString("D4"); } while (Accounts.ContainsKey(name));
+            return name;
+        }
+
+        public string NewGiftUid()
+        {
+            return "g" + (nextGiftId++);
+        }
+
+        public long NewChatId()
+        {
+            return nextChatId++;
+        }
+
+        public void AddChat(ChatMessage m)
+        {
+            Chat.Add(m);
+            int onServer = Chat.Count(c => c.ServerId == m.ServerId);
+            if (onServer > ChatKeepPerServer)
+            {
+                Chat.Remove(Chat.First(c => c.ServerId == m.ServerId));
+            }
+        }
+
+        private static readonly string[] NameHeads = { "Li", "Wang", "Zhang", "Liu", "Chen", "Yang", "Zhao", "Huang", "Zhou", "Wu", "Xu", "Sun", "Ma", "Zhu", "Hu", "Lin" };
+        private static readonly string[] NameTailsMale = { "Feng", "Long", "Hao", "Jun", "Yun", "Tian", "Wei", "Lei", "Chen", "Xuan", "Ming", "Kai" };
+        private static readonly string[] NameTailsFemale = { "Xue", "Lan", "Yue", "Ling", "Qing", "Mei", "Yan", "Xin", "Hua", "Ying", "Ning", "Rou" };
+
+        /// <summary>A random role name (doGetName) that no role uses yet.</summary>
+        public string RandomName(int sex)
+        {
+            string[] tails = sex == 1 ? NameTailsFemale : NameTailsMale;
+            for (int i = 0; i < 200; i++)
+            {
+                string name = NameHeads[Rng.Next(NameHeads.Length)] + tails[Rng.Next(tails.Length)];
+                if (i > 20) name += Rng.Next(10, 100);
+                if (!IsNameTaken(name)) return name;
+            }
+            return "Hero" + nextPlayerId;
+        }
+
+        /// <summary>Creates a role with the starting state of a new player.</summary>
+        public PlayerState CreateRole(Account account, int serverId, string name, int sex, int headId, int faceId, int clothId)
+        {
+            PlayerState p = new PlayerState
+            {
+                PlayerId = nextPlayerId++,
+                AccountName = account.Name,
+                ServerId = serverId,
+                Name = name,
+                Sex = sex,
+                HeadId = headId,
+                FaceId = faceId,
+                ClothId = clothId,
+                Created = DateTime.UtcNow,
+                Money = 20000,
+                Gold = 300,
+                Tili = 60,
+                TiliMax = 60,
+                Naili = 20,
+                NailiMax = 20,
+                NumsXiLian = 10,
+            };
+            MXiaKeInfo main = new MXiaKeInfo
+            {
+                UUID = p.NewUuid(),
+                IDXiake = sex == 1 ? ProtoItem.XiaKeBaseInfo.IDPlayer1 : ProtoItem.XiaKeBaseInfo.IDPlayer0,
+                IDAvartar = sex == 1 ? 1001014 : 1001007,
+                Level = 1, LevelBig = 0, Exp = 0, ExpMax = 100, AtkNumsShow = 120, PosID = 1,
+                PropValueCurrent = new[] { 120, 60, 40, 600 },
+            };
+            MXiaKeInfo second = new MXiaKeInfo
+            {
+                UUID = p.NewUuid(), IDXiake = 1000101, Level = 1, ExpMax = 100, AtkNumsShow = 90, PosID = 2,
+                PropValueCurrent = new[] { 90, 50, 30, 450 },
+            };
+            MXiaKeInfo spare = new MXiaKeInfo
+            {
+                UUID = p.NewUuid(), IDXiake = 1000102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
+                PropValueCurrent = new[] { 80, 45, 35, 400 },
+            };
+            p.Heroes.Add(main);
+            p.Heroes.Add(second);
+            p.Heroes.Add(spare);
+            p.Formation.Add(new FormationSlot { PosID = 1, HeroUuid = main.UUID });
+            p.Formation.Add(new FormationSlot { PosID = 2, HeroUuid = second.UUID });
+            for (int pos = 3; pos <= 6; pos++) p.Formation.Add(new FormationSlot { PosID = pos });
+
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000001, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 30 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000101, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 20 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000201, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueBase = new[] { 25 } });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000001, PosID = 1 });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000002, PosID = 0 });
+
+            p.Items[7000005] = 3;
+            p.Items[7000007] = 2;
+            p.Items[7000019] = 5;
+            p.Lipin[8000001] = 1;
+            p.HeroShards[2000101] = 10;
+            p.EquipShards[4000001] = 5;
+            Players[p.PlayerId] = p;
+            return p;
+        }
+
+        /// <summary>Adds count of an item id to the right bag (tools or gift boxes).</summary>
+        public static void AddToBag(PlayerState p, int id, int count)
+        {
+            SortedDictionary<int, int> bag = IsLipin(id) ? p.Lipin : p.Items;
+            int have;
+            bag.TryGetValue(id, out have);
+            bag[id] = have + count;
+        }
+
+        /// <summary>Removes count of an item id; false (and nothing removed) when there are fewer.</summary>
+        public static bool TakeFromBag(PlayerState p, int id, int count)
+        {
+            SortedDictionary<int, int> bag = IsLipin(id) ? p.Lipin : p.Items;
+            int have;
+            if (!bag.TryGetValue(id, out have) || have < count) return false;
+            if (have == count) bag.Remove(id); else bag[id] = have - count;
+            return true;
+        }
+
+        public static int CountInBag(PlayerState p, int id)
+        {
+            int have;
+            (IsLipin(id) ? p.Lipin : p.Items).TryGetValue(id, out have);
+            return have;
+        }
+    }
+}

@@ -1,0 +1,307 @@
+// Part of the stand-in for the Unity engine: Resources over blank placeholder files, Instantiate (placeholder build and clone), asset types.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace UnityEngine
+{
+    public static partial class Resources
+    {
+        static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+        static readonly string[] TextExts = { ".txt", ".bytes", ".json", ".xml", ".csv", ".lua" };
+        static readonly string[] ImageExts = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+        internal static string Folder => Path.Combine(EngineHost.ProjectRoot, "Assets", "Resources");
+        internal static void ClearCache() { lock (s_cache) s_cache.Clear(); }
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (string.IsNullOrEmpty(path)) return null;
+            var type = systemTypeInstance ?? typeof(Object);
+            var basePath = Path.Combine(Folder, path.Replace('\\', '/').TrimStart('/'));
+            IEnumerable<string> order;
+            if (typeof(TextAsset).IsAssignableFrom(type)) order = TextExts;
+            else if (typeof(Texture).IsAssignableFrom(type)) order = ImageExts;
+            else order = new[] { ".prefab" }.Concat(TextExts).Concat(ImageExts);
+            foreach (var ext in order)
+            {
+                var file = basePath + ext;
+                if (!File.Exists(file)) continue;
+                var o = LoadFile(file, Path.GetFileName(path));
+                if (o != null && type.IsInstanceOfType(o)) return o;
+            }
+            return null;
+        }
+        static Object LoadFile(string file, string name)
+        {
+            lock (s_cache)
+            {
+                if (s_cache.TryGetValue(file, out var cached) && !Object.IsNull(cached)) return cached;
+                var ext = Path.GetExtension(file).ToLowerInvariant();
+                Object o;
+                if (ext == ".prefab") o = Placeholder.LoadTemplate(file, name);
+                else if (ImageExts.Contains(ext)) o = new Texture2D(2, 2) { name = name };
+                else o = new TextAsset(File.ReadAllBytes(file)) { name = name };
+                s_cache[file] = o;
+                return o;
+            }
+        }
+        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
+        public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            var dir = Path.Combine(Folder, (path ?? "").Replace('\\', '/').Trim('/'));
+            var list = new List<Object>();
+            if (!Directory.Exists(dir)) return list.ToArray();
+            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+            {
+                var ext = Path.GetExtension(f).ToLowerInvariant();
+                if (ext != ".prefab" && !TextExts.Contains(ext) && !ImageExts.Contains(ext)) continue;
+                var o = LoadFile(f, Path.GetFileNameWithoutExtension(f));
+                if (o != null && (systemTypeInstance ?? typeof(Object)).IsInstanceOfType(o)) list.Add(o);
+            }
+            return list.ToArray();
+        }
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static ResourceRequest LoadAsync(string path) => new ResourceRequest { asset = Load(path) };
+        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest { asset = Load(path, type) };
+    }
+
+    public partial class AsyncOperation : YieldInstruction
+    {
+        public bool isDone => true;
+        public float progress => 1f;
+        public int priority { get; set; }
+        public bool allowSceneActivation { get; set; } = true;
+    }
+    public partial class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
+
+    public partial class TextAsset : Object
+    {
+        readonly byte[] m_bytes;
+        public TextAsset() : this(Array.Empty<byte>()) { }
+        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text ?? "")) { }
+        internal TextAsset(byte[] bytes) { m_bytes = bytes; }
+        public byte[] bytes => (byte[])m_bytes.Clone();
+        public string text => Encoding.UTF8.GetString(m_bytes.Length >= 3 && m_bytes[0] == 0xEF && m_bytes[1] == 0xBB && m_bytes[2] == 0xBF ? m_bytes.AsSpan(3) : m_bytes);
+        public override string ToString() => text;
+    }
+
+    public partial class AssetBundle : Object
+    {
+        public Object mainAsset { get; internal set; }
+        public Object Load(string name) => null;
+        public Object Load(string name, Type type) => null;
+        public T LoadAsset<T>(string name) where T : Object => null;
+        public Object LoadAsset(string name) => null;
+        public Object LoadAsset(string name, Type type) => null;
+        public Object[] LoadAll() => Array.Empty<Object>();
+        public Object[] LoadAll(Type type) => Array.Empty<Object>();
+        public AssetBundleRequest LoadAsync(string name, Type type) => new AssetBundleRequest();
+        public bool Contains(string name) => false;
+        public void Unload(bool unloadAllLoadedObjects) { }
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => null;
+        public static AssetBundle CreateFromFile(string path) => null;
+        public static AssetBundle LoadFromFile(string path) => null;
+        public static AssetBundle LoadFromMemory(byte[] binary) => null;
+    }
+    public partial class AssetBundleRequest : AsyncOperation { public Object asset => null; }
+
+    // A blank placeholder prefab: root scripts, per-field scripts and array lengths.
+    internal partial class Placeholder
+    {
+        internal string[] rootScripts = Array.Empty<string>();
+        internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
+        internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+
+        internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
+        internal static Placeholder Parse(string text)
+        {
+            var p = new Placeholder();
+            var lines = text.Replace("\r", "").Split('\n');
+            if (lines.Length > 0) p.rootScripts = Names(lines[0]);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                var line = lines[i].Trim();
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
+                var m = FieldLine.Match(line);
+                if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
+                if (m.Groups[2].Success) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
+                if (m.Groups[3].Success) p.fieldScripts[m.Groups[1].Value] = Names(m.Groups[3].Value);
+            }
+            return p;
+        }
+        internal static GameObject LoadTemplate(string file, string name)
+        {
+            var spec = Parse(File.ReadAllText(file));
+            var go = new GameObject(name, true) { m_placeholder = spec };
+            Scene.building++;
+            try { AddScripts(go, spec.rootScripts); }
+            finally { Scene.building--; }
+            return go;
+        }
+        internal static void AddScripts(GameObject go, IEnumerable<string> names)
+        {
+            foreach (var n in names)
+            {
+                var t = TypeFinder.Find(n);
+                if (t == null) { Debug.LogWarning("Placeholder: unknown script '" + n + "' skipped"); continue; }
+                AddOnce(go, t);
+            }
+        }
+        static Component AddOnce(GameObject go, Type t) => go.GetComponent(t) is Component c && c.GetType() == t ? c : go.AddComponent(t);
+
+        internal GameObject Build(string name)
+        {
+            var go = new GameObject(name, true);
+            AddScripts(go, rootScripts);
+            Fill(go, 0, new List<Type>(), this);
+            return go;
+        }
+        internal static bool IsSerialized(FieldInfo f) =>
+            !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);
+        internal static IEnumerable<FieldInfo> Fields(Type type)
+        {
+            for (var t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) yield return f;
+        }
+        static bool Fillable(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface);
+        // Gives every still-null serialized GameObject/Component field a blank child, as the deserialiser does with blank art.
+        static void Fill(GameObject go, int depth, List<Type> path, Placeholder spec)
+        {
+            if (depth >= 3) return;
+            foreach (var comp in go.m_components.ToArray())
+            {
+                if (comp is Transform) continue;
+                var ct = comp.GetType();
+                path.Add(ct);
+                foreach (var f in Fields(ct).Where(IsSerialized).ToList())
+                {
+                    var ft = f.FieldType;
+                    string[] scripts = null; int len = 0;
+                    if (spec != null) { spec.fieldScripts.TryGetValue(f.Name, out scripts); spec.arrayLengths.TryGetValue(f.Name, out len); }
+                    if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
+                    if (ft.IsArray && ft.GetArrayRank() == 1)
+                    {
+                        if (f.GetValue(comp) != null) continue;
+                        var et = ft.GetElementType();
+                        bool fill = Fillable(et) && !path.Contains(et);
+                        var arr = Array.CreateInstance(et, fill || !typeof(Object).IsAssignableFrom(et) ? len : 0);
+                        if (fill)
+                            for (int i = 0; i < arr.Length; i++) arr.SetValue(MakeChild(go, f.Name + i, et, scripts, depth, path), i);
+                        else if (et == typeof(string)) for (int i = 0; i < arr.Length; i++) arr.SetValue("", i);
+                        f.SetValue(comp, arr);
+                        continue;
+                    }
+                    if (!Fillable(ft) || path.Contains(ft) || f.GetValue(comp) != null) continue;
+                    f.SetValue(comp, MakeChild(go, f.Name, ft, scripts, depth, path));
+                }
+                path.RemoveAt(path.Count - 1);
+            }
+        }
+        static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Type> path)
+        {
+            var child = new GameObject(name, true);
+            child.transform.SetParent(parent.transform, false);
+            object result = child;
+            if (type != typeof(GameObject)) result = type == typeof(Transform) ? child.transform : AddOnce(child, type);
+            if (scripts != null) AddScripts(child, scripts);
+            Fill(child, depth + 1, path, null);
+            return result;
+        }
+    }
+
+    public sealed partial class GameObject { internal Placeholder m_placeholder; }
+
+    internal static partial class Cloner
+    {
+        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+        {
+            if (Object.IsNull(original)) { Debug.LogError("Instantiate: the Object you want to instantiate is null."); throw new ArgumentException("The Object you want to instantiate is null."); }
+            var srcGo = original as GameObject ?? (original as Component)?.gameObject;
+            if (srcGo == null) { var copy = original.ShallowCopy(); copy.name = original.name + "(Clone)"; return copy; }
+            GameObject clone;
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            Scene.building++;
+            try
+            {
+                if (srcGo.m_placeholder != null && srcGo.transform.m_parent == null) clone = srcGo.m_placeholder.Build(srcGo.name + "(Clone)");
+                else
+                {
+                    clone = CloneTree(srcGo, null, map);
+                    clone.name = srcGo.name + "(Clone)";
+                    foreach (var pair in map.ToList()) if (pair.Key is Component sc && !(sc is Transform)) CopyFields(sc, (Component)pair.Value, map);
+                }
+                if (position.HasValue) clone.transform.localPosition = position.Value;
+                if (rotation.HasValue) clone.transform.localRotation = rotation.Value;
+                MarkLive(clone);
+                Scene.roots.Add(clone);
+            }
+            finally { Scene.building--; }
+            Scene.RefreshTree(clone);
+            if (original is GameObject) return clone;
+            return map.TryGetValue(original, out var mapped) ? mapped : clone.GetComponent(original.GetType());
+        }
+        static void MarkLive(GameObject go) { go.m_template = false; foreach (Transform t in go.transform) MarkLive(t.gameObject); }
+        static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
+        {
+            var go = new GameObject(src.name, true) { layer = src.layer, tag = src.tag, m_activeSelf = src.m_activeSelf, isStatic = src.isStatic };
+            map[src] = go; map[src.transform] = go.transform;
+            if (parent != null) go.transform.SetParent(parent, false);
+            go.transform.localPosition = src.transform.localPosition;
+            go.transform.localRotation = src.transform.localRotation;
+            go.transform.localScale = src.transform.localScale;
+            foreach (var c in src.m_components)
+            {
+                if (c is Transform || c.m_destroyed) continue;
+                var nc = Scene.Construct(c.GetType(), go);
+                if (nc == null) continue;
+                go.m_components.Add(nc);
+                if (nc is MonoBehaviour mb) Scene.behaviours.Add(mb);
+                if (c is Behaviour b) ((Behaviour)nc).m_enabled = b.m_enabled;
+                map[c] = nc;
+            }
+            foreach (var t in src.transform.m_children) CloneTree(t.gameObject, go.transform, map);
+            return go;
+        }
+        static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
+        {
+            for (var t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsStatic || f.IsLiteral || f.IsInitOnly) continue;
+                var ft = f.FieldType;
+                if (typeof(Delegate).IsAssignableFrom(ft)) continue;
+                if (!(ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft) || ft.IsArray
+                      || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) || (ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(IEnumerable).IsAssignableFrom(ft)) || ft == typeof(object))) continue;
+                f.SetValue(dst, Remap(f.GetValue(src), map));
+            }
+        }
+        static object Remap(object v, Dictionary<Object, Object> map)
+        {
+            switch (v)
+            {
+                case null: return null;
+                case Object o: return map.TryGetValue(o, out var n) ? n : o;
+                case Array a when !(a.GetType().GetElementType().IsValueType):
+                    var na = (Array)a.Clone();
+                    for (int i = 0; i < na.Length; i++) na.SetValue(Remap(na.GetValue(i), map), i);
+                    return na;
+                case Array a2: return a2.Clone();
+                case IList l when v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>):
+                    var nl = (IList)Activator.CreateInstance(v.GetType());
+                    foreach (var x in l) nl.Add(Remap(x, map));
+                    return nl;
+                default: return v;
+            }
+        }
+    }
+}

@@ -247,16 +247,16 @@ public class MDBFactory : MonoBehaviour
     //-----------------------------------------------------------------------------------------
     #region 处理服务器返回
     /// <summary>
-    /// Applies every payload of a reply (or push) to the store. Called by MSocketService for every
-    /// reply before the request's callback, so the callback already sees the new state.
+    /// Applies every payload of a reply (or push) to the store: ProtoRespon.DoUpdate, run by
+    /// MSocketService for every reply before the request's callback, so the callback already sees
+    /// the new state.
     /// </summary>
-    public void DealRespon(MPacketRespon res)
+    public void DealRespon(ProtoRespon pr)
     {
-        if (res == null || res.ProtoRespon == null)
+        if (pr == null)
         {
             return;
         }
-        ProtoRespon pr = res.ProtoRespon;
 
         //玩家
         if (pr.PlayerInfo != null)
@@ -890,10 +890,10 @@ public class MDBFactory : MonoBehaviour
     /// <summary>
     /// Asks for a recorded battle (1106) and plays it.
     /// </summary>
-    public void RequestBettleReplay(long uuidReplay)
+    public void RequestBettleReplay(string uuidReplay)
     {
         BettleReplayRequest req = new BettleReplayRequest();
-        req.UUIDReplay = uuidReplay.ToString();
+        req.UUIDReplay = uuidReplay;
         req.TypeReplay = 0;
         req.ProtoCMD = CommandID.BettleReplayRequest;
         MSocketService.Instance.SendProBuf(req, DealBettleReplay);

@@ -49,6 +49,11 @@ public class MHttpInfo
 	}
 
 	//------------ACTION-------------------
+	public static MHttpInfo GetHttpInfo(MNetBehaviour iHttp, string url)
+	{
+		return new MHttpInfo (iHttp, url);
+	}
+
 	public static MHttpInfo GetHttpInfo(MNetBehaviour iHttp,string url, short protocal)
 	{
 		return GetHttpInfo (iHttp, url, protocal, true);

@@ -65,6 +65,16 @@ public static class MNGUITools
         SetActive(go, false);
     }
 
+    public static void ShowObject(GameObject[] gos)
+    {
+        ActiveObject(gos, true);
+    }
+
+    public static void HiddenObject(GameObject[] gos)
+    {
+        ActiveObject(gos, false);
+    }
+
     public static void Activate(Transform t)
     {
         if (t == null) return;

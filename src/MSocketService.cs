@@ -16,7 +16,7 @@ using ProtoGameRespon;
 ///
 /// Receiving: MUnitySocket reads reply frames on its own thread and queues them. Update, on the
 /// main thread, takes each reply in order and
-///   1. applies it to the client store (MDBFactory.DealRespon): every reply, pushes included;
+///   1. applies it to the client store (MPacketRespon.DoUpdate): every reply, pushes included;
 ///   2. for a reply to one of our requests (same SerialID): hides the wait bar if the request
 ///      showed it, shows its notices (ProtoRespon.PrintSysNotify) and calls the request's
 ///      callback, or on an error notice the error callback (the callback is then not called, and
@@ -455,7 +455,7 @@ public class MSocketService : MonoBehaviour
         }
         try
         {
-            MDBFactory.Instance.DealRespon(respon);
+            respon.DoUpdate();
         }
         catch (Exception e)
         {

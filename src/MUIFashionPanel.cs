@@ -10,8 +10,18 @@ public class MUIFashionPanel : MUIPanel
     /// </summary>
     public MEquipAdvanceInfo MyEquipAdvanceInfo;
 
+    /// <summary>
+    /// The essence item picked in the level-up list.
+    /// </summary>
+    public ProtoItem.ItemBagInfo MyJingHuaInfo;
+
     public void OnClickIcon(MEquipAdvanceInfo info)
     {
         MyEquipAdvanceInfo = info;
+    }
+
+    public void OnClickIcon(ProtoItem.ItemBagInfo info)
+    {
+        MyJingHuaInfo = info;
     }
 }

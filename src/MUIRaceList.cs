@@ -291,7 +291,7 @@ public class MUIRaceList : MUIPanel
     /// </summary>
     public void CreatePlayerOk(GameObject goAvatar)
     {
-        objectView.ShowObj(goAvatar);
+        objectView.ShowObj(goAvatar, true);
         UIFactory.Instance.HiddenWaitBar();
     }
 }

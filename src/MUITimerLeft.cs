@@ -30,6 +30,10 @@ public class MUITimerLeft : MonoBehaviour {
     public void UpdateTime(long time, NetEvent.TimeUpDeleget timeUpReceiver) {
         UpdateTime(time, Time.realtimeSinceStartup, timeUpReceiver);
     }
+
+    public bool UpdateTime(long time, float TimeStart) {
+        return UpdateTime(time, TimeStart, timeupReceiver);
+    }
     /// <summary>
     /// 更新时间 
     /// </summary>

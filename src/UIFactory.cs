@@ -705,6 +705,11 @@ public class UIFactory : MonoBehaviour
         FloatObj(null, s, FloatText);
     }
 
+    public void FloatTweenTxt(object o)
+    {
+        FloatTweenTxt(o == null ? string.Empty : o.ToString());
+    }
+
     /// <summary>
     /// Several rising texts, one after another.
     /// </summary>
@@ -1371,9 +1376,9 @@ public class UIFactory : MonoBehaviour
         }
     }
 
-    public static void PrintArray(int[] values)
+    public static void PrintArray<T>(T[] values)
     {
-        MDebug.Log(values == null ? "null" : string.Join(",", Array.ConvertAll(values, v => v.ToString())));
+        MDebug.Log(values == null ? "null" : string.Join(",", values));
     }
 
     #endregion

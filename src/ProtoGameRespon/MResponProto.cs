@@ -501,7 +501,7 @@ namespace ProtoGameRespon
 
 		public void DoUpdate()
 		{
-		
+			global::MDBFactory.Instance.DealRespon(this);
 		}
 
 		/// <summary>

@@ -273,6 +273,7 @@ namespace UnityEngine
         public override string name { get => m_gameObject != null ? m_gameObject.name : base.name; set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; } }
         public string tag { get => m_gameObject?.tag; set => m_gameObject.tag = value; }
         public bool CompareTag(string t) => m_gameObject != null && m_gameObject.CompareTag(t);
+        public bool active { get => m_gameObject != null && m_gameObject.active; set => m_gameObject.active = value; }
 
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => m_gameObject.GetComponent(type);

@@ -163,7 +163,11 @@ namespace UnityEngine
         {
             var go = new GameObject(name, true);
             AddScripts(go, rootScripts);
-            Fill(go, 0, new List<Type>(), this);
+            Fill(go, 0, new List<Component>(), this);
+            // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name).
+            foreach (var pair in fieldScripts)
+                if (go.transform.Find(pair.Key) == null && !go.m_components.Any(c => Fields(c.GetType()).Any(f => f.Name == pair.Key)))
+                    MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             return go;
         }
         internal static bool IsSerialized(FieldInfo f) =>
@@ -174,15 +178,17 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) yield return f;
         }
         static bool Fillable(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface);
-        // Gives every still-null serialized GameObject/Component field a blank child, as the deserialiser does with blank art.
-        static void Fill(GameObject go, int depth, List<Type> path, Placeholder spec)
+        // Gives every still-null serialized GameObject/Component field a blank child, as the deserialiser does with blank art;
+        // a field line of the placeholder applies to the field of that name at any depth. A field whose type is that of a
+        // script being filled above it (a row's reference to its panel) points at that script, as a prefab's link does.
+        static void Fill(GameObject go, int depth, List<Component> path, Placeholder spec)
         {
             if (depth >= 3) return;
             foreach (var comp in go.m_components.ToArray())
             {
                 if (comp is Transform) continue;
                 var ct = comp.GetType();
-                path.Add(ct);
+                path.Add(comp);
                 foreach (var f in Fields(ct).Where(IsSerialized).ToList())
                 {
                     var ft = f.FieldType;
@@ -193,28 +199,31 @@ namespace UnityEngine
                     {
                         if (f.GetValue(comp) != null) continue;
                         var et = ft.GetElementType();
-                        bool fill = Fillable(et) && !path.Contains(et);
+                        bool fill = Fillable(et) && !path.Any(c => c.GetType() == et);
                         var arr = Array.CreateInstance(et, fill || !typeof(Object).IsAssignableFrom(et) ? len : 0);
                         if (fill)
-                            for (int i = 0; i < arr.Length; i++) arr.SetValue(MakeChild(go, f.Name + i, et, scripts, depth, path), i);
+                            for (int i = 0; i < arr.Length; i++) arr.SetValue(MakeChild(go, f.Name + i, et, scripts, depth, path, spec), i);
                         else if (et == typeof(string)) for (int i = 0; i < arr.Length; i++) arr.SetValue("", i);
                         f.SetValue(comp, arr);
                         continue;
                     }
-                    if (!Fillable(ft) || path.Contains(ft) || f.GetValue(comp) != null) continue;
-                    f.SetValue(comp, MakeChild(go, f.Name, ft, scripts, depth, path));
+                    if (!Fillable(ft) || f.GetValue(comp) != null) continue;
+                    var above = path.Take(path.Count - 1).LastOrDefault(c => c is MonoBehaviour && ft.IsInstanceOfType(c));
+                    if (above != null) { f.SetValue(comp, above); continue; }
+                    if (path.Any(c => c.GetType() == ft)) continue;
+                    f.SetValue(comp, MakeChild(go, f.Name, ft, scripts, depth, path, spec));
                 }
                 path.RemoveAt(path.Count - 1);
             }
         }
-        static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Type> path)
+        static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Component> path, Placeholder spec)
         {
             var child = new GameObject(name, true);
             child.transform.SetParent(parent.transform, false);
             object result = child;
             if (type != typeof(GameObject)) result = type == typeof(Transform) ? child.transform : AddOnce(child, type);
             if (scripts != null) AddScripts(child, scripts);
-            Fill(child, depth + 1, path, null);
+            Fill(child, depth + 1, path, spec);
             return result;
         }
     }

@@ -82,6 +82,10 @@ namespace UIPropties
         World = 0,
         Map = 1,
         Friend = 2,
+        /// <summary>
+        /// Same channel as Friend: private messages to a named player (the chat tab "2ChatFriends").
+        /// </summary>
+        Friends = 2,
         Gang = 3,
         System = 4,
         Notice = 5,

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holder of the monster avatar shown in the role dialog (UIRoleDialog.avatarShow).
+/// </summary>
+public class MMonsterShow : MonoBehaviour
+{
+}

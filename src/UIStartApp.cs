@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start object of the first scene. In Awake it reads where the servers are
-/// (StreamingAssets/server.txt) and creates the system objects the game reaches as X.Instance;
+/// (StreamingAssets/server.txt), creates the system objects the game reaches as X.Instance and
+/// reads the saved user settings (UserConfig.Init);
 /// it also carries the build switches the scripts read (all off in a normal start).
 ///
 /// server.txt holds key=value lines ('#' starts a comment): host (the servers' machine), http
@@ -63,6 +64,8 @@ public class UIStartApp : MonoBehaviour
         mInstance = this;
         ReadServerSetting();
         InitSysObject();
+        // The saved account, server and sound settings, as the older launcher read them at start.
+        UserConfig.Init();
     }
 
     void OnDestroy()
@@ -143,7 +146,7 @@ public class UIStartApp : MonoBehaviour
     #region 系统对象
 
     /// <summary>
-    /// Creates the system objects (UI factory, resources, socket, session, game/Lua), each once,
+    /// Creates the system objects (UI factory, resources, socket, session, game/Lua, HTTP client), each once,
     /// on its own object that survives scene loads. Calling it again adds nothing.
     /// </summary>
     public void InitSysObject()
@@ -167,6 +170,10 @@ public class UIStartApp : MonoBehaviour
         if (Game.Instance == null)
         {
             CreateSysObject<Game>();
+        }
+        if (FindObjectOfType<MHttpClient>() == null)
+        {
+            CreateSysObject<MHttpClient>();
         }
     }
 

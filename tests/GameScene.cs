@@ -23,8 +23,12 @@ public static class GameScene
         EngineHost.Run(n);
     }
 
+    /// <summary>
+    /// A click as a player makes it: on a screen that has had its first frame.
+    /// </summary>
     public static void Click(string name)
     {
+        EngineHost.Step();
         GameObject go = Player.FindObject(name);
         Xunit.Assert.True(go != null, "no active object " + name);
         Xunit.Assert.True(UICamera.Click(go), "not clickable: " + name);

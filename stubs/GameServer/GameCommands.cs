@@ -26,6 +26,15 @@ namespace GameServer
             this.log = log;
         }
 
+        /// <summary>Handles one request and frames the reply, both under the state lock (the reply shares live objects).</summary>
+        public byte[] Reply(Session s, ProtoRequest req)
+        {
+            lock (state.Sync)
+            {
+                return Session.Frame(Handle(s, req));
+            }
+        }
+
         public ProtoRespon Handle(Session s, ProtoRequest req)
         {
             ProtoRespon r = new ProtoRespon { SerialID = req.SerialID, ProtoCMD = req.ProtoCMD, LuaFunctionCs = req.LuaFunctionCs };

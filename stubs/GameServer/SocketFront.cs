@@ -31,8 +31,8 @@ namespace GameServer
             this.stream = stream;
         }
 
-        /// <summary>Writes one reply frame: 4-byte little-endian body length, then the ProtoRespon body.</summary>
-        public void Send(ProtoRespon respon)
+        /// <summary>One reply frame: 4-byte little-endian body length, then the ProtoRespon body.</summary>
+        public static byte[] Frame(ProtoRespon respon)
         {
             byte[] body;
             using (MemoryStream ms = new MemoryStream())
@@ -41,9 +41,16 @@ namespace GameServer
                 body = ms.ToArray();
             }
             byte[] frame = new byte[4 + body.Length];
-            BitConverter.TryWriteBytes(new Span<byte>(frame, 0, 4), body.Length);
-            if (!BitConverter.IsLittleEndian) Array.Reverse(frame, 0, 4);
+            frame[0] = (byte)body.Length;
+            frame[1] = (byte)(body.Length >> 8);
+            frame[2] = (byte)(body.Length >> 16);
+            frame[3] = (byte)(body.Length >> 24);
             Buffer.BlockCopy(body, 0, frame, 4, body.Length);
+            return frame;
+        }
+
+        public void Write(byte[] frame)
+        {
             lock (writeLock)
             {
                 stream.Write(frame, 0, frame.Length);
@@ -130,8 +137,7 @@ namespace GameServer
                         log("socket #" + session.Id + " undecodable request: " + e.Message);
                         break;
                     }
-                    ProtoRespon respon = commands.Handle(session, request);
-                    session.Send(respon);
+                    session.Write(commands.Reply(session, request));
                 }
             }
             catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }

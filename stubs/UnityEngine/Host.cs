@@ -451,7 +451,8 @@ namespace UnityEngine
         public static void LogException(Exception exception, Object context)
         {
             if (exception == null) return;
-            var at = exception.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            var lines = exception.StackTrace?.Split('\n').Select(l => l.Trim()).ToArray() ?? new string[0];
+            var at = lines.FirstOrDefault(l => !l.StartsWith("at System.")) ?? lines.FirstOrDefault();
             Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message + (at != null ? " " + at : ""), exception.ToString());
         }
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }

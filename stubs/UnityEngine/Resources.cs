@@ -159,14 +159,16 @@ namespace UnityEngine
         }
         static Component AddOnce(GameObject go, Type t) => go.GetComponent(t) is Component c && c.GetType() == t ? c : go.AddComponent(t);
 
+        readonly HashSet<string> used = new HashSet<string>();
         internal GameObject Build(string name)
         {
+            used.Clear();
             var go = new GameObject(name, true);
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
             // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name).
             foreach (var pair in fieldScripts)
-                if (go.transform.Find(pair.Key) == null && !go.m_components.Any(c => Fields(c.GetType()).Any(f => f.Name == pair.Key)))
+                if (go.transform.Find(pair.Key) == null && !used.Contains(pair.Key))
                     MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             return go;
         }
@@ -193,8 +195,18 @@ namespace UnityEngine
                 {
                     var ft = f.FieldType;
                     string[] scripts = null; int len = 0;
-                    if (spec != null) { spec.fieldScripts.TryGetValue(f.Name, out scripts); spec.arrayLengths.TryGetValue(f.Name, out len); }
+                    if (spec != null && (spec.fieldScripts.TryGetValue(f.Name, out scripts) | spec.arrayLengths.TryGetValue(f.Name, out len))) spec.used.Add(f.Name);
                     if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
+                    if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && len > 0)
+                    {
+                        // A list field gets the length its placeholder line gives, as an array does.
+                        var et = ft.GetGenericArguments()[0];
+                        var list = (IList)(f.GetValue(comp) ?? Activator.CreateInstance(ft));
+                        for (int i = list.Count; i < len; i++)
+                            list.Add(Fillable(et) ? MakeChild(go, f.Name + i, et, scripts, depth, path, spec) : et == typeof(string) ? "" : et.IsValueType ? Activator.CreateInstance(et) : null);
+                        f.SetValue(comp, list);
+                        continue;
+                    }
                     if (ft.IsArray && ft.GetArrayRank() == 1)
                     {
                         if (f.GetValue(comp) != null) continue;

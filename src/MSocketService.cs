@@ -154,13 +154,7 @@ public class MSocketService : MonoBehaviour
     public void Close()
     {
         connectVersion++;
-        if (muSocket != null)
-        {
-            muSocket.OnError = null;
-            muSocket.Close();
-            muSocket = null;
-        }
-        sendThread = null;
+        DropSocket();
         LPacketRequestList.Clear();
         dicRequestDeal.Clear();
     }
@@ -184,19 +178,19 @@ public class MSocketService : MonoBehaviour
             return;
         }
         Debug.Log("Socket send error: " + e.Message);
-        if (muSocket != null)
-        {
-            muSocket.OnError = null;
-            muSocket.Close();
-            muSocket = null;
-        }
-        sendThread = null;
+        DropSocket();
         ReportSocketError(e);
     }
 
     private void OnSocketError(Exception e)
     {
         Debug.Log("Socket error: " + e.Message);
+        DropSocket();
+        ReportSocketError(e);
+    }
+
+    private void DropSocket()
+    {
         if (muSocket != null)
         {
             muSocket.OnError = null;
@@ -204,7 +198,6 @@ public class MSocketService : MonoBehaviour
             muSocket = null;
         }
         sendThread = null;
-        ReportSocketError(e);
     }
 
     private void ReportSocketError(Exception e)

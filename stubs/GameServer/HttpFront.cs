@@ -43,58 +43,20 @@ namespace GameServer
     }
 
     /// <summary>Accepts connections on 127.0.0.1 and hands each parsed request to the handler.</summary>
-    public sealed class HttpFront
+    public sealed class HttpFront : LoopbackListener
     {
         private const int MaxHead = 64 * 1024;
         private const int MaxBody = 16 * 1024 * 1024;
         private readonly Func<HttpRequestData, HttpResponseData> handler;
         private readonly Action<string> log;
-        private TcpListener listener;
-        private volatile bool running;
-        private readonly List<TcpClient> clients = new List<TcpClient>();
 
-        public int Port { get; private set; }
-
-        public HttpFront(Func<HttpRequestData, HttpResponseData> handler, Action<string> log)
+        public HttpFront(Func<HttpRequestData, HttpResponseData> handler, Action<string> log) : base("http-client")
         {
             this.handler = handler;
             this.log = log;
         }
 
-        public void Start(int port)
-        {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            running = true;
-            Task.Run(AcceptLoop);
-        }
-
-        public void Stop()
-        {
-            running = false;
-            try { listener?.Stop(); } catch (Exception) { }
-            lock (clients)
-            {
-                foreach (TcpClient c in clients) { try { c.Close(); } catch (Exception) { } }
-                clients.Clear();
-            }
-        }
-
-        private async Task AcceptLoop()
-        {
-            while (running)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(); }
-                catch (Exception) { if (!running) return; continue; }
-                lock (clients) clients.Add(client);
-                Thread t = new Thread(() => Serve(client)) { IsBackground = true, Name = "http-client" };
-                t.Start();
-            }
-        }
-
-        private void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             try
             {
@@ -125,7 +87,7 @@ namespace GameServer
             catch (Exception) { }
             finally
             {
-                lock (clients) clients.Remove(client);
+                Forget(client);
                 try { client.Close(); } catch (Exception) { }
             }
         }

@@ -60,58 +60,21 @@ namespace GameServer
     }
 
     /// <summary>Accepts game-socket connections on 127.0.0.1 and runs one reader thread per connection.</summary>
-    public sealed class SocketFront
+    public sealed class SocketFront : LoopbackListener
     {
         public const int MaxFrame = 16 * 1024 * 1024;
         private readonly GameCommands commands;
         private readonly Action<string> log;
-        private TcpListener listener;
-        private volatile bool running;
         private int nextSession;
-        private readonly List<TcpClient> clients = new List<TcpClient>();
 
-        public int Port { get; private set; }
 
-        public SocketFront(GameCommands commands, Action<string> log)
+        public SocketFront(GameCommands commands, Action<string> log) : base("game-socket")
         {
             this.commands = commands;
             this.log = log;
         }
 
-        public void Start(int port)
-        {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            running = true;
-            Task.Run(AcceptLoop);
-        }
-
-        public void Stop()
-        {
-            running = false;
-            try { listener?.Stop(); } catch (Exception) { }
-            lock (clients)
-            {
-                foreach (TcpClient c in clients) { try { c.Close(); } catch (Exception) { } }
-                clients.Clear();
-            }
-        }
-
-        private async Task AcceptLoop()
-        {
-            while (running)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(); }
-                catch (Exception) { if (!running) return; continue; }
-                lock (clients) clients.Add(client);
-                Thread t = new Thread(() => Serve(client)) { IsBackground = true, Name = "game-socket" };
-                t.Start();
-            }
-        }
-
-        private void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             client.NoDelay = true;
             NetworkStream stream = client.GetStream();
@@ -144,7 +107,7 @@ namespace GameServer
             finally
             {
                 commands.Disconnected(session);
-                lock (clients) clients.Remove(client);
+                Forget(client);
                 try { client.Close(); } catch (Exception) { }
                 log("socket #" + session.Id + " closed");
             }

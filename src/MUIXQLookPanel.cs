@@ -31,6 +31,9 @@ public class MUIXQLookPanel : MUIPanel
 	//参与相亲按钮
 	public GameObject BTCYXQ;
 
+	//参与者列表
+	public MUIList ListJoin;
+
 	public ProtoGameRespon.MerryPlayerDetail mHostDetail;
 
 	public static void ShowUI(long playerId)
@@ -75,6 +78,8 @@ public class MUIXQLookPanel : MUIPanel
 
 	public void DealEnter(MPacketRespon pInfo)
 	{
+		ProtoGameRespon.EnterXiangQin enter = pInfo.ProtoRespon.EnterXiangQinRespon;
+		ListJoin.UpdateList(enter != null && enter.InfoList != null ? new System.Collections.Generic.List<object>(enter.InfoList) : new System.Collections.Generic.List<object>());
 		ProtoGameRequest.MarryPlayerDetailRequest req = new ProtoGameRequest.MarryPlayerDetailRequest();
 		req.PlayerID = mPlayerID;
 		req.ProtoCMD = ProtoGameRequest.CommandID.MarryPlayerDetailRequest;

@@ -16,10 +16,18 @@ public class MXiangQinListItem : MListItem
 	public UILabel lableJoinNumber;
 	public UILabel lableLeftTime;
 
-	//进入按钮 (GoIn)
-	public GameObject goButton;
-	//退出按钮 (Drop)
-	public GameObject goDrop;
+	//进入按钮
+	public GameObject GoIn;
+	//退出按钮
+	public GameObject Drop;
+
+	/// <summary>
+	/// The GoIn button (the tutorial's click).
+	/// </summary>
+	public GameObject goButton
+	{
+		get { return GoIn; }
+	}
 
 	/// <summary>
 	/// True when the row is the player's own entry.
@@ -48,7 +56,7 @@ public class MXiangQinListItem : MListItem
 			lableDeclaration.text = info.Declaration;
 			lableJoinNumber.text = info.JoinNumber.ToString();
 			lableLeftTime.text = MNGUITools.GetTimeString(true, info.LeftTime * 1000L);
-			MNGUITools.SetActive(goDrop, IsMy);
+			MNGUITools.SetActive(Drop, IsMy);
 		}
 		base.SetItemObj(obj);
 	}

@@ -16,10 +16,15 @@ public class MZhapQinListItem : MListItem
 	public UILabel lableJoinNumber;
 	public UILabel lableLeftTime;
 
-	//进入按钮 (GoIn)
-	public GameObject GoInObj;
-	//退出按钮 (Drop), only on the player's own entry
-	public GameObject goDrop;
+	//进入按钮
+	public GameObject GoIn;
+	//退出按钮, only on the player's own entry
+	public GameObject Drop;
+
+	public GameObject GoInObj
+	{
+		get { return GoIn; }
+	}
 
 	public override void SetItemObj(object obj)
 	{
@@ -41,7 +46,7 @@ public class MZhapQinListItem : MListItem
 			lableDeclaration.text = info.Declaration;
 			lableJoinNumber.text = info.JoinNumber.ToString();
 			lableLeftTime.text = MNGUITools.GetTimeString(true, info.LeftTime * 1000L);
-			MNGUITools.SetActive(goDrop, MDBFactory.Instance.IsMe(info.HeadInfo.PlayerID));
+			MNGUITools.SetActive(Drop, MDBFactory.Instance.IsMe(info.HeadInfo.PlayerID));
 		}
 		base.SetItemObj(obj);
 	}

@@ -11,7 +11,7 @@ namespace GameServer
     /// Answers each socket request from <see cref="ServerState"/>. The reply always echoes SerialID,
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
-    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Pay.cs.
+    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Marry.cs, GameCommands.Pay.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -83,6 +83,14 @@ namespace GameServer
                 case CommandID.ShopGoodsListRequest: ShopList(p, r); break;
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
                 case CommandID.ItemUseRequest: ItemUse(p, req as ItemUseRequest, r); break;
+                // Marriage (GameCommands.Marry.cs)
+                case CommandID.MarryPlayerDetailRequest: MarryDetail(p, req as MarryPlayerDetailRequest, r); break;
+                case CommandID.XiangQinListRequest: MarryList(p, req as XiangQinListRequest, r); break;
+                case CommandID.MarryRequest: MarryPublish(p, req as MarryRequest, r); break;
+                case CommandID.EnterXiangQinRequest: MarryEnter(p, req as EnterXiangQinRequest, r); break;
+                case CommandID.PartakeMarryRequest: MarryJoin(p, req as PartakeMarryRequest, r); break;
+                case CommandID.QuitMarryRequest: MarryQuit(p, req as QuitMarryRequest, r); break;
+                case (int)ProtoGameCMD.CMD.ChatFreeSend: ChatSend(s, p, req as ChatSendRequest, r); break; // the joiner's private line to the host
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -95,7 +103,9 @@ namespace GameServer
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
-            CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.MarryPlayerDetailRequest, CommandID.XiangQinListRequest, CommandID.MarryRequest,
+            CommandID.EnterXiangQinRequest, CommandID.PartakeMarryRequest, CommandID.QuitMarryRequest, (int)ProtoGameCMD.CMD.ChatFreeSend,
+            CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -51,6 +51,18 @@ namespace GameServer
         public ChatInfo Info;
     }
 
+    /// <summary>A blind-date (MarryType 1) or courtship (MarryType 2) entry of the matchmaker temple and who joined it.</summary>
+    public sealed class MarryEntry
+    {
+        public long HostId;
+        public int ServerId;
+        public int MarryType;
+        public int SexType;
+        public string Declaration;
+        public DateTime Ends;
+        public readonly List<KeyValuePair<long, string>> Joins = new List<KeyValuePair<long, string>>();
+    }
+
     /// <summary>One role on one server with its whole game state.</summary>
     public sealed class PlayerState
     {
@@ -88,6 +100,11 @@ namespace GameServer
 
         public bool Online;
         public long NextUuid = 1;
+
+        // Marriage (MerryPlayerDetail): partner, couple level, married.
+        public long XiaLvId;
+        public int XiaLvLevel, Charm;
+        public bool IsMerry;
 
         public MXiaKeInfo MainHero
         {
@@ -148,6 +165,7 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
+        public static readonly TimeSpan MarryEntryLife = TimeSpan.FromHours(24);
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -156,6 +174,7 @@ namespace GameServer
         public readonly Dictionary<string, string> Registrations = new Dictionary<string, string>(); // registerId -> imei
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
+        public readonly List<MarryEntry> Marry = new List<MarryEntry>();
         public readonly Random Rng = new Random();
 
         private long nextPlayerId = 10001;

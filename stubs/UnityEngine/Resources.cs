@@ -120,7 +120,7 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_.]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -181,11 +181,11 @@ namespace UnityEngine
         }
         static bool Fillable(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface);
         // Gives every still-null serialized GameObject/Component field a blank child, as the deserialiser does with blank art;
-        // a field line of the placeholder applies to the field of that name at any depth. A field whose type is that of a
+        // a field line of the placeholder applies to the field of that name at any depth (`owner.field` to the one under the object owner). A field whose type is that of a
         // script being filled above it (a row's reference to its panel) points at that script, as a prefab's link does.
         static void Fill(GameObject go, int depth, List<Component> path, Placeholder spec)
         {
-            if (depth >= 3) return;
+            if (depth >= 5) return;
             foreach (var comp in go.m_components.ToArray())
             {
                 if (comp is Transform) continue;
@@ -195,7 +195,8 @@ namespace UnityEngine
                 {
                     var ft = f.FieldType;
                     string[] scripts = null; int len = 0;
-                    if (spec != null && (spec.fieldScripts.TryGetValue(f.Name, out scripts) | spec.arrayLengths.TryGetValue(f.Name, out len))) spec.used.Add(f.Name);
+                    string key = spec != null && spec.fieldScripts.ContainsKey(go.name + "." + f.Name) ? go.name + "." + f.Name : f.Name;
+                    if (spec != null && (spec.fieldScripts.TryGetValue(key, out scripts) | spec.arrayLengths.TryGetValue(key, out len))) spec.used.Add(key);
                     if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && len > 0)
                     {

@@ -1,0 +1,120 @@
+// Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists, 1140 publish, 1141 enter, 1144 join, 1146 withdraw).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ProtoGameRequest;
+using ProtoGameRespon;
+
+namespace GameServer
+{
+    public sealed partial class GameCommands
+    {
+        public const int MarryXiangQin = 1, MarryZhaoQin = 2;
+
+        public MerryPlayerDetail DetailOf(PlayerState p)
+        {
+            PlayerState partner = state.FindPlayer(p.XiaLvId);
+            return new MerryPlayerDetail
+            {
+                IconInfo = IconOf(p), Atk = p.AtkNums, charm = p.Charm, GangName = p.GangName, IsOnLine = p.Online,
+                XiaLvID = p.XiaLvId, XiaLvLevel = p.XiaLvLevel, IsMerry = p.IsMerry, XiaLvIconInfo = partner != null ? IconOf(partner) : null,
+            };
+        }
+
+        private List<MarryEntry> LiveEntries(int serverId, int type)
+        {
+            state.Marry.RemoveAll(e => e.Ends <= DateTime.UtcNow);
+            return state.Marry.Where(e => e.ServerId == serverId && e.MarryType == type).ToList();
+        }
+
+        private MarryEntry EntryOf(PlayerState host, int type)
+        {
+            return host == null ? null : LiveEntries(host.ServerId, type).FirstOrDefault(e => e.HostId == host.PlayerId);
+        }
+
+        private MarryListItem ItemOf(PlayerState viewer, MarryEntry e)
+        {
+            return new MarryListItem
+            {
+                HeadInfo = IconOf(state.FindPlayer(e.HostId)), Declaration = e.Declaration, SexType = e.SexType, JoinNumber = e.Joins.Count,
+                LeftTime = (int)Math.Max(0, (e.Ends - DateTime.UtcNow).TotalSeconds), IsMyJoin = e.Joins.Any(j => j.Key == viewer.PlayerId),
+            };
+        }
+
+        /// <summary>1138: the marriage details of PlayerID (0: the player's own).</summary>
+        private void MarryDetail(PlayerState p, MarryPlayerDetailRequest req, ProtoRespon r)
+        {
+            PlayerState who = req == null || req.PlayerID == 0 ? p : state.FindPlayer(req.PlayerID);
+            if (who == null || who.ServerId != p.ServerId) { Error(r, "No such player on this server"); return; }
+            r.PlayerDetailRespon = DetailOf(who);
+        }
+
+        /// <summary>
+        /// 1139: the live entries of MarryType on the player's server, Name filtering the host's name;
+        /// SortType 2 newest first, else most joined first; Num entries from index. ListNum is the total.
+        /// </summary>
+        private void MarryList(PlayerState p, XiangQinListRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed list request"); return; }
+            string search = string.IsNullOrWhiteSpace(req.Name) ? null : req.Name.Trim();
+            IEnumerable<MarryEntry> list = LiveEntries(p.ServerId, req.MarryType).Where(e => Matches(state.FindPlayer(e.HostId), search));
+            list = req.SortType == 2 ? list.OrderByDescending(e => e.Ends) : list.OrderByDescending(e => e.Joins.Count).ThenByDescending(e => e.Ends);
+            List<MarryEntry> all = list.ToList();
+            r.MarryInfoListRespon = new MarryInfoList
+            {
+                ListNum = all.Count,
+                InfoList = all.Skip(Math.Max(0, req.index)).Take(req.Num > 0 ? req.Num : 10).Select(e => ItemOf(p, e)).ToArray(),
+            };
+        }
+
+        /// <summary>1140: publishes the player's entry (type 1 needs a declaration); one of each type, none with a partner.</summary>
+        private void MarryPublish(PlayerState p, MarryRequest req, ProtoRespon r)
+        {
+            if (req == null || (req.MarryType != MarryXiangQin && req.MarryType != MarryZhaoQin)) { Error(r, "Unknown marriage type"); return; }
+            if (p.XiaLvId > 0 || p.IsMerry) { Error(r, "You already have a partner"); return; }
+            if (req.MarryType == MarryXiangQin && string.IsNullOrWhiteSpace(req.Des)) { Error(r, "The declaration is empty"); return; }
+            if (EntryOf(p, req.MarryType) != null) { Error(r, "You already have an entry on this list"); return; }
+            state.Marry.Add(new MarryEntry
+            {
+                HostId = p.PlayerId, ServerId = p.ServerId, MarryType = req.MarryType, SexType = req.SexType,
+                Declaration = req.Des ?? string.Empty, Ends = DateTime.UtcNow + ServerState.MarryEntryLife,
+            });
+            r.PlayerDetailRespon = DetailOf(p);
+        }
+
+        /// <summary>1141: the entry of host PlayerID and MarryType with the page (index, Num) of who joined it.</summary>
+        private void MarryEnter(PlayerState p, EnterXiangQinRequest req, ProtoRespon r)
+        {
+            MarryEntry e = req == null ? null : EntryOf(state.FindPlayer(req.PlayerID), req.MarryType);
+            if (e == null) { Error(r, "This entry is over"); return; }
+            r.EnterXiangQinRespon = new EnterXiangQin
+            {
+                ListNum = e.Joins.Count,
+                InfoList = e.Joins.Skip(Math.Max(0, req.index)).Take(req.Num > 0 ? req.Num : 10).Select(j =>
+                {
+                    PlayerState who = state.FindPlayer(j.Key);
+                    return new MarryListItem { HeadInfo = IconOf(who), Declaration = j.Value, SexType = who.Sex, IsMyJoin = who == p };
+                }).ToArray(),
+            };
+        }
+
+        /// <summary>1144: joins the entry of host PlayerID (not one's own, not twice) with a declaration.</summary>
+        private void MarryJoin(PlayerState p, PartakeMarryRequest req, ProtoRespon r)
+        {
+            MarryEntry e = req == null ? null : EntryOf(state.FindPlayer(req.PlayerID), req.MarryType);
+            if (e == null) { Error(r, "This entry is over"); return; }
+            if (e.HostId == p.PlayerId) { Error(r, "You cannot join your own entry"); return; }
+            if (e.Joins.Any(j => j.Key == p.PlayerId)) { Error(r, "You already joined this entry"); return; }
+            e.Joins.Add(new KeyValuePair<long, string>(p.PlayerId, req.Declaration ?? string.Empty));
+        }
+
+        /// <summary>1146: the host withdraws the entry of PlayerID (himself), a joiner leaves it.</summary>
+        private void MarryQuit(PlayerState p, QuitMarryRequest req, ProtoRespon r)
+        {
+            MarryEntry e = req == null ? null : EntryOf(state.FindPlayer(req.PlayerID), req.MarryType);
+            if (e == null) { Error(r, "This entry is over"); return; }
+            if (e.HostId == p.PlayerId) state.Marry.Remove(e);
+            else if (e.Joins.RemoveAll(j => j.Key == p.PlayerId) == 0) { Error(r, "You have not joined this entry"); return; }
+        }
+    }
+}

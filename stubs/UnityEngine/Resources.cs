@@ -166,10 +166,17 @@ namespace UnityEngine
             var go = new GameObject(name, true);
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
-            // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name).
+            // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name);
+            // `owner.name` gives it to the object owner (a button of a panel inside the panel).
             foreach (var pair in fieldScripts)
-                if (go.transform.Find(pair.Key) == null && !used.Contains(pair.Key))
-                    MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+            {
+                if (used.Contains(pair.Key)) continue;
+                int dot = pair.Key.LastIndexOf('.');
+                var owner = dot < 0 ? go.transform : go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot));
+                string child = pair.Key.Substring(dot + 1);
+                if (owner != null && owner.Find(child) == null)
+                    MakeChild(owner.gameObject, child, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+            }
             return go;
         }
         internal static bool IsSerialized(FieldInfo f) =>

@@ -80,4 +80,26 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
         Assert.Equal(host, Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail.IconInfo.Name);
     }
+
+    [Fact]
+    public void TheServersCouplesAreListedOnTheCouplesTab()
+    {
+        GameScene.Start();
+        servers.PointGameHere();
+        Servers.NewRole();
+        GameServer.ServerState st = servers.Server.State;
+        GameServer.PlayerState me, partner;
+        lock (st.Sync)
+        {
+            // No request the client sends forms a couple; the server state is given one.
+            me = st.Players.Values.Single(p => p.Name == UserConfig.RoleName);
+            partner = st.CreateRole(st.CreateAccount("i11partner", "pw", false, null), me.ServerId, "I11Partner", 1, 0, 0, 0);
+            me.XiaLvId = partner.PlayerId;
+            partner.XiaLvId = me.PlayerId;
+        }
+        Assert.True(Servers.UntilScreen("11BTXQ"));
+        GameScene.Click("11BTXQ");
+        Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null));
+        Assert.Contains("I11Partner", Player.Screen());
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists, 1140 publish, 1141 enter, 1144 join, 1146 withdraw).
+// Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join, 1146 withdraw).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +9,7 @@ namespace GameServer
 {
     public sealed partial class GameCommands
     {
-        public const int MarryXiangQin = 1, MarryZhaoQin = 2;
+        public const int MarryXiangQin = 1, MarryZhaoQin = 2, MarryCouples = 3;
 
         public MerryPlayerDetail DetailOf(PlayerState p)
         {
@@ -57,6 +57,7 @@ namespace GameServer
         {
             if (req == null) { Error(r, "Malformed list request"); return; }
             string search = string.IsNullOrWhiteSpace(req.Name) ? null : req.Name.Trim();
+            if (req.MarryType == MarryCouples) { CoupleList(p, req, search, r); return; }
             IEnumerable<MarryEntry> list = LiveEntries(p.ServerId, req.MarryType).Where(e => Matches(state.FindPlayer(e.HostId), search));
             list = req.SortType == 2 ? list.OrderByDescending(e => e.Ends) : list.OrderByDescending(e => e.Joins.Count).ThenByDescending(e => e.Ends);
             List<MarryEntry> all = list.ToList();
@@ -64,6 +65,25 @@ namespace GameServer
             {
                 ListNum = all.Count,
                 InfoList = all.Skip(Math.Max(0, req.index)).Take(req.Num > 0 ? req.Num : 10).Select(e => ItemOf(p, e)).ToArray(),
+            };
+        }
+
+        /// <summary>
+        /// 1139 MarryType 3: the couples of the server (each once, by the lower id), Name matching either
+        /// side, IsShowCanFight leaving out the player's own; most fate first, Num from index.
+        /// </summary>
+        private void CoupleList(PlayerState p, XiangQinListRequest req, string search, ProtoRespon r)
+        {
+            List<PlayerState[]> couples = state.Players.Values.Where(a => a.ServerId == p.ServerId && a.XiaLvId > a.PlayerId)
+                .Select(a => new[] { a, state.FindPlayer(a.XiaLvId) }).Where(c => c[1] != null && (Matches(c[0], search) || Matches(c[1], search)))
+                .Where(c => !req.IsShowCanFight || !c.Contains(p)).OrderByDescending(c => c[0].Fate).ToList();
+            r.coupleInfoListRespon = new coupleInfoList
+            {
+                ListNum = couples.Count,
+                InfoList = couples.Skip(Math.Max(0, req.index)).Take(req.Num > 0 ? req.Num : 10).Select(c => new coupleInfoItem
+                {
+                    CoupleID = (int)c[0].PlayerId, HeadInfo = new[] { IconOf(c[0]), IconOf(c[1]) }, FateValue = c[0].Fate, LoveStoneNumber = c[0].LoveStones,
+                }).ToArray(),
             };
         }
 

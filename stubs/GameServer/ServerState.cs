@@ -101,9 +101,9 @@ namespace GameServer
         public bool Online;
         public long NextUuid = 1;
 
-        // Marriage (MerryPlayerDetail): partner, couple level, married.
+        // Marriage (MerryPlayerDetail, coupleInfoItem): partner, couple level, married, the couple's fate and heart stones.
         public long XiaLvId;
-        public int XiaLvLevel, Charm;
+        public int XiaLvLevel, Charm, Fate, LoveStones;
         public bool IsMerry;
 
         public MXiaKeInfo MainHero

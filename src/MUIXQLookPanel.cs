@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// View of one blind-date (XiangQin) entry, opened with its host's player id: the blind-date list
 /// passes the host of the row, a chat link passes the id it carries. The entry is entered with
-/// request 1141 and the host's details (1138) fill the figure; BTCYXQ joins through PanelQHXY.
+/// request 1141 (its joiners fill ListJoin) and the host's details (1138) fill the figure; BTCYXQ
+/// joins through PanelQHXY.
 /// </summary>
 public class MUIXQLookPanel : MUIPanel
 {
@@ -79,7 +80,10 @@ public class MUIXQLookPanel : MUIPanel
 	public void DealEnter(MPacketRespon pInfo)
 	{
 		ProtoGameRespon.EnterXiangQin enter = pInfo.ProtoRespon.EnterXiangQinRespon;
-		ListJoin.UpdateList(enter != null && enter.InfoList != null ? new System.Collections.Generic.List<object>(enter.InfoList) : new System.Collections.Generic.List<object>());
+		if (enter != null && enter.InfoList != null)
+		{
+			ListJoin.UpdateList(new System.Collections.Generic.List<object>(enter.InfoList));
+		}
 		ProtoGameRequest.MarryPlayerDetailRequest req = new ProtoGameRequest.MarryPlayerDetailRequest();
 		req.PlayerID = mPlayerID;
 		req.ProtoCMD = ProtoGameRequest.CommandID.MarryPlayerDetailRequest;

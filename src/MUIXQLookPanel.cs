@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// View of one blind-date (XiangQin) entry, opened with its host's player id: the blind-date list
 /// passes the host of the row, a chat link passes the id it carries. The entry is entered with
-/// request 1141 and the host's details (1138) fill the figure; BTCYXQ joins through PanelQHXY.
+/// request 1141 (its joiners fill ListJoin) and the host's details (1138) fill the figure; BTCYXQ
+/// joins through PanelQHXY.
 /// </summary>
 public class MUIXQLookPanel : MUIPanel
 {
@@ -30,6 +31,9 @@ public class MUIXQLookPanel : MUIPanel
 
 	//参与相亲按钮
 	public GameObject BTCYXQ;
+
+	//参与者列表
+	public MUIList ListJoin;
 
 	public ProtoGameRespon.MerryPlayerDetail mHostDetail;
 
@@ -75,6 +79,11 @@ public class MUIXQLookPanel : MUIPanel
 
 	public void DealEnter(MPacketRespon pInfo)
 	{
+		ProtoGameRespon.EnterXiangQin enter = pInfo.ProtoRespon.EnterXiangQinRespon;
+		if (enter != null && enter.InfoList != null)
+		{
+			ListJoin.UpdateList(new System.Collections.Generic.List<object>(enter.InfoList));
+		}
 		ProtoGameRequest.MarryPlayerDetailRequest req = new ProtoGameRequest.MarryPlayerDetailRequest();
 		req.PlayerID = mPlayerID;
 		req.ProtoCMD = ProtoGameRequest.CommandID.MarryPlayerDetailRequest;

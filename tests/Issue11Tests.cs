@@ -30,6 +30,7 @@ public class Issue11Tests : IClassFixture<Servers>
 
     static void Type(string input, string text)
     {
+        Assert.True(Servers.Until(() => Player.FindObject(input) != null), "no " + input);
         Player.FindObject(input).GetComponent<UIInput>().value = text;
     }
 
@@ -52,7 +53,7 @@ public class Issue11Tests : IClassFixture<Servers>
         NewPlayerInTemple();
         Assert.True(Servers.UntilScreen(host));
         GameScene.Click("ListXiangQin/grid/goItem0/GoIn");
-        Assert.True(Servers.Until(() => Player.FindObject("BTCYXQ") != null));
+        Assert.True(Servers.Until(() => Player.FindObject("BTCYXQ") != null && Player.FindObject("PanelXQLook").GetComponent<MUIXQLookPanel>().mHostDetail != null));
         GameScene.Click("BTCYXQ");
         Type("PanelQHXY/mInput", "me too");
         GameScene.Click("BTSend");

@@ -262,7 +262,7 @@ public class Game : MonoBehaviour
     /// <summary>
     /// Where a battle returns to: a demo battle calls its close callback; the story battle of a
     /// new character (MUserService.IsBettleShow) goes on into the game (main map and main UI);
-    /// any other battle gives the main UI back.
+    /// any other battle goes back to the open game panels (BackToFromPVEBettle), else to the main UI.
     /// </summary>
     private void BattleOver()
     {
@@ -289,7 +289,7 @@ public class Game : MonoBehaviour
             service.ShowGameUI();
             return;
         }
-        if (UIFactory.Instance != null)
+        if (UIFactory.Instance != null && !UIFactory.Instance.BackToFromPVEBettle())
         {
             UIFactory.Instance.ShowGameFrame();
         }

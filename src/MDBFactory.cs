@@ -1114,7 +1114,8 @@ public class MDBFactory : MonoBehaviour
 
     //-----------------------------------------------------------------------------------------
     /// <summary>
-    /// The stage lists of the chapters the server sent (1035), by chapter.
+    /// The stage lists of the chapters the server sent (1035), by chapter. A stage sent again keeps
+    /// the table record (db/level) its previous copy had.
     /// </summary>
     public class StageListInfo
     {
@@ -1126,6 +1127,15 @@ public class MDBFactory : MonoBehaviour
             {
                 if (list != null)
                 {
+                    PVEStagetList old;
+                    if (dicChapt.TryGetValue(list.ChaptID, out old) && list.StageList != null)
+                    {
+                        foreach (PveStageInfo stage in list.StageList)
+                        {
+                            PveStageInfo before = old.GetStageInfo(stage.StageID);
+                            if (before != null && stage.StageInfo == null) stage.StageInfo = before.StageInfo;
+                        }
+                    }
                     dicChapt[list.ChaptID] = list;
                 }
             }

@@ -76,6 +76,17 @@ public class MUILevelListPanel : MUIPanel
         });
     }
 
+    /// <summary>
+    /// Back from a stage's battle: the stages are asked for again (attempts, newly opened stages).
+    /// </summary>
+    public override void BackToFromPVEBettle()
+    {
+        if (Util.LuaToTakeOver(ModuleName + ".BackToFromPVEBettle", gameObject))
+            return;
+
+        OnEnable();
+    }
+
     public override void HandleClick(GameObject go)
     {
         if (Util.LuaToTakeOver(ModuleName + ".HandleClick", gameObject, go))

@@ -453,6 +453,22 @@ public class UIFactory : MonoBehaviour
         frame.OnShow();
     }
 
+    /// <summary>
+    /// A battle is over: the open game panels take its result back; false when none is open.
+    /// </summary>
+    public bool BackToFromPVEBettle()
+    {
+        bool any = false;
+        foreach (string s in new List<string>(listGamePanel))
+        {
+            MUIPanel panel = GetPanel(s);
+            if (panel == null) continue;
+            any = true;
+            panel.BackToFromPVEBettle();
+        }
+        return any;
+    }
+
     public void ActiveGameFrame()
     {
         MUIGameFramePanel frame = GameFramePanel;

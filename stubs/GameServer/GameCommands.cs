@@ -11,7 +11,7 @@ namespace GameServer
     /// Answers each socket request from <see cref="ServerState"/>. The reply always echoes SerialID,
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
-    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Pay.cs.
+    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Stage.cs, GameCommands.Pay.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -83,6 +83,10 @@ namespace GameServer
                 case CommandID.ShopGoodsListRequest: ShopList(p, r); break;
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
                 case CommandID.ItemUseRequest: ItemUse(p, req as ItemUseRequest, r); break;
+                // PVE stages (GameCommands.Stage.cs)
+                case CommandID.PVEStageList: StageList(p, req as StageListRequest, r); break;
+                case CommandID.GetPVEResult: StageFight(p, req as PVEStageStartRequest, r); break;
+                case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -95,7 +99,7 @@ namespace GameServer
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
-            CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.PVEStageList, CommandID.GetPVEResult, CommandID.CleanCD, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)
@@ -137,6 +141,7 @@ namespace GameServer
                 RongYu = p.RongYu, ExpXiaKe = p.ExpXiaKe, VipLevel = p.VipLevel, Tili = p.Tili, TiliMax = p.TiliMax,
                 Naili = p.Naili, NailiMax = p.NailiMax, NumsXiLian = p.NumsXiLian, GangID = p.GangID, GangName = p.GangName,
                 LevelJingMai = p.LevelJingMai, LevelStar = p.LevelStar,
+                TimeCDPveQuick = p.SweepCdLeft, CDPveCleanPrice = ServerState.SweepCdPrice,
             };
         }
 

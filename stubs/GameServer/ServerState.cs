@@ -51,6 +51,14 @@ namespace GameServer
         public ChatInfo Info;
     }
 
+    /// <summary>A PVE stage the player has opened: difficulties passed, attempts left today, attempt refreshes bought today.</summary>
+    public sealed class StageProgress
+    {
+        public int Diff;
+        public int TimesLeft = ServerState.StageTimesPerDay;
+        public int Buys;
+    }
+
     /// <summary>One role on one server with its whole game state.</summary>
     public sealed class PlayerState
     {
@@ -84,6 +92,8 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly SortedDictionary<int, StageProgress> Stages = new SortedDictionary<int, StageProgress>(); // by stage id (chapter*100+n)
+        public DateTime SweepCdUntil;
         public DateTime Day = DateTime.Today;
 
         public bool Online;
@@ -122,6 +132,12 @@ namespace GameServer
             GiftSentToday.Clear();
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
+            foreach (StageProgress st in Stages.Values) { st.TimesLeft = ServerState.StageTimesPerDay; st.Buys = 0; }
+        }
+
+        public int SweepCdLeft
+        {
+            get { return Math.Max(0, (int)Math.Ceiling((SweepCdUntil - DateTime.UtcNow).TotalSeconds)); }
         }
     }
 
@@ -148,6 +164,9 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
+        // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is c*100+n.
+        public const int Chapters = 1, StagesPerChapter = 3, StageDiffs = 3;
+        public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -49,5 +52,49 @@ public class Issue12Tests : IClassFixture<Servers>
         GameScene.Click("ButtonRfresh");
         Assert.True(Servers.Until(() => Player.FindObject("lableNumsLevel").GetComponent<UILabel>().text == "5"));
         Assert.Equal(gold - 20, MDBFactory.Instance.PlayerInfo.Gold);
+    }
+
+    /// <summary>
+    /// With the default channel, every connector's calls run on the inert Android bridge; no buy
+    /// pays; a refused login message does nothing, and the OPPO and vivo SDKs' login messages log
+    /// in through the account server as the channel's users.
+    /// </summary>
+    [Fact]
+    public void ChannelLoginMessagesLogInThroughTheAccountServerAndNoConnectorPays()
+    {
+        Assert.Equal(UIPropties.VersionChannel.SELDERIOANDROID, SelmelinUI.BVersion);
+        MDBFactory.Instance.PlayerInfo = new ProtoGameRespon.MPlayerInfo();
+        foreach (MethodInfo m in typeof(SdkConectorOppo).Assembly.GetTypes().Where(t => t.Name.StartsWith("SdkConector"))
+            .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly))
+            .Where(m => !m.IsSpecialName && m.GetParameters().All(p => p.ParameterType == typeof(string) || p.ParameterType.IsPrimitive)))
+        {
+            m.Invoke(null, m.GetParameters().Select(p => p.ParameterType == typeof(string) ? (object)"6" : Convert.ChangeType(6, p.ParameterType)).ToArray());
+        }
+        string paid = null;
+        bool iapPaid = false;
+        PublicSdkManager.Instance.BuyNow("o1", "p1", "Gold", "6", "6", 1, "", "n1", "", "", "", "", r => paid = r);
+        IAPScript.Instance.BuyNow("p1", 1, 6, r => iapPaid = true);
+        GameScene.Frames(5);
+        Assert.Equal("0", paid);
+        Assert.False(iapPaid);
+
+        UIFactory.Instance.InitPanel("PanelAccount");
+        try
+        {
+            oppoCallbackMessage oppo = new GameObject("oppoSDKObserver").AddComponent<oppoCallbackMessage>();
+            oppo.OnOppoSdkCallback("{\"callbackType\":\"Login\",\"code\":0,\"data0\":\"u1\",\"data1\":\"t1\",\"data2\":\"s1\"}");
+            GameScene.Frames(30);
+            Assert.NotEqual("OPPO_t1", UserConfig.UserName);
+            oppo.OnOppoSdkCallback("{\"callbackType\":\"Login\",\"code\":1,\"data0\":\"u1\",\"data1\":\"t1\",\"data2\":\"s1\"}");
+            Assert.True(Servers.Until(() => UserConfig.UserName == "OPPO_t1" && UserConfig.ServerID > 0));
+
+            new GameObject("vivoSDKObserver").AddComponent<VivoCallbackMessage>()
+                .OnVivoGameSdkCallback("{\"callbackType\":\"Login\",\"code\":0,\"data0\":\"v7\",\"data1\":\"tok\"}");
+            Assert.True(Servers.Until(() => UserConfig.UserName == "VIVO_v7"));
+        }
+        finally
+        {
+            SelmelinUI.BVersion = UIPropties.VersionChannel.SELDERIOANDROID;
+        }
     }
 }

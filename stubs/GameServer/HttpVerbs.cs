@@ -234,9 +234,9 @@ namespace GameServer
 
         /// <summary>
         /// SDK logins. sdkloginmseed carries a user name and password and is checked against the local
-        /// accounts (reply user/pwd/channelUser, as OnDealSdkLoginMSEED reads them); every other SDK
-        /// (sdklogin&lt;Channel&gt;, sdkloginfacebook) is unknown here and fails with retCode != 0, which
-        /// the client shows as a tip without calling its handler.
+        /// accounts (reply user/pwd/channelUser, as OnDealSdkLoginMSEED reads them); sdklogin&lt;Channel&gt;
+        /// gives the channel's user (uin and session) its account; one without them (sdkloginfacebook)
+        /// fails with retCode != 0, which the client shows as a tip without calling its handler.
         /// </summary>
         private JsonObject Func(Dictionary<string, string> msg)
         {
@@ -252,7 +252,19 @@ namespace GameServer
                 r["channelUser"] = account.Name;
                 return r;
             }
-            if (func.StartsWith("sdklogin", StringComparison.Ordinal)) return Fail(12, "SDK login '" + func + "' is not available on the local server");
+            if (func.StartsWith("sdklogin", StringComparison.Ordinal))
+            {
+                // A channel login: the channel's user (uin, or the nick name a channel puts its uid in, with its session) has one account here, made on its first login.
+                string channel = msg.Get("channel"), uin = msg.Get("uin", "").Length > 0 ? msg.Get("uin") : msg.Get("nickName");
+                if (uin.Length == 0 || msg.Get("sessionId").Length == 0 || func != "sdklogin" + channel) return Fail(12, "SDK login '" + func + "' gave no channel account");
+                string name = channel + "_" + uin;
+                Account account = state.FindAccount(name) ?? state.CreateAccount(name, state.Rng.Next(10000000, 99999999).ToString(), false, msg.Get("device"));
+                JsonObject r = Ok();
+                r["user"] = account.Name;
+                r["pwd"] = account.Password;
+                r["channelUser"] = msg.Get("nickName");
+                return r;
+            }
             return Fail(13, "Unknown function '" + func + "'");
         }
 

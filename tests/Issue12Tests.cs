@@ -97,4 +97,93 @@ public class Issue12Tests : IClassFixture<Servers>
             SelmelinUI.BVersion = UIPropties.VersionChannel.SELDERIOANDROID;
         }
     }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// <summary>
+    /// The scene scripts on the frame loop: the city pans with one finger and zooms with a pinch
+    /// within its limits; a follower keeps its offset from the player; a touch drag, a drag and a
+    /// slider turn their models; the tower view rises with a drag; a particle takes its layer.
+    /// </summary>
+    [Fact]
+    public void SceneScriptsFollowTouchesDragsAndTheFrameLoop()
+    {
+        GameObject city = new GameObject("City");
+        LKCity lk = city.AddComponent<LKCity>();
+        lk.GoMove = Child(city, "GoMove");
+        lk.GoMoveCopy = Child(city, "GoMoveCopy");
+        lk.GoMoveTarget = Child(city, "GoMoveTarget");
+        lk.GoZoom = Child(city, "Camera").AddComponent<Camera>();
+        lk.InitRotation = new Vector3(10, 0, 0);
+        GameScene.Frames();
+        UICamera.SetTouches(lk.GoZoom, new Vector2(0, 0));
+        UICamera.SetTouches(lk.GoZoom, new Vector2(66, 0));
+        GameScene.Frames();
+        UICamera.SetTouches(lk.GoZoom);
+        Assert.Equal(new Vector3(10, 0, 2), lk.GoMoveTarget.transform.localPosition);
+        if (Time.frameCount % 2 == 1) GameScene.Frames(); // the pinch starts on an odd frame and is read on the even one
+        UICamera.SetTouches(lk.GoZoom, new Vector2(0, 0), new Vector2(100, 0));
+        GameScene.Frames();
+        UICamera.SetTouches(lk.GoZoom, new Vector2(0, 0), new Vector2(140, 0));
+        GameScene.Frames();
+        UICamera.SetTouches(lk.GoZoom);
+        Assert.Equal(48f, lk.GoZoomTarget, 3);
+        GameScene.Frames(90);
+        Assert.Equal(2f, lk.GoMoveCopy.transform.localPosition.z, 1);
+        Assert.Equal(48f, lk.GoZoom.fieldOfView, 1);
+        for (int i = 0; i < 40; i++) { UICamera.SetTouches(lk.GoZoom, new Vector2(0, 0)); UICamera.SetTouches(lk.GoZoom, new Vector2(0, 660)); GameScene.Frames(); }
+        UICamera.SetTouches(lk.GoZoom);
+        Assert.Equal(lk.MoveMinX, lk.GoMoveTarget.transform.localPosition.x);
+
+        GameObject player = new GameObject("Hero") { tag = "Player" };
+        player.transform.position = new Vector3(3, 0, 4);
+        GameObject follower = new GameObject("Camera");
+        follower.AddComponent<FollowPlayer>().offset = new Vector3(0, 5, -2);
+        GameScene.Frames();
+        Assert.Equal(new Vector3(3, 5, 2), follower.transform.position);
+
+        GameObject model = new GameObject("Model");
+        model.AddComponent<DragRotateObj>();
+        Input.SetAxis("Mouse X", 1.5f);
+        Input.SetTouches(new Touch { phase = TouchPhase.Moved });
+        GameScene.Frames(3);
+        Input.SetTouches();
+        Assert.Equal(360f - 30f, model.transform.localEulerAngles.y, 1);
+
+        GameObject role = new GameObject("Role");
+        RoleRote rote = role.AddComponent<RoleRote>();
+        rote.slider = Child(role, "Slider").AddComponent<UISlider>();
+        rote.slider.value = 0.75f;
+        rote.OnSliderChange();
+        Assert.Equal(270f, role.transform.localEulerAngles.y, 1);
+
+        GameObject view = new GameObject("RoleView");
+        view.AddComponent<MRoleModelView>();
+        GameObject shown = Child(view, "Shown");
+        UICamera.Drag(view, new Vector2(30, 0));
+        Assert.Equal(330f, shown.transform.localEulerAngles.y, 1);
+
+        GameObject tower = new GameObject("Tower");
+        MZhuanShan zs = tower.AddComponent<MZhuanShan>();
+        zs.target = Child(tower, "Target").transform;
+        zs.Move = Child(tower, "Move").transform;
+        zs.Move1 = Child(tower, "Move1").transform;
+        GameScene.Frames();
+        UICamera.Drag(tower, new Vector2(-10000, 0));
+        Assert.Equal(20f, zs.target.localPosition.y, 2);
+        GameScene.Frames(60);
+        Assert.Equal(20f, zs.Move.localPosition.y, 0);
+
+        GameObject particle = new GameObject("Effect");
+        particle.AddComponent<ParticleSystem>();
+        particle.AddComponent<Renderer>();
+        particle.AddComponent<SetParticleSortingLayer>().sortingLayerName = "UI";
+        GameScene.Frames();
+        Assert.Equal("UI", particle.renderer.sortingLayerName);
+    }
 }

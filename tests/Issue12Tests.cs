@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class Issue12Tests : IClassFixture<Servers>
 {
@@ -185,5 +186,76 @@ public class Issue12Tests : IClassFixture<Servers>
         particle.AddComponent<SetParticleSortingLayer>().sortingLayerName = "UI";
         GameScene.Frames();
         Assert.Equal("UI", particle.renderer.sortingLayerName);
+    }
+
+    static GameObject Tagged(string name, string tag, Vector3 pos)
+    {
+        GameObject go = new GameObject(name) { tag = tag };
+        go.transform.position = pos;
+        return go;
+    }
+
+    /// <summary>
+    /// The 2D mini-game: the spawner spawns on its timer; rockets hurt and then kill an enemy and
+    /// explode; a rocket sets off a bomb, which hurts the enemies near it; the score and its shadow
+    /// show the points and the player taunts; the kill zone removes the player and reloads the level.
+    /// </summary>
+    [Fact]
+    public void TheMiniGameSpawnsHurtsScoresAndReloads()
+    {
+        GameObject player = Tagged("Player", "Player", Vector3.zero);
+        PlayerControl control = player.AddComponent<PlayerControl>();
+        Tagged("Main Camera", "MainCamera", Vector3.zero).AddComponent<CameraFollow>();
+        Tagged("HealthBar", "HealthBar", Vector3.zero);
+        GameObject explosion = new GameObject("explosion");
+        GameObject enemyPrefab = Tagged("enemy", "Enemy", new Vector3(1000, 0, 0));
+        enemyPrefab.AddComponent<Enemy>();
+        enemyPrefab.AddComponent<BoxCollider2D>();
+        Spawner spawner = Tagged("Spawner", "Untagged", new Vector3(5, 0, 0)).AddComponent<Spawner>();
+        spawner.enemies = new[] { enemyPrefab };
+        GameScene.Frames(85); // 2.8 s
+        Assert.Single(Object.FindObjectsOfType<Enemy>());
+        GameScene.Frames(10);
+        Assert.Equal(2, Object.FindObjectsOfType<Enemy>().Length);
+        GameScene.Frames(150);
+        Enemy enemy = Object.FindObjectsOfType<Enemy>().First(e => e.gameObject != enemyPrefab);
+        Assert.Equal(3, Object.FindObjectsOfType<Enemy>().Length);
+        Assert.Equal(new Vector3(5, 0, 0), enemy.transform.position);
+
+        for (int i = 0; i < 2; i++)
+        {
+            Rocket rocket = new GameObject("rocket").AddComponent<Rocket>();
+            rocket.explosion = explosion;
+            rocket.SendMessage("OnTriggerEnter2D", enemy.GetComponent<Collider2D>());
+            GameScene.Frames();
+            Assert.True(rocket == null);
+        }
+        Assert.True(enemy == null);
+        Assert.Equal(2, Object.FindObjectsOfType<GameObject>().Count(g => g.name == "explosion(Clone)"));
+
+        GameObject bomb = Tagged("bomb", "BombPickup", new Vector3(5, 0, 0));
+        bomb.AddComponent<Bomb>();
+        Rocket bombRocket = new GameObject("rocket").AddComponent<Rocket>();
+        bombRocket.SendMessage("OnTriggerEnter2D", bomb.AddComponent<CircleCollider2D>());
+        GameScene.Frames();
+        Assert.True(bomb == null);
+        Assert.All(Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject != enemyPrefab), e => Assert.Equal(1, e.HP));
+
+        Score score = new GameObject("Score").AddComponent<GUIText>().gameObject.AddComponent<Score>();
+        GameObject shadow = new GameObject("ScoreShadow");
+        shadow.AddComponent<GUIText>();
+        shadow.AddComponent<ScoreShadow>().guiCopy = score.gameObject;
+        score.score += 100;
+        GameScene.Frames(40);
+        Assert.Equal("Score: 100", shadow.guiText.text);
+        Assert.Equal(1, control.Taunts);
+
+        Remover remover = new GameObject("Remover").AddComponent<Remover>();
+        remover.splash = explosion;
+        remover.SendMessage("OnTriggerEnter2D", player.AddComponent<BoxCollider2D>());
+        GameScene.Frames(61);
+        Assert.True(player == null);
+        Assert.False(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().enabled);
+        Assert.Contains("0", Application.loadLevelRequests);
     }
 }

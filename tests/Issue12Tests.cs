@@ -258,4 +258,73 @@ public class Issue12Tests : IClassFixture<Servers>
         Assert.False(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().enabled);
         Assert.Contains("0", Application.loadLevelRequests);
     }
+
+    class RoleSink : MonoBehaviour
+    {
+        public GameObject Role;
+        void OnRole(GameObject role) { Role = role; }
+    }
+
+    /// <summary>
+    /// A role is built from its placeholder body and armour (an armour part that has no model is
+    /// hidden, a loaded one is reused), plays idle, is shown and turned in a view and returns to
+    /// idle when enabled again; effects remove themselves; music and sounds follow the switches.
+    /// </summary>
+    [Fact]
+    public void AnAvatarIsBuiltFromItsPartsShownAndTurnedAndTheAudioFollowsItsSwitches()
+    {
+        RoleSink sink = new GameObject("Panel").AddComponent<RoleSink>();
+        Game.Instance.CreateRole(1000101, sink.gameObject, "OnRole", "PanelTest");
+        GameScene.Frames(2);
+        Avatar avatar = sink.Role.GetComponent<Avatar>();
+        Transform body = avatar.roleObj.transform;
+        Assert.True(body.Find("head").renderer.enabled && body.Find("weapons").renderer.enabled);
+        Assert.False(body.Find("face").renderer.enabled);
+        Assert.Equal("Toon/Basic Outline", body.Find("clothes").renderer.material.shader.name);
+        Assert.Equal(new[] { "clothes-m-2-1(Clone)", "head-m-2-1(Clone)", "weapons-m-2-2(Clone)" },
+            avatar.armorRoot.transform.Cast<Transform>().Select(t => t.name).OrderBy(n => n));
+        Assert.True(PublicAnimationPlayer.IsPlaying(body, "idle"));
+        Game.Instance.CreateBoss(1000102, "PanelTest");
+        GameScene.Frames(2);
+        Assert.Equal(3, avatar.armorRoot.transform.childCount);
+
+        GameObject view = new GameObject("View");
+        MUIObjectView objectView = view.AddComponent<MUIObjectView>();
+        sink.Role.AddComponent<OnEnablePlayIdle>();
+        objectView.ShowObj(sink.Role, false);
+        Assert.True(PublicAnimationPlayer.IsPlaying(body, "attack2"));
+        UICamera.Drag(view, new Vector2(45, 0));
+        Assert.Equal(135f, sink.Role.transform.localEulerAngles.y, 1);
+        sink.Role.SetActive(false);
+        sink.Role.SetActive(true);
+        Assert.True(PublicAnimationPlayer.IsPlaying(body, "idle") && !PublicAnimationPlayer.IsPlaying(body, "attack2"));
+
+        GameObject effect = new GameObject("Effect");
+        effect.AddComponent<DY_DelayAndDestroy>().destroyTime = 0.5f;
+        GameObject self = new GameObject("Self");
+        self.AddComponent<DestroySelf>().delayTime = 1f;
+        GameScene.Frames(20);
+        Assert.True(effect == null && self != null);
+        GameScene.Frames(15);
+        Assert.True(self == null);
+
+        try
+        {
+            PublicAudioPlayer.PlayMusic(3);
+            PublicAudioPlayer.PlayDefaultSound(MPropties.DefaultSoundID.success);
+            Assert.True(AudioController.IsPlaying("music_3") && AudioController.IsPlaying("ButtonSuccess"));
+            PublicAudioPlayer.CloseMusic();
+            PublicAudioPlayer.CloseSound();
+            PublicAudioPlayer.PlayMusic(4);
+            Assert.Null(PublicAudioPlayer.PlaySound("ButtonFaild"));
+            Assert.False(AudioController.IsPlaying("music_3") || AudioController.IsPlaying("music_4"));
+            PublicAudioPlayer.OpenMusicAndPlay();
+            Assert.True(AudioController.IsPlaying("music_3"));
+        }
+        finally
+        {
+            PublicAudioPlayer.OpenSound();
+            PublicAudioPlayer.OpenMusic();
+        }
+    }
 }

@@ -268,7 +268,7 @@ public class Issue12Tests : IClassFixture<Servers>
     /// <summary>
     /// A role is built from its placeholder body and armour (an armour part that has no model is
     /// hidden, a loaded one is reused), plays idle, is shown and turned in a view and returns to
-    /// idle when enabled again; effects remove themselves; music and sounds follow the switches.
+    /// idle when enabled again; the edit dialog shows its message and closes; effects remove themselves; music and sounds follow the switches.
     /// </summary>
     [Fact]
     public void AnAvatarIsBuiltFromItsPartsShownAndTurnedAndTheAudioFollowsItsSwitches()
@@ -298,6 +298,17 @@ public class Issue12Tests : IClassFixture<Servers>
         sink.Role.SetActive(false);
         sink.Role.SetActive(true);
         Assert.True(PublicAnimationPlayer.IsPlaying(body, "idle") && !PublicAnimationPlayer.IsPlaying(body, "attack2"));
+
+        GameObject dialog = new GameObject("AvatarEditMsg");
+        dialog.SetActive(false);
+        AvatarEditMagDlg msg = dialog.AddComponent<AvatarEditMagDlg>();
+        msg.labelMsg = Child(dialog, "labelMsg").AddComponent<UILabel>();
+        msg.buttonClose = Child(dialog, "buttonClose");
+        msg.ShowMsg("saved");
+        Assert.True(dialog.activeSelf);
+        Assert.Equal("saved", msg.labelMsg.text);
+        UICamera.Click(msg.buttonClose);
+        Assert.False(dialog.activeSelf);
 
         GameObject effect = new GameObject("Effect");
         effect.AddComponent<DY_DelayAndDestroy>().destroyTime = 0.5f;

@@ -222,12 +222,12 @@ public class MABundleManager : MonoBehaviour
     #region 解压
 
     /// <summary>
-    /// Extracts the zip pack zipName of the writable folder (empty: the downloaded Data.zip) into
-    /// the writable folder, then calls extractOK with the outcome.
+    /// Extracts the downloaded pack (Data.zip) into the writable folder, or into its subfolder
+    /// zipName when one is given, then calls extractOK with the outcome.
     /// </summary>
     public static void ZipExtract(string zipName, Action<bool> extractOK)
     {
-        bool isOk = ExtractZip(GetZipPath(zipName), CanWritePath, null);
+        bool isOk = ExtractZip(GetZipPath(null), CanWritePath + zipName, null);
         if (extractOK != null)
         {
             extractOK(isOk);
@@ -240,11 +240,11 @@ public class MABundleManager : MonoBehaviour
     /// </summary>
     public IEnumerator ZipExtractAsyn(string zipName, Action<bool> extractOK, MSliderBar slider)
     {
-        string zipPath = GetZipPath(zipName);
+        string zipPath = GetZipPath(null);
         ExtractState state = new ExtractState();
         Thread thread = new Thread(delegate()
         {
-            state.isOk = ExtractZip(zipPath, CanWritePath, state);
+            state.isOk = ExtractZip(zipPath, CanWritePath + zipName, state);
             state.isDone = true;
         });
         thread.IsBackground = true;

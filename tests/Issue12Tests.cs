@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -337,5 +339,76 @@ public class Issue12Tests : IClassFixture<Servers>
             PublicAudioPlayer.OpenSound();
             PublicAudioPlayer.OpenMusic();
         }
+    }
+
+    /// <summary>
+    /// Developer tools: BTTest's download button fetches a zip pack from the server's static files
+    /// and extracts it; TeamTest shows a streaming-assets base that reaches the shipped tables;
+    /// LKListTest fills its list with 100 rows; CmTest1 combines its child meshes into one;
+    /// MUIMonitor fills its memory labels every 31st frame; MLayer relayers the active tree.
+    /// </summary>
+    [Fact]
+    public void DeveloperToolsDoWhatTheirCodeSetsOut()
+    {
+        string pack = "i12-pack-" + Guid.NewGuid().ToString("N") + ".zip";
+        using (ZipArchive zip = ZipFile.Open(Path.Combine(servers.Server.WwwRoot, pack), ZipArchiveMode.Create))
+        using (StreamWriter w = new StreamWriter(zip.CreateEntry("db/packed.txt").Open()))
+            w.Write("packed");
+        string url = BTTest.MyUrl;
+        try
+        {
+            BTTest.MyUrl = "http://127.0.0.1:" + servers.Server.HttpPort + "/" + pack;
+            UICamera.Click(new GameObject("BTDown").AddComponent<BTTest>().gameObject);
+            string extracted = Path.Combine(MABundleManager.CanWritePath, "asdf", "db", "packed.txt");
+            Assert.True(Servers.Until(() => File.Exists(extracted)));
+            Assert.Equal("packed", File.ReadAllText(extracted));
+        }
+        finally
+        {
+            BTTest.MyUrl = url;
+            File.Delete(Path.Combine(servers.Server.WwwRoot, pack));
+        }
+
+        TeamTest team = new GameObject("TeamTest").AddComponent<TeamTest>();
+        team.Txt = Child(team.gameObject, "Txt").AddComponent<UILabel>();
+        UICamera.Click(team.gameObject);
+        Assert.True(File.Exists(new Uri(team.Txt.text + "db/level/lvlist-1").LocalPath));
+
+        GameObject listGo = new GameObject("LKListTest");
+        listGo.SetActive(false);
+        MUIList list = Child(listGo, "List").AddComponent<MUIList>();
+        list.goItem = Child(list.gameObject, "goItem");
+        list.goItem.AddComponent<MListItem>();
+        list.grid = Child(list.gameObject, "grid").AddComponent<UIGrid>();
+        listGo.AddComponent<LKListTest>().MyList = list;
+        listGo.SetActive(true);
+        GameScene.Frames();
+        Assert.Equal(100, list.listItem.Count);
+
+        GameObject combined = new GameObject("Combined");
+        for (int i = 0; i < 2; i++)
+        {
+            Mesh mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.up, Vector3.right }, triangles = new[] { 0, 1, 2 } };
+            Child(combined, "Part" + i).AddComponent<MeshFilter>().sharedMesh = mesh;
+        }
+        combined.AddComponent<CmTest1>();
+        GameScene.Frames();
+        Assert.Equal(6, combined.GetComponent<MeshFilter>().mesh.vertexCount);
+        Assert.False(combined.transform.GetChild(0).gameObject.activeSelf);
+
+        MUIMonitor monitor = new GameObject("Monitor").AddComponent<MUIMonitor>();
+        monitor.lable = Enumerable.Range(0, 7).Select(i => Child(monitor.gameObject, "lable" + i).AddComponent<UILabel>()).ToArray();
+        GameScene.Frames(30);
+        Assert.Equal(string.Empty, monitor.lable[0].text ?? string.Empty);
+        GameScene.Frames();
+        Assert.StartsWith("TotalAllocatedMem:", monitor.lable[0].text);
+        Assert.StartsWith("UIFacoty:", monitor.lable[6].text);
+
+        GameObject tree = new GameObject("Tree");
+        GameObject hidden = Child(tree, "Hidden");
+        hidden.SetActive(false);
+        MLayer.SetLayerRecursively(tree, 5);
+        Assert.Equal(5, tree.layer);
+        Assert.Equal(0, hidden.layer);
     }
 }

@@ -22,7 +22,7 @@ namespace GameServer
             List<PveStageInfo> list = new List<PveStageInfo>();
             for (int n = 1; n <= ServerState.StagesPerChapter; n++)
             {
-                int id = chapt * 100 + n;
+                int id = (chapt - 1) * ServerState.StagesPerChapter + n;
                 StageProgress st;
                 if (!p.Stages.TryGetValue(id, out st))
                 {
@@ -40,9 +40,10 @@ namespace GameServer
         }
 
         // The enemy team's attack power and the rewards of a stage's difficulty (as lvlist-N shows them).
-        private static int StagePower(int id, int diff) { return 100 + 50 * (id % 100 - 1) + 100 * diff; }
-        private static int StageMoney(int id, int diff) { return 100 * (id % 100) * (diff + 1); }
-        private static int StageExp(int id, int diff) { return 20 * (id % 100) * (diff + 1); }
+        private static int StagePower(int id, int diff) { return 100 + 50 * (id - 1) + 100 * diff; }
+        private static int StageMoney(int id, int diff) { return 100 * id * (diff + 1); }
+        private static int StageExp(int id, int diff) { return 20 * id * (diff + 1); }
+        private static int ChapterOfStage(int id) { return (id - 1) / ServerState.StagesPerChapter + 1; }
 
         /// <summary>
         /// 1008: fights a stage once, or sweeps it Nums times (only a difficulty already passed, not
@@ -83,7 +84,7 @@ namespace GameServer
                 Notice(r, "Defeated: the enemy's attack power is " + StagePower(req.LevelID, req.LevelDiff) + ", your team's " + p.AtkNums);
             }
             r.PlayerInfo = PlayerInfoOf(p);
-            r.PVEStageList = new[] { ChapterOf(p, req.LevelID / 100) };
+            r.PVEStageList = new[] { ChapterOf(p, ChapterOfStage(req.LevelID)) };
         }
 
         /// <summary>
@@ -114,7 +115,7 @@ namespace GameServer
             if (st != null) { st.TimesLeft = ServerState.StageTimesPerDay; st.Buys++; }
             else p.SweepCdUntil = DateTime.MinValue;
             r.PlayerInfo = PlayerInfoOf(p);
-            r.PVEStageList = new[] { ChapterOf(p, st != null ? int.Parse(req.PropValue) / 100 : 1) };
+            r.PVEStageList = new[] { ChapterOf(p, st != null ? ChapterOfStage(int.Parse(req.PropValue)) : 1) };
         }
     }
 }

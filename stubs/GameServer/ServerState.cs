@@ -92,7 +92,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
-        public readonly SortedDictionary<int, StageProgress> Stages = new SortedDictionary<int, StageProgress>(); // by stage id (chapter*100+n)
+        public readonly SortedDictionary<int, StageProgress> Stages = new SortedDictionary<int, StageProgress>(); // by stage id
         public DateTime SweepCdUntil;
         public DateTime Day = DateTime.Today;
 
@@ -164,7 +164,7 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
-        // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is c*100+n.
+        // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
         public const int Chapters = 1, StagesPerChapter = 3, StageDiffs = 3;
         public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
 

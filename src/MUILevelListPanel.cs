@@ -18,7 +18,7 @@ public class MUILevelListPanel : MUIPanel
     /// <summary>
     /// The stage panel's prefab.
     /// </summary>
-    public const string PanelStageLevel = "PanelChaptList";
+    public const string PanelStageLevel = "PanelStageLevel";
 
     public static bool IsOnlyDisable = false;
 

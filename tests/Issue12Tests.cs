@@ -18,13 +18,8 @@ public class Issue12Tests : IClassFixture<Servers>
         servers.PointGameHere();
     }
 
-    static string LevelList()
-    {
-        return Player.FindObject("PanelLevelList").GetComponent<MUILevelListPanel>().listLevel.listItem.Count + ":" + Player.Screen();
-    }
-
     /// <summary>
-    /// The map's building opens the chapter's stages; a won fight comes back to the list with the
+    /// The map's building opens the open chapters and a chapter its stages; a won fight comes back to the list with the
     /// next stage open and the silver given; a difficulty not yet open is refused; a sweep of all
     /// attempts leaves none and the refresh buys them back.
     /// </summary>
@@ -32,8 +27,11 @@ public class Issue12Tests : IClassFixture<Servers>
     public void StagesAreFoughtSweptAndRefreshedFromTheLevelList()
     {
         Servers.NewRole();
-        Assert.True(Servers.Until(() => Player.FindObject("PanelLevelList") != null));
-        GameScene.Click("PanelLevelList");
+        Assert.True(Servers.Until(() => Player.FindObject("PanelChaptList") != null));
+        GameScene.Click("PanelChaptList");
+        MUIList chapters = ((MUIChaptListPanel)UIFactory.Instance.GetPanel("PanelChaptList")).listChapt;
+        Assert.True(Servers.Until(() => chapters.listItem != null && chapters.listItem.Count(i => i.gameObject.activeSelf) == 1)); // chapter 2 opens after 1-3
+        GameScene.Click("goItem0");
         Assert.True(Servers.UntilScreen("1-1"));
         int money = MDBFactory.Instance.PlayerInfo.Money;
 

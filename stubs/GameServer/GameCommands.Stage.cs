@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: PVE stages: the chapter's stage list (1035), fight or sweep (1008) and cool-downs (1037).
+// Stand-in for the game's servers: PVE stages: the chapters (1034), a chapter's stage list (1035), fight or sweep (1008) and cool-downs (1037).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,11 +9,24 @@ namespace GameServer
 {
     public sealed partial class GameCommands
     {
+        /// <summary>1034: the open chapters; the first is always open, the next once the last stage before it is passed.</summary>
+        private void ChaptList(PlayerState p, ProtoRespon r)
+        {
+            r.CharClientInfo = Enumerable.Range(1, ServerState.Chapters).Where(c => ChapterOpen(p, c))
+                .Select(c => new ChapterClientInfo { CInfo = new ChapterInfo { ID = c } }).ToArray();
+        }
+
+        private static bool ChapterOpen(PlayerState p, int chapt)
+        {
+            StageProgress last;
+            return chapt == 1 || (p.Stages.TryGetValue((chapt - 1) * ServerState.StagesPerChapter, out last) && last.Diff > 0);
+        }
+
         /// <summary>1035: the chapter's open stages; the first stage is always open, the next once one before it is passed.</summary>
         private void StageList(PlayerState p, StageListRequest req, ProtoRespon r)
         {
             if (req == null) { Error(r, "Malformed stage list request"); return; }
-            if (req.IDChapt < 1 || req.IDChapt > ServerState.Chapters) { Error(r, "Chapter " + req.IDChapt + " does not exist"); return; }
+            if (req.IDChapt < 1 || req.IDChapt > ServerState.Chapters || !ChapterOpen(p, req.IDChapt)) { Error(r, "Chapter " + req.IDChapt + " is not open"); return; }
             r.PVEStageList = new[] { ChapterOf(p, req.IDChapt) };
         }
 

@@ -84,6 +84,7 @@ namespace GameServer
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
                 case CommandID.ItemUseRequest: ItemUse(p, req as ItemUseRequest, r); break;
                 // PVE stages (GameCommands.Stage.cs)
+                case CommandID.ChaptList: ChaptList(p, r); break;
                 case CommandID.PVEStageList: StageList(p, req as StageListRequest, r); break;
                 case CommandID.GetPVEResult: StageFight(p, req as PVEStageStartRequest, r); break;
                 case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
@@ -99,7 +100,7 @@ namespace GameServer
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
-            CommandID.ItemUseRequest, CommandID.PVEStageList, CommandID.GetPVEResult, CommandID.CleanCD, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult, CommandID.CleanCD, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)

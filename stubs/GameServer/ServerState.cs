@@ -165,7 +165,7 @@ namespace GameServer
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
         // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
-        public const int Chapters = 1, StagesPerChapter = 3, StageDiffs = 3;
+        public const int Chapters = 2, StagesPerChapter = 3, StageDiffs = 3;
         public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
 
         public readonly object Sync = new object();

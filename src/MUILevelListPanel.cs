@@ -18,7 +18,7 @@ public class MUILevelListPanel : MUIPanel
     /// <summary>
     /// The stage panel's prefab.
     /// </summary>
-    public const string PanelStageLevel = "PanelChaptList";
+    public const string PanelStageLevel = "PanelStageLevel";
 
     public static bool IsOnlyDisable = false;
 
@@ -74,6 +74,17 @@ public class MUILevelListPanel : MUIPanel
             listLevel.UpdateList(list, listLevel.ListPosReset);
             UIFactory.Instance.HiddenWaitBar();
         });
+    }
+
+    /// <summary>
+    /// Back from a stage's battle: the stages are asked for again (attempts, newly opened stages).
+    /// </summary>
+    public override void BackToFromPVEBettle()
+    {
+        if (Util.LuaToTakeOver(ModuleName + ".BackToFromPVEBettle", gameObject))
+            return;
+
+        OnEnable();
     }
 
     public override void HandleClick(GameObject go)

@@ -63,6 +63,14 @@ namespace GameServer
         public readonly List<KeyValuePair<long, string>> Joins = new List<KeyValuePair<long, string>>();
     }
 
+    /// <summary>A PVE stage the player has opened: difficulties passed, attempts left today, attempt refreshes bought today.</summary>
+    public sealed class StageProgress
+    {
+        public int Diff;
+        public int TimesLeft = ServerState.StageTimesPerDay;
+        public int Buys;
+    }
+
     /// <summary>One role on one server with its whole game state.</summary>
     public sealed class PlayerState
     {
@@ -96,6 +104,8 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly SortedDictionary<int, StageProgress> Stages = new SortedDictionary<int, StageProgress>(); // by stage id
+        public DateTime SweepCdUntil;
         public DateTime Day = DateTime.Today;
 
         public bool Online;
@@ -139,6 +149,12 @@ namespace GameServer
             GiftSentToday.Clear();
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
+            foreach (StageProgress st in Stages.Values) { st.TimesLeft = ServerState.StageTimesPerDay; st.Buys = 0; }
+        }
+
+        public int SweepCdLeft
+        {
+            get { return Math.Max(0, (int)Math.Ceiling((SweepCdUntil - DateTime.UtcNow).TotalSeconds)); }
         }
     }
 
@@ -166,6 +182,9 @@ namespace GameServer
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
         public static readonly TimeSpan MarryEntryLife = TimeSpan.FromHours(24);
+        // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
+        public const int Chapters = 2, StagesPerChapter = 3, StageDiffs = 3;
+        public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);

@@ -77,5 +77,24 @@ namespace GameServer
             r.BagLipin = BagLipinOf(p);
             Notice(r, "Used " + name + " x" + nums + ": " + what);
         }
+
+        /// <summary>1079: enlarges the hero bag (BagID 2, MMyXiaKeTab) or the equipment bag (3, MEquipTab) by BagAddSlots for BagAddGold gold.</summary>
+        private void BagMaxAdd(PlayerState p, BagMaxAddRequest req, ProtoRespon r)
+        {
+            if (req == null || (req.BagID != 2 && req.BagID != 3)) { Error(r, "Bag " + (req == null ? 0 : req.BagID) + " cannot be enlarged"); return; }
+            if (p.Gold < ServerState.BagAddGold) { Error(r, "Not enough gold: enlarging a bag costs " + ServerState.BagAddGold + ", you have " + p.Gold); return; }
+            p.Gold -= ServerState.BagAddGold;
+            if (req.BagID == 2)
+            {
+                p.BagMaxXiake += ServerState.BagAddSlots;
+                r.BagXiake = new MBagXiaKe { BagMaxXiake = p.BagMaxXiake, XiaKeList = p.Heroes.ToArray() };
+            }
+            else
+            {
+                p.BagMaxEquip += ServerState.BagAddSlots;
+                r.BagEquip = new MBagEquip { BagMaxEquip = p.BagMaxEquip, EquipList = p.Equips.ToArray() };
+            }
+            r.PlayerInfo = PlayerInfoOf(p);
+        }
     }
 }

@@ -83,6 +83,7 @@ namespace GameServer
                 case CommandID.ShopGoodsListRequest: ShopList(p, r); break;
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
                 case CommandID.ItemUseRequest: ItemUse(p, req as ItemUseRequest, r); break;
+                case CommandID.BagMaxAddRequest: BagMaxAdd(p, req as BagMaxAddRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -95,7 +96,7 @@ namespace GameServer
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
-            CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.BagMaxAddRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)
@@ -140,9 +141,18 @@ namespace GameServer
             };
         }
 
-        public static MBagItemTools BagItemsOf(PlayerState p)
+        /// <summary>The tool bag; an item the shop sells carries its price and today's buys left (the bag's buy button).</summary>
+        public MBagItemTools BagItemsOf(PlayerState p)
         {
-            return new MBagItemTools { ItemList = p.Items.Select(kv => new MItemToolsInfo { IDItem = kv.Key, Nums = kv.Value }).ToArray() };
+            return new MBagItemTools
+            {
+                ItemList = p.Items.Select(kv =>
+                {
+                    ItemDef d;
+                    state.Catalogue.TryGetValue(kv.Key, out d);
+                    return new MItemToolsInfo { IDItem = kv.Key, Nums = kv.Value, Price = d != null ? d.PriceGold : 0, NumsBuyLeft = d != null ? BuysLeft(p, d) : 0 };
+                }).ToArray(),
+            };
         }
 
         public static MBagLipin BagLipinOf(PlayerState p)

@@ -73,9 +73,9 @@ namespace GameServer
         public readonly List<MEquipInfo> Equips = new List<MEquipInfo>();
         public readonly List<MBaoWuInfo> Treasures = new List<MBaoWuInfo>();
         public readonly List<FormationSlot> Formation = new List<FormationSlot>();
-        public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();       // 7xxxxxx tools
-        public readonly SortedDictionary<int, int> Lipin = new SortedDictionary<int, int>();       // 8xxxxxx gift boxes
-        public readonly SortedDictionary<int, int> HeroShards = new SortedDictionary<int, int>();  // 2xxxxxx
+        public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();       // 7xx tools (and the 7xxxxxx ids the client names)
+        public readonly SortedDictionary<int, int> Lipin = new SortedDictionary<int, int>();       // 8xx gift boxes
+        public readonly SortedDictionary<int, int> HeroShards = new SortedDictionary<int, int>();  // 2xx
         public readonly SortedDictionary<int, int> EquipShards = new SortedDictionary<int, int>(); // 4xxxxxx
         public readonly List<int> Partners = new List<int>();
 
@@ -148,6 +148,8 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
+        public const int BagAddSlots = 5;
+        public const int BagAddGold = 50;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -168,16 +170,16 @@ namespace GameServer
             Servers.Add(new ServerEntry { Id = 1, Name = "Local 1", Status = "1" });
             Servers.Add(new ServerEntry { Id = 2, Name = "Local 2", Status = "1" });
 
-            AddItem(7000005, "Energy pill", 20, 20, ItemEffect.Tili, 20);
-            AddItem(7000006, "Stamina pill", 20, 20, ItemEffect.Naili, 10);
-            AddItem(7000007, "Silver pouch", 10, 50, ItemEffect.Money, 5000);
-            AddItem(7000008, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
+            AddItem(705, "Energy pill", 20, 20, ItemEffect.Tili, 20);
+            AddItem(706, "Stamina pill", 20, 20, ItemEffect.Naili, 10);
+            AddItem(707, "Silver pouch", 10, 50, ItemEffect.Money, 5000);
+            AddItem(708, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
             AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
             AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
-            Catalogue[8000001] = new ItemDef
+            Catalogue[801] = new ItemDef
             {
-                Id = 8000001, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
-                Contents = new[] { new KeyValuePair<int, int>(7000005, 2), new KeyValuePair<int, int>(7000007, 1) }
+                Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
+                Contents = new[] { new KeyValuePair<int, int>(705, 2), new KeyValuePair<int, int>(707, 1) }
             };
         }
 
@@ -194,7 +196,7 @@ namespace GameServer
 
         public static bool IsLipin(int id)
         {
-            return id / 1000000 == 8;
+            return id / 100 == 8 || id / 1000000 == 8;
         }
 
         public ServerEntry FindServer(int id)
@@ -318,12 +320,12 @@ namespace GameServer
             };
             MXiaKeInfo second = new MXiaKeInfo
             {
-                UUID = p.NewUuid(), IDXiake = 1000101, Level = 1, ExpMax = 100, AtkNumsShow = 90, PosID = 2,
+                UUID = p.NewUuid(), IDXiake = 101, Level = 1, ExpMax = 100, AtkNumsShow = 90, PosID = 2,
                 PropValueCurrent = new[] { 90, 50, 30, 450 },
             };
             MXiaKeInfo spare = new MXiaKeInfo
             {
-                UUID = p.NewUuid(), IDXiake = 1000102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
+                UUID = p.NewUuid(), IDXiake = 102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
                 PropValueCurrent = new[] { 80, 45, 35, 400 },
             };
             p.Heroes.Add(main);
@@ -336,14 +338,15 @@ namespace GameServer
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000001, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 30 } });
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000101, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 20 } });
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000201, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueBase = new[] { 25 } });
-            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000001, PosID = 1 });
-            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000002, PosID = 0 });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 501, PosID = 1 });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 502, PosID = 0 });
 
-            p.Items[7000005] = 3;
-            p.Items[7000007] = 2;
+            p.Items[705] = 3;
+            p.Items[707] = 1;
+            p.Items[708] = 1;
             p.Items[7000019] = 5;
-            p.Lipin[8000001] = 1;
-            p.HeroShards[2000101] = 10;
+            p.Lipin[801] = 1;
+            p.HeroShards[201] = 10;
             p.EquipShards[4000001] = 5;
             Players[p.PlayerId] = p;
             return p;

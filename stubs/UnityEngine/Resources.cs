@@ -120,7 +120,8 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+        internal readonly Dictionary<string, string[]> elementNames = new Dictionary<string, string[]>(); // field[A,B]: the elements' object names
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -134,7 +135,8 @@ namespace UnityEngine
                 if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
                 var m = FieldLine.Match(line);
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
-                if (m.Groups[2].Success) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
+                if (m.Groups[2].Success && char.IsDigit(m.Groups[2].Value[0])) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
+                else if (m.Groups[2].Success) { p.elementNames[m.Groups[1].Value] = Names(m.Groups[2].Value); p.arrayLengths[m.Groups[1].Value] = p.elementNames[m.Groups[1].Value].Length; }
                 if (m.Groups[3].Success) p.fieldScripts[m.Groups[1].Value] = Names(m.Groups[3].Value);
             }
             return p;
@@ -203,7 +205,7 @@ namespace UnityEngine
                         var et = ft.GetGenericArguments()[0];
                         var list = (IList)(f.GetValue(comp) ?? Activator.CreateInstance(ft));
                         for (int i = list.Count; i < len; i++)
-                            list.Add(Fillable(et) ? MakeChild(go, f.Name + i, et, scripts, depth, path, spec) : et == typeof(string) ? "" : et.IsValueType ? Activator.CreateInstance(et) : null);
+                            list.Add(Fillable(et) ? MakeChild(go, ElementName(spec, f.Name, i), et, scripts, depth, path, spec) : et == typeof(string) ? "" : et.IsValueType ? Activator.CreateInstance(et) : null);
                         f.SetValue(comp, list);
                         continue;
                     }
@@ -214,7 +216,7 @@ namespace UnityEngine
                         bool fill = Fillable(et) && !path.Any(c => c.GetType() == et);
                         var arr = Array.CreateInstance(et, fill || !typeof(Object).IsAssignableFrom(et) ? len : 0);
                         if (fill)
-                            for (int i = 0; i < arr.Length; i++) arr.SetValue(MakeChild(go, f.Name + i, et, scripts, depth, path, spec), i);
+                            for (int i = 0; i < arr.Length; i++) arr.SetValue(MakeChild(go, ElementName(spec, f.Name, i), et, scripts, depth, path, spec), i);
                         else if (et == typeof(string)) for (int i = 0; i < arr.Length; i++) arr.SetValue("", i);
                         f.SetValue(comp, arr);
                         continue;
@@ -228,6 +230,8 @@ namespace UnityEngine
                 path.RemoveAt(path.Count - 1);
             }
         }
+        static string ElementName(Placeholder spec, string field, int i) =>
+            spec != null && spec.elementNames.TryGetValue(field, out var names) && i < names.Length ? names[i] : field + i;
         static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Component> path, Placeholder spec)
         {
             var child = new GameObject(name, true);

@@ -182,10 +182,10 @@ namespace GameServer
             return new MPosList { PosList = list.ToArray(), AtkNums = p.AtkNums };
         }
 
-        // Equipment ids 30KKxxx: KK is the slot kind (00 weapon, 01 head, 02 body, 03 ornament).
+        // Equipment ids of db/equip.db (301...) take the slot kinds in turn: 301 weapon, 302 head, 303 body, 304 ornament, 305 weapon...
         private static long EquipOfKind(MEquipInfo[] equips, int kind)
         {
-            MEquipInfo e = equips.FirstOrDefault(x => (x.IDEquip / 100) % 100 == kind);
+            MEquipInfo e = equips.FirstOrDefault(x => (x.IDEquip - 301) % 4 == kind);
             return e != null ? e.UUID : 0;
         }
 

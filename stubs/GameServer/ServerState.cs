@@ -335,9 +335,9 @@ namespace GameServer
             p.Formation.Add(new FormationSlot { PosID = 2, HeroUuid = second.UUID });
             for (int pos = 3; pos <= 6; pos++) p.Formation.Add(new FormationSlot { PosID = pos });
 
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000001, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 30 } });
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000101, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 20 } });
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000201, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueBase = new[] { 25 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 301, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 30 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 302, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 20 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 303, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 25 } });
             p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 501, PosID = 1 });
             p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 502, PosID = 0 });
 

@@ -199,9 +199,9 @@ namespace UnityEngine
                     string[] scripts = null; int len = 0;
                     if (spec != null && (spec.fieldScripts.TryGetValue(f.Name, out scripts) | spec.arrayLengths.TryGetValue(f.Name, out len))) spec.used.Add(f.Name);
                     if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
-                    if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && len > 0)
+                    if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
-                        // A list field gets the length its placeholder line gives, as an array does.
+                        // A list field gets the length its placeholder line gives, as an array does (else empty, never null, as Unity's deserialiser leaves it).
                         var et = ft.GetGenericArguments()[0];
                         var list = (IList)(f.GetValue(comp) ?? Activator.CreateInstance(ft));
                         for (int i = list.Count; i < len; i++)

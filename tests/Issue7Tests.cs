@@ -18,12 +18,26 @@ public class Issue7Tests : IClassFixture<Servers>
     public void TheBagBuildingOpensTheBagWhereAnItemIsUsedAndAnotherBought()
     {
         GameScene.Click("PanelBagToolsList");
-        Assert.True(Servers.UntilScreen("lableBagNums: 4"));
+        Assert.True(Servers.UntilScreen("lableBagNums: 5"));
         GameScene.Click("goItem1/ButtonUse"); // the silver pouch (707): silver +5000, gone from the bag
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Money == 25000));
-        Assert.True(Servers.UntilScreen("lableBagNums: 3"));
+        Assert.True(Servers.UntilScreen("lableBagNums: 4"));
         GameScene.Click("goItem0/ButtonBuy"); // one more energy pill (705) for 20 gold
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Gold == 280));
+        GameScene.Click("goItem2/ButtonUse"); // the soul-jade shop ticket (7000012) wants level 16
+        Assert.True(Servers.UntilScreen("FuncTip0"));
+        Assert.Null(UIFactory.Instance.GetPanel("PanelShopHunYu"));
+    }
+
+    [Fact]
+    public void TheEquipmentBuildingListsThePiecesAndTheBagIsEnlarged()
+    {
+        GameScene.Click("PanelEquipList");
+        Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
+        Assert.Contains("EquipCount: 3/100", Player.Screen());
+        GameScene.Click("expansionButton");
+        Assert.True(Servers.UntilScreen("EquipCount: 3/105"));
+        Assert.Equal(250, MDBFactory.Instance.PlayerInfo.Gold);
     }
 
     [Fact]

@@ -344,6 +344,7 @@ namespace GameServer
             p.Items[705] = 3;
             p.Items[707] = 1;
             p.Items[708] = 1;
+            p.Items[7000012] = 1;
             p.Items[7000019] = 5;
             p.Lipin[801] = 1;
             p.HeroShards[201] = 10;

@@ -1,8 +1,8 @@
 using Xunit;
 
 /// <summary>
-/// The main screen's buildings, the bag (use, buy) and the hero tab's bag expansion, through the
-/// game's own panels from the main screen.
+/// The main screen's buildings and, through the panels they open, the bag (use, buy, a level
+/// check), the equipment and hero bags (list, enlarge for gold, sell).
 /// </summary>
 public class Issue7Tests : IClassFixture<Servers>
 {
@@ -34,25 +34,37 @@ public class Issue7Tests : IClassFixture<Servers>
     {
         GameScene.Click("PanelEquipList");
         Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
-        Assert.Contains("EquipCount: 3/100", Player.Screen());
+        Assert.Contains("EquipCount: 4/100", Player.Screen());
         GameScene.Click("expansionButton");
-        Assert.True(Servers.UntilScreen("EquipCount: 3/105"));
+        Assert.True(Servers.UntilScreen("EquipCount: 4/105"));
         Assert.Equal(250, MDBFactory.Instance.PlayerInfo.Gold);
+        GameScene.Click("sellButton"); // the two pieces nobody wears, for 500 + 300 silver
+        Assert.True(Servers.UntilScreen("EquipMoney: 300"));
+        GameScene.Click("listSellEquip/grid/goItem0");
+        GameScene.Click("listSellEquip/grid/goItem1");
+        GameScene.Click("BTSell");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.BagEquip.BagNum() == 2 && MDBFactory.Instance.PlayerInfo.Money == 20800));
     }
 
     [Fact]
     public void TheHeroBagIsEnlargedForGoldUntilTheGoldRunsOut()
     {
         GameScene.Click("PanelRoleList");
-        Assert.True(Servers.UntilScreen("XiaKeCount: 3/50"));
+        Assert.True(Servers.UntilScreen("XiaKeCount: 4/50"));
         for (int i = 1; i <= 6; i++)
         {
             GameScene.Click("AddRole");
-            Assert.True(Servers.UntilScreen("XiaKeCount: 3/" + (50 + 5 * i)));
+            Assert.True(Servers.UntilScreen("XiaKeCount: 4/" + (50 + 5 * i)));
         }
         GameScene.Click("AddRole"); // 50 gold a time: the seventh is refused
         Assert.True(Servers.UntilScreen("Not enough gold"));
-        Assert.Contains("XiaKeCount: 3/80", Player.Screen());
+        Assert.Contains("XiaKeCount: 4/80", Player.Screen());
         Assert.Equal(0, MDBFactory.Instance.PlayerInfo.Gold);
+        GameScene.Click("BTSell"); // the two heroes out of the team (levels 1 and 2), 1000 silver a level
+        Assert.True(Servers.UntilScreen("TxtName: "));
+        GameScene.Click("listSellXiaKe/grid/goItem0");
+        GameScene.Click("listSellXiaKe/grid/goItem1");
+        GameScene.Click("PanelObjectCheckBox/BTSell");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 2 && MDBFactory.Instance.PlayerInfo.Money == 23000));
     }
 }

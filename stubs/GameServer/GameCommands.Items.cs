@@ -96,5 +96,35 @@ namespace GameServer
             }
             r.PlayerInfo = PlayerInfoOf(p);
         }
+
+        /// <summary>1022: sells the named pieces (none may be worn) for their MoneyBack in silver.</summary>
+        private void EquipSell(PlayerState p, EquipSellRequest req, ProtoRespon r)
+        {
+            if (req == null || req.TargetSell == null || req.TargetSell.Length == 0) { Error(r, "Nothing to sell"); return; }
+            MEquipInfo[] sold = req.TargetSell.Select(t => p.Equips.FirstOrDefault(e => e.UUID == t.UUID)).ToArray();
+            if (sold.Any(e => e == null)) { Error(r, "That equipment is not in your bag"); return; }
+            if (sold.Any(e => e.PosID > 0)) { Error(r, "Take the equipment off before selling it"); return; }
+            int money = sold.Distinct().Sum(e => e.MoneyBack);
+            foreach (MEquipInfo e in sold.Distinct()) p.Equips.Remove(e);
+            p.Money += money;
+            r.BagEquip = new MBagEquip { BagMaxEquip = p.BagMaxEquip, EquipList = p.Equips.ToArray() };
+            r.PlayerInfo = PlayerInfoOf(p);
+            Notice(r, "Sold " + sold.Distinct().Count() + " equipment for " + money + " silver");
+        }
+
+        /// <summary>1012: sells the named heroes (not the main hero, not one in the team) for HeroSellMoneyPerLevel silver a level.</summary>
+        private void XiaKeSell(PlayerState p, XiaKeSellRequest req, ProtoRespon r)
+        {
+            if (req == null || req.SellTarget == null || req.SellTarget.Length == 0) { Error(r, "Nothing to sell"); return; }
+            MXiaKeInfo[] sold = req.SellTarget.Select(t => p.Heroes.FirstOrDefault(h => h.UUID == t.UUID)).Distinct().ToArray();
+            if (sold.Any(h => h == null)) { Error(r, "That hero is not yours"); return; }
+            if (sold.Any(h => h.PosID > 0 || ProtoItem.XiaKeBaseInfo.IsMainPlayer(h.IDXiake))) { Error(r, "Heroes in the team cannot be sold"); return; }
+            int money = sold.Sum(h => h.Level * ServerState.HeroSellMoneyPerLevel);
+            foreach (MXiaKeInfo h in sold) p.Heroes.Remove(h);
+            p.Money += money;
+            r.BagXiake = new MBagXiaKe { BagMaxXiake = p.BagMaxXiake, XiaKeList = p.Heroes.ToArray() };
+            r.PlayerInfo = PlayerInfoOf(p);
+            Notice(r, "Sold " + sold.Length + " heroes for " + money + " silver");
+        }
     }
 }

@@ -84,6 +84,8 @@ namespace GameServer
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
                 case CommandID.ItemUseRequest: ItemUse(p, req as ItemUseRequest, r); break;
                 case CommandID.BagMaxAddRequest: BagMaxAdd(p, req as BagMaxAddRequest, r); break;
+                case CommandID.EquipSell: EquipSell(p, req as EquipSellRequest, r); break;
+                case CommandID.XiaKeSell: XiaKeSell(p, req as XiaKeSellRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -96,7 +98,8 @@ namespace GameServer
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
-            CommandID.ItemUseRequest, CommandID.BagMaxAddRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,
+            CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -150,6 +150,7 @@ namespace GameServer
         public const int ChatListMax = 50;
         public const int BagAddSlots = 5;
         public const int BagAddGold = 50;
+        public const int HeroSellMoneyPerLevel = 1000;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -328,9 +329,15 @@ namespace GameServer
                 UUID = p.NewUuid(), IDXiake = 102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
                 PropValueCurrent = new[] { 80, 45, 35, 400 },
             };
+            MXiaKeInfo spare2 = new MXiaKeInfo
+            {
+                UUID = p.NewUuid(), IDXiake = 103, Level = 2, ExpMax = 100, AtkNumsShow = 85, PosID = 0,
+                PropValueCurrent = new[] { 85, 45, 35, 420 },
+            };
             p.Heroes.Add(main);
             p.Heroes.Add(second);
             p.Heroes.Add(spare);
+            p.Heroes.Add(spare2);
             p.Formation.Add(new FormationSlot { PosID = 1, HeroUuid = main.UUID });
             p.Formation.Add(new FormationSlot { PosID = 2, HeroUuid = second.UUID });
             for (int pos = 3; pos <= 6; pos++) p.Formation.Add(new FormationSlot { PosID = pos });
@@ -338,6 +345,7 @@ namespace GameServer
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 301, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 30 } });
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 302, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 20 } });
             p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 303, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 25 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 304, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 300, PropValueXiLian = new int[1], PropValueBase = new[] { 15 } });
             p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 501, PosID = 1 });
             p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 502, PosID = 0 });
 

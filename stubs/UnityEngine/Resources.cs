@@ -121,7 +121,7 @@ namespace UnityEngine
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
         internal readonly Dictionary<string, string[]> elementNames = new Dictionary<string, string[]>(); // field[A,B]: the elements' object names
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_.]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -197,7 +197,9 @@ namespace UnityEngine
                 {
                     var ft = f.FieldType;
                     string[] scripts = null; int len = 0;
-                    if (spec != null && (spec.fieldScripts.TryGetValue(f.Name, out scripts) | spec.arrayLengths.TryGetValue(f.Name, out len))) spec.used.Add(f.Name);
+                    // "owner.field" (owner: the object of the field above, named after it) before a plain "field" line.
+                    string key = spec != null && (spec.fieldScripts.ContainsKey(go.name + "." + f.Name) || spec.arrayLengths.ContainsKey(go.name + "." + f.Name)) ? go.name + "." + f.Name : f.Name;
+                    if (spec != null && (spec.fieldScripts.TryGetValue(key, out scripts) | spec.arrayLengths.TryGetValue(key, out len))) spec.used.Add(key);
                     if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {

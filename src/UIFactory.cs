@@ -1443,6 +1443,7 @@ public class UIFactory : MonoBehaviour
     /// </summary>
     public static void ShowPanelImageLook(string sPage)
     {
+        MDBFactory.Instance.ImageLookStageTemp = sPage;
         Instance.ShowGamePanel("PanelImageLook");
     }
 

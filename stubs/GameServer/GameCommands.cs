@@ -96,6 +96,9 @@ namespace GameServer
                 case CommandID.PVEStageList: StageList(p, req as StageListRequest, r); break;
                 case CommandID.GetPVEResult: StageFight(p, req as PVEStageStartRequest, r); break;
                 case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
+                case CommandID.BagMaxAddRequest: BagMaxAdd(p, req as BagMaxAddRequest, r); break;
+                case CommandID.EquipSell: EquipSell(p, req as EquipSellRequest, r); break;
+                case CommandID.XiaKeSell: XiaKeSell(p, req as XiaKeSellRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -112,6 +115,8 @@ namespace GameServer
             CommandID.EnterXiangQinRequest, CommandID.PartakeMarryRequest, CommandID.QuitMarryRequest, (int)ProtoGameCMD.CMD.ChatFreeSend,
             CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.ItemUseRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult, CommandID.CleanCD, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,
+            CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 
         public static bool IsHandled(int cmd)
@@ -157,9 +162,18 @@ namespace GameServer
             };
         }
 
-        public static MBagItemTools BagItemsOf(PlayerState p)
+        /// <summary>The tool bag; an item the shop sells carries its price and today's buys left (the bag's buy button).</summary>
+        public MBagItemTools BagItemsOf(PlayerState p)
         {
-            return new MBagItemTools { ItemList = p.Items.Select(kv => new MItemToolsInfo { IDItem = kv.Key, Nums = kv.Value }).ToArray() };
+            return new MBagItemTools
+            {
+                ItemList = p.Items.Select(kv =>
+                {
+                    ItemDef d;
+                    state.Catalogue.TryGetValue(kv.Key, out d);
+                    return new MItemToolsInfo { IDItem = kv.Key, Nums = kv.Value, Price = d != null ? d.PriceGold : 0, NumsBuyLeft = d != null ? BuysLeft(p, d) : 0 };
+                }).ToArray(),
+            };
         }
 
         public static MBagLipin BagLipinOf(PlayerState p)
@@ -189,10 +203,10 @@ namespace GameServer
             return new MPosList { PosList = list.ToArray(), AtkNums = p.AtkNums };
         }
 
-        // Equipment ids 30KKxxx: KK is the slot kind (00 weapon, 01 head, 02 body, 03 ornament).
+        // Equipment ids of db/equip.db (301...) take the slot kinds in turn: 301 weapon, 302 head, 303 body, 304 ornament, 305 weapon...
         private static long EquipOfKind(MEquipInfo[] equips, int kind)
         {
-            MEquipInfo e = equips.FirstOrDefault(x => (x.IDEquip / 100) % 100 == kind);
+            MEquipInfo e = equips.FirstOrDefault(x => (x.IDEquip - 301) % 4 == kind);
             return e != null ? e.UUID : 0;
         }
 

@@ -93,9 +93,9 @@ namespace GameServer
         public readonly List<MEquipInfo> Equips = new List<MEquipInfo>();
         public readonly List<MBaoWuInfo> Treasures = new List<MBaoWuInfo>();
         public readonly List<FormationSlot> Formation = new List<FormationSlot>();
-        public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();       // 7xxxxxx tools
-        public readonly SortedDictionary<int, int> Lipin = new SortedDictionary<int, int>();       // 8xxxxxx gift boxes
-        public readonly SortedDictionary<int, int> HeroShards = new SortedDictionary<int, int>();  // 2xxxxxx
+        public readonly SortedDictionary<int, int> Items = new SortedDictionary<int, int>();       // 7xx tools (and the 7xxxxxx ids the client names)
+        public readonly SortedDictionary<int, int> Lipin = new SortedDictionary<int, int>();       // 8xx gift boxes
+        public readonly SortedDictionary<int, int> HeroShards = new SortedDictionary<int, int>();  // 2xx
         public readonly SortedDictionary<int, int> EquipShards = new SortedDictionary<int, int>(); // 4xxxxxx
         public readonly List<int> Partners = new List<int>();
 
@@ -185,6 +185,9 @@ namespace GameServer
         // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
         public const int Chapters = 2, StagesPerChapter = 3, StageDiffs = 3;
         public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
+        public const int BagAddSlots = 5;
+        public const int BagAddGold = 50;
+        public const int HeroSellMoneyPerLevel = 1000;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -206,16 +209,16 @@ namespace GameServer
             Servers.Add(new ServerEntry { Id = 1, Name = "Local 1", Status = "1" });
             Servers.Add(new ServerEntry { Id = 2, Name = "Local 2", Status = "1" });
 
-            AddItem(7000005, "Energy pill", 20, 20, ItemEffect.Tili, 20);
-            AddItem(7000006, "Stamina pill", 20, 20, ItemEffect.Naili, 10);
-            AddItem(7000007, "Silver pouch", 10, 50, ItemEffect.Money, 5000);
-            AddItem(7000008, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
+            AddItem(705, "Energy pill", 20, 20, ItemEffect.Tili, 20);
+            AddItem(706, "Stamina pill", 20, 20, ItemEffect.Naili, 10);
+            AddItem(707, "Silver pouch", 10, 50, ItemEffect.Money, 5000);
+            AddItem(708, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
             AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
             AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
-            Catalogue[8000001] = new ItemDef
+            Catalogue[801] = new ItemDef
             {
-                Id = 8000001, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
-                Contents = new[] { new KeyValuePair<int, int>(7000005, 2), new KeyValuePair<int, int>(7000007, 1) }
+                Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
+                Contents = new[] { new KeyValuePair<int, int>(705, 2), new KeyValuePair<int, int>(707, 1) }
             };
         }
 
@@ -232,7 +235,7 @@ namespace GameServer
 
         public static bool IsLipin(int id)
         {
-            return id / 1000000 == 8;
+            return id / 100 == 8 || id / 1000000 == 8;
         }
 
         public ServerEntry FindServer(int id)
@@ -356,32 +359,41 @@ namespace GameServer
             };
             MXiaKeInfo second = new MXiaKeInfo
             {
-                UUID = p.NewUuid(), IDXiake = 1000101, Level = 1, ExpMax = 100, AtkNumsShow = 90, PosID = 2,
+                UUID = p.NewUuid(), IDXiake = 101, Level = 1, ExpMax = 100, AtkNumsShow = 90, PosID = 2,
                 PropValueCurrent = new[] { 90, 50, 30, 450 },
             };
             MXiaKeInfo spare = new MXiaKeInfo
             {
-                UUID = p.NewUuid(), IDXiake = 1000102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
+                UUID = p.NewUuid(), IDXiake = 102, Level = 1, ExpMax = 100, AtkNumsShow = 80, PosID = 0,
                 PropValueCurrent = new[] { 80, 45, 35, 400 },
+            };
+            MXiaKeInfo spare2 = new MXiaKeInfo
+            {
+                UUID = p.NewUuid(), IDXiake = 103, Level = 2, ExpMax = 100, AtkNumsShow = 85, PosID = 0,
+                PropValueCurrent = new[] { 85, 45, 35, 420 },
             };
             p.Heroes.Add(main);
             p.Heroes.Add(second);
             p.Heroes.Add(spare);
+            p.Heroes.Add(spare2);
             p.Formation.Add(new FormationSlot { PosID = 1, HeroUuid = main.UUID });
             p.Formation.Add(new FormationSlot { PosID = 2, HeroUuid = second.UUID });
             for (int pos = 3; pos <= 6; pos++) p.Formation.Add(new FormationSlot { PosID = pos });
 
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000001, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 30 } });
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000101, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueBase = new[] { 20 } });
-            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 3000201, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueBase = new[] { 25 } });
-            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000001, PosID = 1 });
-            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 5000002, PosID = 0 });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 301, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 30 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 302, Level = 1, LevelMax = 10, PosID = 1, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 20 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 303, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 25 } });
+            p.Equips.Add(new MEquipInfo { UUID = p.NewUuid(), IDEquip = 304, Level = 1, LevelMax = 10, PosID = 0, MoneyBack = 300, PropValueXiLian = new int[1], PropValueBase = new[] { 15 } });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 501, PosID = 1 });
+            p.Treasures.Add(new MBaoWuInfo { UUID = p.NewUuid(), IDBaowu = 502, PosID = 0 });
 
-            p.Items[7000005] = 3;
-            p.Items[7000007] = 2;
+            p.Items[705] = 3;
+            p.Items[707] = 1;
+            p.Items[708] = 1;
+            p.Items[7000012] = 1;
             p.Items[7000019] = 5;
-            p.Lipin[8000001] = 1;
-            p.HeroShards[2000101] = 10;
+            p.Lipin[801] = 1;
+            p.HeroShards[201] = 10;
             p.EquipShards[4000001] = 5;
             Players[p.PlayerId] = p;
             return p;

@@ -48,6 +48,7 @@ public class MUILuckPlayerPanel:MUICenterPanel
 
 	void DealPlayerList(MPacketRespon pInfo)
 	{
+		UIFactory.Instance.InitPanel("PanelLuckPlayerList").GetComponent<MUILuckPlayerListPanel>().PlayerList = pInfo.ProtoRespon.LuckyPlayerListRespon;
 	}
 
 	void DealRespon(MPacketRespon pInfo)

@@ -296,7 +296,7 @@ public class MUIPayListPanel : MUIPanel
     public ClientRechargeBackData m_CurrRecharge;
     public void StartPay(ClientRechargeBackData Recharge)
     {
-        if (CallLuaMethod("HDDelay", new object[] { gameObject, Recharge }) != null)
+        if (CallLuaMethod("StartPay", new object[] { gameObject, Recharge }) != null)
         {
             return;
         }
@@ -326,6 +326,8 @@ public class MUIPayListPanel : MUIPanel
         PayResultsNoticeRequest pinfo = new PayResultsNoticeRequest();
         pinfo.orderId = (string)MDBFactory.Instance.currCodeNo;
         pinfo.payResult = aCode;
+        pinfo.ProtoCMD = CommandID.PayResultsNoticeRequest;
+        MSocketService.Instance.SendProBuf(pinfo, null);
         Debug.Log("MUIPayList------false" + aCode);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: pay and recharge (1117 list, 1123 order, 1112 verify) — always unpaid, no gold is ever credited.
+// Stand-in for the game's servers: pay and recharge (1117 list, 1123 order, 1136 result notice, 1112 verify) — always unpaid, no gold is ever credited.
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -32,10 +32,28 @@ namespace GameServer
             };
         }
 
-        /// <summary>1123: no payment channel exists here; an error notice, so the client never starts a payment.</summary>
+        /// <summary>1123: opens an unpaid order for one offer (DES JSON in and out). No payment channel exists here: the order stays unpaid.</summary>
         private void Recharge(PlayerState p, ClientRechargeRequest req, ProtoRespon r)
         {
-            Error(r, "Payment is not available on the local server: nothing was charged");
+            ClientRechargeData data = req == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<ClientRechargeData>(Util.DESDecrypt(req.encryptionJson, Util.DECKey));
+            int[] goods = data == null ? null : PayGoods.FirstOrDefault(g => "local.gold." + g[2] == data.GoodsID);
+            if (goods == null) { Error(r, "No such offer: " + (data == null ? "?" : data.GoodsID)); return; }
+            string orderId = p.PlayerId + "-" + (p.PayOrders.Count + 1);
+            p.PayOrders[orderId] = "unpaid";
+            ClientRechargeBackData back = new ClientRechargeBackData
+            {
+                orderId = orderId, productKey = data.GoodsID, productName = goods[2] + " gold", price = (goods[1] / 100f).ToString("0.00"),
+                originalPrice = (goods[1] / 100f).ToString("0.00"), count = 1, payDes = goods[2] + "+" + goods[3] + " gold", orderNumber = orderId,
+                accessKey = string.Empty, GameName = string.Empty, ywId = string.Empty, sign = string.Empty,
+            };
+            r.ClientRechargeRespon = new ClientRecharge { backJson = Util.DESEncrypt(Newtonsoft.Json.JsonConvert.SerializeObject(back), Util.DECKey) };
+        }
+
+        /// <summary>1136: the client's pay result for an order is recorded; nothing is credited.</summary>
+        private void PayResultNotice(PlayerState p, PayResultsNoticeRequest req, ProtoRespon r)
+        {
+            if (req == null || req.orderId == null || !p.PayOrders.ContainsKey(req.orderId)) { Error(r, "No such order"); return; }
+            p.PayOrders[req.orderId] = "unpaid (" + (string.IsNullOrEmpty(req.payResult) ? "no result" : req.payResult) + ")";
         }
 
         /// <summary>1112: every order is unpaid: IsOk false, no gold.</summary>

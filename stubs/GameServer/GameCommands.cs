@@ -11,7 +11,7 @@ namespace GameServer
     /// Answers each socket request from <see cref="ServerState"/>. The reply always echoes SerialID,
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
-    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Pay.cs.
+    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Pay.cs, GameCommands.Shop.cs, GameCommands.Activity.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -87,6 +87,13 @@ namespace GameServer
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
                 case CommandID.PayOrderVerifyRequest: PayVerify(p, req as PayOrderVerifyRequest, r); break;
+                case CommandID.PayResultsNoticeRequest: PayResultNotice(p, req as PayResultsNoticeRequest, r); break;
+                // Shops (GameCommands.Shop.cs)
+                case CommandID.BuyXiake: RecruitHero(p, req as XiakeBuyRequest, r); break;
+                // Activities (GameCommands.Activity.cs)
+                case CommandID.HDFucntionListRequest: FunctionList(p, r); break;
+                case CommandID.HDLuckyPlayerRequest: LuckyPlayer(p, req as HDLuckyPlayerRequest, r); break;
+                case CommandID.HDLuckyPlayerListRequest: LuckyPlayerList(p, req as HDLuckyPlayerListRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -96,6 +103,8 @@ namespace GameServer
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
+            CommandID.HDLuckyPlayerListRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -84,6 +84,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;
 
         public bool Online;

@@ -1,0 +1,69 @@
+using System.Linq;
+using Xunit;
+
+/// <summary>
+/// Shops, pay and activities (issue 8), each from a new role through the panels' own buttons.
+/// </summary>
+public class Issue8Tests : IClassFixture<Servers>
+{
+    readonly Servers servers;
+
+    public Issue8Tests(Servers servers)
+    {
+        this.servers = servers;
+        GameScene.Start();
+        servers.PointGameHere();
+        Servers.NewRole();
+    }
+
+    static int Gold { get { return MDBFactory.Instance.PlayerInfo.Gold; } }
+
+    /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.</summary>
+    [Fact]
+    public void TheShopRecruitsTwoHeroesForGoldAndRefusesTheTenDrawWithoutEnoughGold()
+    {
+        UIFactory.Instance.ShowGamePanel("PanelShop");
+        Assert.True(Servers.UntilScreen("GoldPriceSpec: 2600"));
+        int heroes = MDBFactory.Instance.BagXiake.XiaKeList.Length, gold = Gold;
+        for (int i = 1; i <= 2; i++)
+        {
+            GameScene.Click("1BuyXiake");
+            Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == heroes + i && Player.Screen().Contains("PanelRoleView")));
+        }
+        Assert.Equal(gold - 100, Gold);
+        GameScene.Click("SpecBuyXiake");
+        Assert.True(Servers.UntilScreen("Not enough gold: this recruit costs 2600"));
+        Assert.Equal(heroes + 2, MDBFactory.Instance.BagXiake.XiaKeList.Length);
+    }
+
+    /// <summary>J16/J17: the pay list shows the offers; a recharge opens an order that BuyNow never pays: no gold, order unpaid.
+    /// Its "watch" button opens the activities hub on the month card, which lists the role's activity functions (1128).</summary>
+    [Fact]
+    public void ARechargeStaysUnpaidAndTheHubListsTheActivities()
+    {
+        UIFactory.Instance.InitPayListPanel(1);
+        Assert.True(Servers.UntilScreen("lableGoldNums: 6480"));
+        int gold = Gold;
+        GameScene.Click("goItem1/BTGet");
+        Assert.True(Servers.UntilScreen("PayTip4"));
+        GameServer.PlayerState p = servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID);
+        Assert.True(Servers.Until(() => p.PayOrders.Values.SequenceEqual(new[] { "unpaid (0)" })));
+        Assert.Equal(gold, Gold);
+        Assert.Equal(0, p.GoldRecord);
+
+        GameScene.Click("GoToWatch");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.HDFuctionList != null && Player.Screen().Contains("PanelAdvanceList")));
+        Assert.Equal(new[] { 1, 2, 3, 5, 6 }, MDBFactory.Instance.HDFuctionList.FuctionList.Select(f => f.IDFucntion));
+    }
+
+    /// <summary>J18: the lucky player's "view list" button opens the list of this server's roles with the most heroes.</summary>
+    [Fact]
+    public void TheLuckyPlayerListNamesTheRolesWithTheMostHeroes()
+    {
+        UIFactory.Instance.ShowGamePanel("PanelLuckPlayer");
+        GameScene.Click("BTViewList");
+        Assert.True(Servers.UntilScreen("PanelLuckPlayerList"));
+        MUILuckPlayerListPanel list = (MUILuckPlayerListPanel)UIFactory.Instance.GetPanel("PanelLuckPlayerList");
+        Assert.Contains(UserConfig.RoleName + " (3)", list.luckInfo.playerName);
+    }
+}

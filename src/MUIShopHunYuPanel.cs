@@ -30,7 +30,7 @@ public class MUIShopHunYuPanel : MUICenterPanel
     }
     public override void OnEnable()
     {
-      
+        RequestShopInfo();
     }
     public override void HandleClick(GameObject go)
     {

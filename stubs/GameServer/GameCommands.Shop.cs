@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the hero recruit shop (1033), its slots sent with the player data.
+// Stand-in for the game's servers: the hero recruit shop (1033, its slots sent with the player data) and the soul-jade shop (1038 list, 1039 buy, 1037 kind 2 refresh).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -44,6 +44,64 @@ namespace GameServer
             r.PlayerInfo = PlayerInfoOf(p);
             r.BagItem = BagItemsOf(p);
             r.ShopXiakeList = RecruitShopOf(p);
+        }
+
+        // Soul-jade shelf: goods id, bag item, count, price in soul jade; a refresh draws ShelfSize of them.
+        private static readonly int[][] HunYuPool =
+        {
+            new[] { 1, 7000005, 2, 30 }, new[] { 2, 7000006, 2, 30 }, new[] { 3, 7000007, 1, 20 },
+            new[] { 4, 7000008, 1, 40 }, new[] { 5, 7000002, 5, 25 }, new[] { 6, 7000019, 3, 15 },
+        };
+        private const int ShelfSize = 4, HunYuRefreshGold = 20;
+
+        private void RollHunYuShelf(PlayerState p)
+        {
+            p.HunYuGoods.Clear();
+            foreach (int[] g in HunYuPool.OrderBy(x => state.Rng.Next()).Take(ShelfSize))
+                p.HunYuGoods.Add(new HunYuGood { Index = p.HunYuGoods.Count, GoodsID = g[0], IDItem = g[1], Nums = g[2], Price = g[3], Left = 1 });
+        }
+
+        /// <summary>1038: the soul-jade shelf (drawn on first look) with the refreshes left.</summary>
+        private void HunYuShop(PlayerState p, ProtoRespon r)
+        {
+            if (p.HunYuGoods.Count == 0) RollHunYuShelf(p);
+            r.ShopHunyu = new ShopHunYuInfo
+            {
+                NumsFree = p.HunYuFreeRefresh, NumsLeftGold = p.HunYuGoldRefresh, GoldPrice = HunYuRefreshGold,
+                TimesFreeNumsAdd = 0, PriceItemRefresh = new ItemCurrency { IDItem = ProtoItem.ItemBaseInfo.IDGold, Nums = HunYuRefreshGold },
+                ItemList = p.HunYuGoods.Select(g => new MItemHunYuInfo
+                {
+                    Index = g.Index, GoodsID = g.GoodsID, IDItem = g.IDItem, Nums = g.Nums, NumsBuyLeft = g.Left,
+                    PriceItem = new ItemCurrency { IDItem = ProtoItem.ItemBaseInfo.IDXiaHun, Nums = g.Price },
+                }).ToArray(),
+            };
+            r.PlayerInfo = PlayerInfoOf(p);
+        }
+
+        /// <summary>1039: buys one good of the shelf for soul jade; sold out or too little soul jade changes nothing.</summary>
+        private void HunYuBuy(PlayerState p, HunYuBuyRequest req, ProtoRespon r)
+        {
+            HunYuGood g = req == null ? null : p.HunYuGoods.FirstOrDefault(x => x.Index == req.IndexGoods && x.GoodsID == req.IDGoods);
+            if (g == null) { Error(r, "This good is no longer on the shelf"); return; }
+            if (g.Left <= 0) { Error(r, state.ItemName(g.IDItem) + " is sold out"); return; }
+            if (p.HunYu < g.Price) { Error(r, "Not enough soul jade: " + state.ItemName(g.IDItem) + " costs " + g.Price + ", you have " + p.HunYu); return; }
+            p.HunYu -= g.Price;
+            g.Left--;
+            ServerState.AddToBag(p, g.IDItem, g.Nums);
+            r.BagItem = BagItemsOf(p);
+            HunYuShop(p, r);
+        }
+
+        /// <summary>1037: clears a timer or refreshes; kind 2 draws a new soul-jade shelf, free while free refreshes last, then for gold.</summary>
+        private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
+        {
+            if (req == null || req.IDType != CleanCDRequest.ShopHunYu) return;
+            if (p.HunYuFreeRefresh > 0) p.HunYuFreeRefresh--;
+            else if (p.HunYuGoldRefresh <= 0) { Error(r, "No refreshes left today"); return; }
+            else if (p.Gold < HunYuRefreshGold) { Error(r, "Not enough gold: a refresh costs " + HunYuRefreshGold + ", you have " + p.Gold); return; }
+            else { p.Gold -= HunYuRefreshGold; p.HunYuGoldRefresh--; }
+            RollHunYuShelf(p);
+            HunYuShop(p, r);
         }
     }
 }

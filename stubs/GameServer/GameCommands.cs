@@ -90,6 +90,9 @@ namespace GameServer
                 case CommandID.PayResultsNoticeRequest: PayResultNotice(p, req as PayResultsNoticeRequest, r); break;
                 // Shops (GameCommands.Shop.cs)
                 case CommandID.BuyXiake: RecruitHero(p, req as XiakeBuyRequest, r); break;
+                case CommandID.HunYuShop: HunYuShop(p, r); break;
+                case CommandID.HunYuShopBuy: HunYuBuy(p, req as HunYuBuyRequest, r); break;
+                case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
                 // Activities (GameCommands.Activity.cs)
                 case CommandID.HDFucntionListRequest: FunctionList(p, r); break;
                 case CommandID.HDLuckyPlayerRequest: LuckyPlayer(p, req as HDLuckyPlayerRequest, r); break;
@@ -104,7 +107,7 @@ namespace GameServer
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
-            CommandID.HDLuckyPlayerListRequest,
+            CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
         };
 
         public static bool IsHandled(int cmd)

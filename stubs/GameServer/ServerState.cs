@@ -84,6 +84,8 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
+        public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;
 
@@ -123,7 +125,15 @@ namespace GameServer
             GiftSentToday.Clear();
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
+            HunYuFreeRefresh = ServerState.HunYuFreePerDay;
+            HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         }
+    }
+
+    /// <summary>One good on the soul-jade shelf (1038): a bag item for soul jade, bought once.</summary>
+    public sealed class HunYuGood
+    {
+        public int Index, GoodsID, IDItem, Nums, Price, Left;
     }
 
     /// <summary>What a catalogue item does when used (1057).</summary>
@@ -149,6 +159,7 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
+        public const int HunYuFreePerDay = 3, HunYuGoldPerDay = 10;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -308,6 +319,7 @@ namespace GameServer
                 Naili = 20,
                 NailiMax = 20,
                 NumsXiLian = 10,
+                HunYu = 100,
             };
             MXiaKeInfo main = new MXiaKeInfo
             {

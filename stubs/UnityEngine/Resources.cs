@@ -120,7 +120,7 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_/]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -166,10 +166,16 @@ namespace UnityEngine
             var go = new GameObject(name, true);
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
-            // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name).
+            // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name);
+            // "parent/Name" gives it to the first object called parent at any depth (a button in a page or a list row).
             foreach (var pair in fieldScripts)
-                if (go.transform.Find(pair.Key) == null && !used.Contains(pair.Key))
-                    MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+            {
+                int cut = pair.Key.LastIndexOf('/');
+                var parent = cut < 0 ? go : go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, cut))?.gameObject;
+                string childName = pair.Key.Substring(cut + 1);
+                if (parent != null && parent.transform.Find(childName) == null && !used.Contains(pair.Key))
+                    MakeChild(parent, childName, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+            }
             return go;
         }
         internal static bool IsSerialized(FieldInfo f) =>

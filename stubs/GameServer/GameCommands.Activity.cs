@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the activities: function list (1128) and the lucky player (1110, list 1111).
+// Stand-in for the game's servers: the activities: function list (1128), the lucky player (1110, list 1111) and the cornucopia (1183 open, 1184 put in gold).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -44,6 +44,49 @@ namespace GameServer
         private System.Collections.Generic.IEnumerable<PlayerState> LuckyOf(PlayerState p)
         {
             return state.Players.Values.Where(o => o.ServerId == p.ServerId).OrderByDescending(o => o.Heroes.Count).ThenBy(o => o.PlayerId).Take(LuckyCount);
+        }
+    
+        // Cornucopia levels: gold put in, VIP level needed, smallest and largest gold back.
+        private static readonly int[][] CornucopiaLevels =
+        {
+            new[] { 50, 0, 60, 100 }, new[] { 100, 0, 120, 200 }, new[] { 200, 1, 240, 400 }, new[] { 500, 2, 600, 1000 }, new[] { 1000, 3, 1200, 2000 },
+        };
+
+        public static bool CornucopiaOpen(PlayerState p)
+        {
+            return p.CornucopiaLevel < CornucopiaLevels.Length && (DateTime.Today - p.Created.ToLocalTime().Date).TotalDays < NewPlayerDays;
+        }
+
+        private static Cornucopia CornucopiaOf(PlayerState p, int reward)
+        {
+            int[] level = p.CornucopiaLevel < CornucopiaLevels.Length ? CornucopiaLevels[p.CornucopiaLevel] : null;
+            return new Cornucopia
+            {
+                TimeLift = CornucopiaOpen(p) ? (long)(p.Created.ToLocalTime().Date.AddDays(NewPlayerDays) - DateTime.Now).TotalSeconds : 0,
+                NeedGold = level != null ? level[0] : 0, NeedVipLevel = level != null ? level[1] : 0, RewardGold = reward,
+                LableLevel = level != null ? "Level " + (p.CornucopiaLevel + 1) + "/" + CornucopiaLevels.Length : "All levels done",
+                LableLevelInfo = level != null ? "Put in " + level[0] + " gold, get " + level[2] + "-" + level[3] + " gold back" : string.Empty,
+            };
+        }
+
+        /// <summary>1183: the cornucopia's current level.</summary>
+        private void CornucopiaOpenInfo(PlayerState p, ProtoRespon r)
+        {
+            r.CornucopiaRespon = CornucopiaOf(p, 0);
+        }
+
+        /// <summary>1184: puts the level's gold in and gives a random amount back; the VIP level and the gold are checked.</summary>
+        private void CornucopiaGet(PlayerState p, ProtoRespon r)
+        {
+            if (!CornucopiaOpen(p)) { Error(r, "The cornucopia is closed"); return; }
+            int[] level = CornucopiaLevels[p.CornucopiaLevel];
+            if (p.VipLevel < level[1]) { Error(r, "This level needs VIP " + level[1]); return; }
+            if (p.Gold < level[0]) { Error(r, "Not enough gold: this level needs " + level[0] + ", you have " + p.Gold); return; }
+            int reward = state.Rng.Next(level[2], level[3] + 1);
+            p.Gold += reward - level[0];
+            p.CornucopiaLevel++;
+            r.CornucopiaRespon = CornucopiaOf(p, reward);
+            r.PlayerInfo = PlayerInfoOf(p);
         }
     }
 }

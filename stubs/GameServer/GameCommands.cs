@@ -97,6 +97,8 @@ namespace GameServer
                 case CommandID.HDFucntionListRequest: FunctionList(p, r); break;
                 case CommandID.HDLuckyPlayerRequest: LuckyPlayer(p, req as HDLuckyPlayerRequest, r); break;
                 case CommandID.HDLuckyPlayerListRequest: LuckyPlayerList(p, req as HDLuckyPlayerListRequest, r); break;
+                case CommandID.CornucopiaOpenRequest: CornucopiaOpenInfo(p, r); break;
+                case CommandID.CornucopiaGetRequest: CornucopiaGet(p, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -108,6 +110,7 @@ namespace GameServer
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
             CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
+            CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest,
         };
 
         public static bool IsHandled(int cmd)
@@ -148,7 +151,7 @@ namespace GameServer
                 Money = p.Money, Gold = p.Gold, GoldRecord = p.GoldRecord, HunYu = p.HunYu, ShengWang = p.ShengWang,
                 RongYu = p.RongYu, ExpXiaKe = p.ExpXiaKe, VipLevel = p.VipLevel, Tili = p.Tili, TiliMax = p.TiliMax,
                 Naili = p.Naili, NailiMax = p.NailiMax, NumsXiLian = p.NumsXiLian, GangID = p.GangID, GangName = p.GangName,
-                LevelJingMai = p.LevelJingMai, LevelStar = p.LevelStar,
+                LevelJingMai = p.LevelJingMai, LevelStar = p.LevelStar, IsShowCornucopia = CornucopiaOpen(p),
             };
         }
 

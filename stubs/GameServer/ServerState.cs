@@ -85,6 +85,7 @@ namespace GameServer
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
         public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
+        public int CornucopiaLevel;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;

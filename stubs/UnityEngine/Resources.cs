@@ -120,6 +120,8 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+        internal readonly List<string[]> stringValues = new List<string[]>();
+        static readonly Regex ValueLine = new Regex(@"^\s*([A-Za-z0-9_]+)\.([A-Za-z_][A-Za-z0-9_]*)\s*=\s*(.*?)\s*$");
         static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_/]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
@@ -132,6 +134,8 @@ namespace UnityEngine
             {
                 var line = lines[i].Trim();
                 if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
+                var v = ValueLine.Match(line);
+                if (v.Success) { p.stringValues.Add(new[] { v.Groups[1].Value, v.Groups[2].Value, v.Groups[3].Value }); continue; }
                 var m = FieldLine.Match(line);
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
                 if (m.Groups[2].Success) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
@@ -176,6 +180,13 @@ namespace UnityEngine
                 if (parent != null && parent.transform.Find(childName) == null && !used.Contains(pair.Key))
                     MakeChild(parent, childName, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             }
+            // "Name.field = text" sets a string field of the object called Name (a prefab's serialized text, e.g. a menu's page name).
+            foreach (var sv in stringValues)
+                foreach (var c in go.GetComponentsInChildren<Transform>(true).Where(t => t.name == sv[0]).SelectMany(t => t.gameObject.m_components))
+                {
+                    var f = Fields(c.GetType()).FirstOrDefault(x => x.Name == sv[1] && x.FieldType == typeof(string));
+                    if (f != null) f.SetValue(c, sv[2]);
+                }
             return go;
         }
         internal static bool IsSerialized(FieldInfo f) =>

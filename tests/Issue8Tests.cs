@@ -18,9 +18,10 @@ public class Issue8Tests : IClassFixture<Servers>
 
     static int Gold { get { return MDBFactory.Instance.PlayerInfo.Gold; } }
 
-    /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.</summary>
+    /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.
+    /// The soul-jade shop sells two goods for soul jade and refuses one that is sold out.</summary>
     [Fact]
-    public void TheShopRecruitsTwoHeroesForGoldAndRefusesTheTenDrawWithoutEnoughGold()
+    public void TheShopsRecruitHeroesAndSellForSoulJadeWithinGoldAndStock()
     {
         UIFactory.Instance.ShowGamePanel("PanelShop");
         Assert.True(Servers.UntilScreen("GoldPriceSpec: 2600"));
@@ -34,6 +35,15 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("SpecBuyXiake");
         Assert.True(Servers.UntilScreen("Not enough gold: this recruit costs 2600"));
         Assert.Equal(heroes + 2, MDBFactory.Instance.BagXiake.XiaKeList.Length);
+
+        UIFactory.Instance.ShowHunYuShopPanel();
+        Assert.True(Servers.UntilScreen("HunYuNums: 100"));
+        GameScene.Click("goItem0/ButtonBuy");
+        Assert.True(Servers.UntilScreen("ShopHunYuTip3"));
+        GameScene.Click("goItem1/ButtonBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.HunYu < 80 && Player.Screen().Contains("HunYuNums: " + MDBFactory.Instance.PlayerInfo.HunYu)));
+        GameScene.Click("goItem1/ButtonBuy");
+        Assert.True(Servers.UntilScreen("is sold out"));
     }
 
     /// <summary>J16/J17: the pay list shows the offers; a recharge opens an order that BuyNow never pays: no gold, order unpaid.
@@ -56,14 +66,31 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.Equal(new[] { 1, 2, 3, 5, 6 }, MDBFactory.Instance.HDFuctionList.FuctionList.Select(f => f.IDFucntion));
     }
 
-    /// <summary>J18: the lucky player's "view list" button opens the list of this server's roles with the most heroes.</summary>
+    /// <summary>J18: from the hub's menu, the lucky player page lists this server's roles with the most heroes, and the
+    /// cornucopia takes 50 then 100 gold and gives more back; its third level needs VIP 1 and is refused by the panel.</summary>
     [Fact]
-    public void TheLuckyPlayerListNamesTheRolesWithTheMostHeroes()
+    public void TheHubPagesListTheLuckyPlayersAndRunTheCornucopia()
     {
-        UIFactory.Instance.ShowGamePanel("PanelLuckPlayer");
+        UIFactory.Instance.ShowAdvanceUI("5GrowenPlan");
+        Assert.True(Servers.UntilScreen("MenuJuBaoPen (button)"));
+        GameScene.Click("MenuList0");
+        Assert.True(Servers.UntilScreen("You have 3 heroes"));
         GameScene.Click("BTViewList");
         Assert.True(Servers.UntilScreen("PanelLuckPlayerList"));
         MUILuckPlayerListPanel list = (MUILuckPlayerListPanel)UIFactory.Instance.GetPanel("PanelLuckPlayerList");
         Assert.Contains(UserConfig.RoleName + " (3)", list.luckInfo.playerName);
+
+        GameScene.Click("MenuJuBaoPen");
+        Assert.True(Servers.UntilScreen("Level 1/5"));
+        int gold = Gold;
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("Level 2/5"));
+        Assert.True(Gold >= gold + 10);
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("Level 3/5"));
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("MUICornucopiaPanel3"));
+        GameScene.Click("MenuList1");
+        Assert.True(Servers.UntilScreen("NullFunction"));
     }
 }

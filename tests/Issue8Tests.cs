@@ -19,7 +19,7 @@ public class Issue8Tests : IClassFixture<Servers>
     static int Gold { get { return MDBFactory.Instance.PlayerInfo.Gold; } }
 
     /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.
-    /// The soul-jade shop sells two goods for soul jade and refuses one that is sold out.</summary>
+    /// The VIP shop sells for gold and refuses a good above the VIP level. The soul-jade shop sells two goods for soul jade and refuses one that is sold out.</summary>
     [Fact]
     public void TheShopsRecruitHeroesAndSellForSoulJadeWithinGoldAndStock()
     {
@@ -35,6 +35,13 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("SpecBuyXiake");
         Assert.True(Servers.UntilScreen("Not enough gold: this recruit costs 2600"));
         Assert.Equal(heroes + 2, MDBFactory.Instance.BagXiake.XiaKeList.Length);
+
+        gold = Gold;
+        GameScene.Click("VipShop/listItem/grid/goItem0/ButtonBuy");
+        Assert.True(Servers.UntilScreen("Bought Energy pill x5 for 80 gold"));
+        Assert.Equal(gold - 80, Gold);
+        GameScene.Click("VipShop/listItem/grid/goItem2/ButtonBuy");
+        Assert.True(Servers.UntilScreen("MVIPShopItem2")); // needs VIP 1
 
         UIFactory.Instance.ShowHunYuShopPanel();
         Assert.True(Servers.UntilScreen("HunYuNums: 100"));
@@ -78,7 +85,7 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("BTViewList");
         Assert.True(Servers.UntilScreen("PanelLuckPlayerList"));
         MUILuckPlayerListPanel list = (MUILuckPlayerListPanel)UIFactory.Instance.GetPanel("PanelLuckPlayerList");
-        Assert.Contains(UserConfig.RoleName + " (3)", list.luckInfo.playerName);
+        Assert.Contains(UserConfig.RoleName, list.luckInfo.playerName);
 
         GameScene.Click("MenuJuBaoPen");
         Assert.True(Servers.UntilScreen("Level 1/5"));

@@ -38,7 +38,7 @@ namespace GameServer
         /// <summary>1111: the names of today's lucky players on this server.</summary>
         private void LuckyPlayerList(PlayerState p, HDLuckyPlayerListRequest req, ProtoRespon r)
         {
-            r.LuckyPlayerListRespon = new LuckyPlayerList { Title = "Lucky players " + DateTime.Today.ToString("yyyy-MM-dd"), playerName = LuckyOf(p).Select(o => o.Name + " (" + o.Heroes.Count + ")").ToArray() };
+            r.LuckyPlayerListRespon = new LuckyPlayerList { Title = "Lucky players " + DateTime.Today.ToString("yyyy-MM-dd") + ": most heroes", playerName = LuckyOf(p).Select(o => o.Name).ToArray() };
         }
 
         private System.Collections.Generic.IEnumerable<PlayerState> LuckyOf(PlayerState p)

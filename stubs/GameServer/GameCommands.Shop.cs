@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the hero recruit shop (1033, its slots sent with the player data) and the soul-jade shop (1038 list, 1039 buy, 1037 kind 2 refresh).
+// Stand-in for the game's servers: the hero recruit shop (1033, its slots sent with the player data) the soul-jade shop (1038 list, 1039 buy, 1037 kind 2 refresh) and the VIP shop (1178).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -102,6 +102,42 @@ namespace GameServer
             else { p.Gold -= HunYuRefreshGold; p.HunYuGoldRefresh--; }
             RollHunYuShelf(p);
             HunYuShop(p, r);
+        }
+    
+        // VIP shop goods: id, bag item, count, gold price, VIP level needed, buys a day.
+        private static readonly int[][] VipGoods =
+        {
+            new[] { 1, 7000005, 5, 80, 0, 2 }, new[] { 2, 7000008, 3, 100, 0, 1 }, new[] { 3, 7000007, 10, 150, 1, 1 }, new[] { 4, 8000001, 2, 200, 3, 1 },
+        };
+
+        /// <summary>1178: ItemId -1 lists the VIP goods; a goods id buys it once for gold (VIP level, buys left and gold checked).</summary>
+        private void VipShop(PlayerState p, VIPShopGoodsListRequest req, ProtoRespon r)
+        {
+            int[] g = req == null ? null : VipGoods.FirstOrDefault(x => x[0] == req.ItemId);
+            if (g != null)
+            {
+                int bought;
+                p.VipBoughtToday.TryGetValue(g[0], out bought);
+                if (p.VipLevel < g[4]) { Error(r, "This good needs VIP " + g[4]); return; }
+                if (bought >= g[5]) { Error(r, "Sold out today"); return; }
+                if (p.Gold < g[3]) { Error(r, "Not enough gold: " + state.ItemName(g[1]) + " costs " + g[3] + ", you have " + p.Gold); return; }
+                p.Gold -= g[3];
+                p.VipBoughtToday[g[0]] = bought + 1;
+                ServerState.AddToBag(p, g[1], g[2]);
+                r.PlayerInfo = PlayerInfoOf(p);
+                r.BagItem = BagItemsOf(p);
+                r.BagLipin = BagLipinOf(p);
+                Notice(r, "Bought " + state.ItemName(g[1]) + " x" + g[2] + " for " + g[3] + " gold");
+            }
+            r.VIPShopGoodsListRespon = new VIPShopGoodsList
+            {
+                ItemList = VipGoods.Select(x =>
+                {
+                    int n;
+                    p.VipBoughtToday.TryGetValue(x[0], out n);
+                    return new VIPShopGoodsItem { ID = x[0], IDItem = x[1], Num = x[2], Price = x[3], NeedVipLevel = x[4], NumsBuyLeft = x[5] - n };
+                }).ToArray(),
+            };
         }
     }
 }

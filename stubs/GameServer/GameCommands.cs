@@ -93,6 +93,7 @@ namespace GameServer
                 case CommandID.HunYuShop: HunYuShop(p, r); break;
                 case CommandID.HunYuShopBuy: HunYuBuy(p, req as HunYuBuyRequest, r); break;
                 case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
+                case CommandID.VIPShopGoodsListRequest: VipShop(p, req as VIPShopGoodsListRequest, r); break;
                 // Activities (GameCommands.Activity.cs)
                 case CommandID.HDFucntionListRequest: FunctionList(p, r); break;
                 case CommandID.HDLuckyPlayerRequest: LuckyPlayer(p, req as HDLuckyPlayerRequest, r); break;
@@ -110,7 +111,7 @@ namespace GameServer
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
             CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
-            CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest,
+            CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest, CommandID.VIPShopGoodsListRequest,
         };
 
         public static bool IsHandled(int cmd)

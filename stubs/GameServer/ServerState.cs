@@ -84,6 +84,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly Dictionary<int, int> VipBoughtToday = new Dictionary<int, int>();
         public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
         public int CornucopiaLevel;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
@@ -126,6 +127,7 @@ namespace GameServer
             GiftSentToday.Clear();
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
+            VipBoughtToday.Clear();
             HunYuFreeRefresh = ServerState.HunYuFreePerDay;
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         }

@@ -171,11 +171,11 @@ namespace UnityEngine
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
             // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name);
-            // "parent/Name" gives it to the first object called parent at any depth (a button in a page or a list row).
+            // "parent/Name" gives it to the first object at any depth whose path ends with parent (a button in a page or a list row).
             foreach (var pair in fieldScripts)
             {
                 int cut = pair.Key.LastIndexOf('/');
-                var parent = cut < 0 ? go : go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, cut))?.gameObject;
+                var parent = cut < 0 ? go : go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => PathEndsWith(t, go.transform, pair.Key.Substring(0, cut)))?.gameObject;
                 string childName = pair.Key.Substring(cut + 1);
                 if (parent != null && parent.transform.Find(childName) == null && !used.Contains(pair.Key))
                     MakeChild(parent, childName, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
@@ -188,6 +188,14 @@ namespace UnityEngine
                     if (f != null) f.SetValue(c, sv[2]);
                 }
             return go;
+        }
+        // The object's path under root ends with path ("goItem", "listItem/goItem").
+        static bool PathEndsWith(Transform t, Transform root, string path)
+        {
+            string[] parts = path.Split('/');
+            for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
+                if (t == null || t == root || t.name != parts[i]) return false;
+            return true;
         }
         internal static bool IsSerialized(FieldInfo f) =>
             !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);

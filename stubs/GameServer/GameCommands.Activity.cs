@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the activities: function list (1128), the lucky player (1110, list 1111) and the cornucopia (1183 open, 1184 put in gold).
+// Stand-in for the game's servers: the activities: function list (1128), the lucky player (1110, list 1111) the cornucopia (1183 open, 1184 put in gold) and the treasure hunt (1051, activity 7).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -87,6 +87,39 @@ namespace GameServer
             p.CornucopiaLevel++;
             r.CornucopiaRespon = CornucopiaOf(p, reward);
             r.PlayerInfo = PlayerInfoOf(p);
+        }
+    
+        private const int FindFreePerDay = 1, FindGoldPerDay = 10, FindPrice = 20;
+        // Treasure hunt finds: bag item and count.
+        private static readonly int[][] FindPool = { new[] { 7000005, 1 }, new[] { 7000006, 1 }, new[] { 7000007, 1 }, new[] { 7000008, 1 }, new[] { 7000002, 3 } };
+
+        /// <summary>1051: starts an activity; activity 7 is the treasure hunt (ProbValue "0" state, "1" one search, "5" five).</summary>
+        private void HuoDongStart(PlayerState p, HuoDongStartRequest req, ProtoRespon r)
+        {
+            if (req == null || req.IDHuoDong != 7) return;
+            int times = req.ProbValue == "5" ? 5 : req.ProbValue == "1" ? 1 : 0;
+            if (times > 0)
+            {
+                bool free = times == 1 && p.FindFreeLeft > 0;
+                if (!free && p.FindGoldLeft < times) { Error(r, "Only " + p.FindGoldLeft + " searches left today"); return; }
+                if (!free && p.Gold < FindPrice * times) { Error(r, "Not enough gold: " + times + " searches cost " + FindPrice * times + ", you have " + p.Gold); return; }
+                if (free) p.FindFreeLeft--; else { p.FindGoldLeft -= times; p.Gold -= FindPrice * times; }
+                string found = string.Empty;
+                for (int i = 0; i < times; i++)
+                {
+                    int[] f = FindPool[state.Rng.Next(FindPool.Length)];
+                    ServerState.AddToBag(p, f[0], f[1]);
+                    found += (i > 0 ? ", " : string.Empty) + state.ItemName(f[0]) + " x" + f[1];
+                }
+                Notice(r, "Found " + found);
+                r.PlayerInfo = PlayerInfoOf(p);
+                r.BagItem = BagItemsOf(p);
+            }
+            r.FindTreasureRespon = new FindTreasureInfo
+            {
+                TimeLeftClose = (long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds, Desc = "Search the mountain for treasure: " + FindFreePerDay + " free search a day, then " + FindPrice + " gold each",
+                TimeLeftFree = p.FindFreeLeft, TimeLeftGold = p.FindGoldLeft, PriceGold = FindPrice,
+            };
         }
     }
 }

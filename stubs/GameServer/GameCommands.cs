@@ -100,6 +100,7 @@ namespace GameServer
                 case CommandID.HDLuckyPlayerListRequest: LuckyPlayerList(p, req as HDLuckyPlayerListRequest, r); break;
                 case CommandID.CornucopiaOpenRequest: CornucopiaOpenInfo(p, r); break;
                 case CommandID.CornucopiaGetRequest: CornucopiaGet(p, r); break;
+                case CommandID.HuoDongStartRequest: HuoDongStart(p, req as HuoDongStartRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -112,6 +113,7 @@ namespace GameServer
             CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
             CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
             CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest, CommandID.VIPShopGoodsListRequest,
+            CommandID.HuoDongStartRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -87,6 +87,7 @@ namespace GameServer
         public readonly Dictionary<int, int> VipBoughtToday = new Dictionary<int, int>();
         public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
         public int CornucopiaLevel;
+        public int FindFreeLeft = 1, FindGoldLeft = 10;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;
@@ -128,6 +129,8 @@ namespace GameServer
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
             VipBoughtToday.Clear();
+            FindFreeLeft = 1;
+            FindGoldLeft = 10;
             HunYuFreeRefresh = ServerState.HunYuFreePerDay;
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         }

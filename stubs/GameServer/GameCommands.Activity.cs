@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the activities: function list (1128), the lucky player (1110, list 1111) the cornucopia (1183 open, 1184 put in gold) and the treasure hunt (1051, activity 7).
+// Stand-in for the game's servers: the activities: function list (1128), the lucky player (1110, list 1111) the cornucopia (1183 open, 1184 put in gold) the treasure hunt (1051, activity 7) and the fortune (1055, its rewards table 1069).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -119,6 +119,65 @@ namespace GameServer
             {
                 TimeLeftClose = (long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds, Desc = "Search the mountain for treasure: " + FindFreePerDay + " free search a day, then " + FindPrice + " gold each",
                 TimeLeftFree = p.FindFreeLeft, TimeLeftGold = p.FindGoldLeft, PriceGold = FindPrice,
+            };
+        }
+    
+        private const int GuaCount = 8, GuaOffered = 5, SuanGuaPerDay = 10, SuanGuaFreePerDay = 3, SuanGuaPrice = 10;
+        // Fortune score steps and the gold each gives when reached.
+        private static readonly int[] SuanGuaSteps = { 30, 60, 100 }, SuanGuaStepGold = { 20, 50, 100 };
+
+        /// <summary>1055: the fortune: -2 state, -1 draws new offered trigrams (free, then gold), 0..4 takes an offered trigram.
+        /// A new trigram scores 10, a known one 2; all eight score 30 more and start again. Each draw or take costs one try.</summary>
+        private void SuanGua(PlayerState p, HuoDongSuanGuaRequest req, ProtoRespon r)
+        {
+            if (p.GuaOffered == null) { p.GuaOffered = new int[GuaOffered]; RollGua(p); }
+            int pick = req == null ? -2 : req.IDSeleted, scoreGet = 0;
+            bool big = false;
+            if (pick >= -1 && p.SuanGuaLeft <= 0) { Error(r, "No fortune tries left today"); return; }
+            if (pick == -1)
+            {
+                if (p.SuanGuaFreeLeft > 0) p.SuanGuaFreeLeft--;
+                else if (p.Gold < SuanGuaPrice) { Error(r, "Not enough gold: a new draw costs " + SuanGuaPrice + ", you have " + p.Gold); return; }
+                else p.Gold -= SuanGuaPrice;
+                p.SuanGuaLeft--;
+                RollGua(p);
+            }
+            else if (pick >= 0)
+            {
+                if (pick >= GuaOffered) { Error(r, "No such trigram"); return; }
+                int gua = p.GuaOffered[pick];
+                scoreGet = p.GuaActive[gua - 1] ? 2 : 10;
+                p.GuaActive[gua - 1] = true;
+                p.GuaOffered[pick] = state.Rng.Next(1, GuaCount + 1);
+                p.SuanGuaLeft--;
+                if (p.GuaActive.All(a => a)) { big = true; scoreGet += 30; Array.Clear(p.GuaActive, 0, GuaCount); }
+                for (int i = 0; i < SuanGuaSteps.Length; i++)
+                    if (p.SuanGuaScore < SuanGuaSteps[i] && p.SuanGuaScore + scoreGet >= SuanGuaSteps[i]) { p.Gold += SuanGuaStepGold[i]; Notice(r, "Fortune score " + SuanGuaSteps[i] + " reached: " + SuanGuaStepGold[i] + " gold"); }
+                p.SuanGuaScore += scoreGet;
+            }
+            r.HDSuanGua = new HDSuanGuaInfo
+            {
+                GuaList = Enumerable.Range(1, GuaCount).Select(id => new MSuanGuaItemInfo { ID = id, IsActive = p.GuaActive[id - 1] }).ToArray(),
+                IDSeletedList = p.GuaOffered.ToArray(), IsBigScore = big, ScoreGet = scoreGet, ScoreCurrent = p.SuanGuaScore,
+                ScoreMax = SuanGuaSteps[SuanGuaSteps.Length - 1], HaveRewards = SuanGuaSteps.Any(x => p.SuanGuaScore >= x),
+                PriceRefresh = SuanGuaPrice, TimesFreeLeft = p.SuanGuaFreeLeft, TimesSuanLeft = p.SuanGuaLeft,
+            };
+            r.PlayerInfo = PlayerInfoOf(p);
+        }
+
+        private void RollGua(PlayerState p)
+        {
+            for (int i = 0; i < GuaOffered; i++) p.GuaOffered[i] = state.Rng.Next(1, GuaCount + 1);
+        }
+
+        /// <summary>1069: the rewards table of an activity; type 3 is the fortune's score steps.</summary>
+        private void RewardsDetail(PlayerState p, RewardsInfoDetailRequest req, ProtoRespon r)
+        {
+            if (req == null || req.TypeID != 3) return;
+            r.HDRewardsDetailRespon = new HuoDongRewardsDetailInfo
+            {
+                Title = "Fortune rewards", Desc = "Take trigrams to score; each step reached gives gold once",
+                Score = SuanGuaSteps, Rewards = SuanGuaStepGold, ScoreTitle = "Score ", RewardsTitle = "Gold ",
             };
         }
     }

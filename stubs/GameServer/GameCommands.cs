@@ -101,6 +101,8 @@ namespace GameServer
                 case CommandID.CornucopiaOpenRequest: CornucopiaOpenInfo(p, r); break;
                 case CommandID.CornucopiaGetRequest: CornucopiaGet(p, r); break;
                 case CommandID.HuoDongStartRequest: HuoDongStart(p, req as HuoDongStartRequest, r); break;
+                case CommandID.HuoDongSuanGuaRequest: SuanGua(p, req as HuoDongSuanGuaRequest, r); break;
+                case CommandID.RewardsInfoDetailRequest: RewardsDetail(p, req as RewardsInfoDetailRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -113,7 +115,7 @@ namespace GameServer
             CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
             CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
             CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest, CommandID.VIPShopGoodsListRequest,
-            CommandID.HuoDongStartRequest,
+            CommandID.HuoDongStartRequest, CommandID.HuoDongSuanGuaRequest, CommandID.RewardsInfoDetailRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -88,6 +88,9 @@ namespace GameServer
         public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
         public int CornucopiaLevel;
         public int FindFreeLeft = 1, FindGoldLeft = 10;
+        public readonly bool[] GuaActive = new bool[8];
+        public int[] GuaOffered;
+        public int SuanGuaLeft = 10, SuanGuaFreeLeft = 3, SuanGuaScore;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;
@@ -131,6 +134,8 @@ namespace GameServer
             VipBoughtToday.Clear();
             FindFreeLeft = 1;
             FindGoldLeft = 10;
+            SuanGuaLeft = 10;
+            SuanGuaFreeLeft = 3;
             HunYuFreeRefresh = ServerState.HunYuFreePerDay;
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         }

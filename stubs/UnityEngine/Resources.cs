@@ -180,13 +180,13 @@ namespace UnityEngine
                 if (parent != null && parent.transform.Find(childName) == null && !used.Contains(pair.Key))
                     MakeChild(parent, childName, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             }
-            // "Name.field = text" sets a string field of the object called Name (a prefab's serialized text, e.g. a menu's page
+            // "Name.field = text" sets a string or number field of the object called Name (a prefab's serialized text, e.g. a menu's page
             // name); "Name.name = text" renames the object (a field's child that the code tells by another name).
             foreach (var sv in stringValues)
                 foreach (var c in go.GetComponentsInChildren<Transform>(true).Where(t => t.name == sv[0]).ToList().SelectMany(t => sv[1] == "name" ? Rename(t, sv[2]) : t.gameObject.m_components))
                 {
-                    var f = Fields(c.GetType()).FirstOrDefault(x => x.Name == sv[1] && x.FieldType == typeof(string));
-                    if (f != null) f.SetValue(c, sv[2]);
+                    var f = Fields(c.GetType()).FirstOrDefault(x => x.Name == sv[1] && (x.FieldType == typeof(string) || x.FieldType.IsPrimitive));
+                    if (f != null) f.SetValue(c, Convert.ChangeType(sv[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
                 }
             return go;
         }

@@ -100,4 +100,37 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("MenuList1");
         Assert.True(Servers.UntilScreen("NullFunction"));
     }
+
+    /// <summary>J18: the treasure hunt searches once free, once for 20 gold, then five times for 100 gold, and the panel
+    /// refuses five more with four tries left; the fortune takes two offered trigrams (10 points each for new ones) and shows its rewards.</summary>
+    [Fact]
+    public void TheTreasureHuntAndTheFortuneCountTheirTries()
+    {
+        UIFactory.Instance.ShowAdvanceUI("5GrowenPlan");
+        Assert.True(Servers.UntilScreen("MenuList2 (button)"));
+        GameScene.Click("MenuList2");
+        Assert.True(Servers.UntilScreen("FindGold (button)"));
+        int gold = Gold;
+        GameScene.Click("FindNormal");
+        Assert.True(Servers.UntilScreen("Found "));
+        GameScene.Frames(20);
+        GameScene.Click("FindNormal");
+        Assert.True(Servers.Until(() => Gold == gold - 20));
+        GameScene.Frames(20);
+        GameScene.Click("FindGold");
+        Assert.True(Servers.Until(() => Gold == gold - 120));
+        GameScene.Frames(20);
+        GameScene.Click("FindGold");
+        Assert.True(Servers.UntilScreen("FindRewards7"));
+
+        GameScene.Click("MenuList3");
+        Assert.True(Servers.UntilScreen("ScoreNums: 0/"));
+        GameScene.Click("GuaSeletion0");
+        Assert.True(Servers.UntilScreen("ScoreNums: 10/"));
+        GameScene.Frames(40);
+        GameScene.Click("GuaSeletion1");
+        Assert.True(Servers.Until(() => Player.Screen().Contains("ScoreNums: 20/") || Player.Screen().Contains("ScoreNums: 12/")));
+        GameScene.Click("RewardsView");
+        Assert.True(Servers.UntilScreen("Score 30  Gold"));
+    }
 }

@@ -109,7 +109,7 @@ public class Issue8Tests : IClassFixture<Servers>
         UIFactory.Instance.ShowAdvanceUI("5GrowenPlan");
         Assert.True(Servers.UntilScreen("MenuList2 (button)"));
         GameScene.Click("MenuList2");
-        Assert.True(Servers.UntilScreen("FindGold (button)"));
+        Assert.True(Servers.UntilScreen("Search the mountain"));
         int gold = Gold;
         GameScene.Click("FindNormal");
         Assert.True(Servers.UntilScreen("Found "));

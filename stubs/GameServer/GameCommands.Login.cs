@@ -51,6 +51,7 @@ namespace GameServer
             r.BagItem = BagItemsOf(p);
             r.ParnerList = new MParnerList { ParnerIDList = p.Partners.ToArray() };
             r.PlayerDetailRespon = DetailOf(p);
+            r.ShopXiakeList = RecruitShopOf(p);
         }
 
         /// <summary>1172 HeartRequest: echoed (SerialID, ProtoCMD); keeps the session alive.</summary>

@@ -104,9 +104,8 @@ namespace GameServer
         /// 1037: PVERfreshCD (PropValue: the stage id) buys a stage's attempts back once they are used
         /// up, at a price that grows with each buy today; SweepCD ends the sweep cool-down. Both in gold.
         /// </summary>
-        private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
+        private void StageCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
         {
-            if (req == null) { Error(r, "Malformed cool-down request"); return; }
             StageProgress st = null;
             int price;
             switch (req.IDType)

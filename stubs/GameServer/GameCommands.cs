@@ -11,7 +11,8 @@ namespace GameServer
     /// Answers each socket request from <see cref="ServerState"/>. The reply always echoes SerialID,
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
-    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Marry.cs, GameCommands.Stage.cs, GameCommands.Pay.cs.
+    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Marry.cs, GameCommands.Stage.cs,
+    /// GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -103,8 +104,31 @@ namespace GameServer
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
                 case CommandID.PayOrderVerifyRequest: PayVerify(p, req as PayOrderVerifyRequest, r); break;
+                case CommandID.PayResultsNoticeRequest: PayResultNotice(p, req as PayResultsNoticeRequest, r); break;
+                // Shops (GameCommands.Shop.cs)
+                case CommandID.BuyXiake: RecruitHero(p, req as XiakeBuyRequest, r); break;
+                case CommandID.HunYuShop: HunYuShop(p, r); break;
+                case CommandID.HunYuShopBuy: HunYuBuy(p, req as HunYuBuyRequest, r); break;
+                case CommandID.VIPShopGoodsListRequest: VipShop(p, req as VIPShopGoodsListRequest, r); break;
+                // Activities (GameCommands.Activity.cs)
+                case CommandID.HDFucntionListRequest: FunctionList(p, r); break;
+                case CommandID.HDLuckyPlayerRequest: LuckyPlayer(p, req as HDLuckyPlayerRequest, r); break;
+                case CommandID.HDLuckyPlayerListRequest: LuckyPlayerList(p, req as HDLuckyPlayerListRequest, r); break;
+                case CommandID.CornucopiaOpenRequest: CornucopiaOpenInfo(p, r); break;
+                case CommandID.CornucopiaGetRequest: CornucopiaGet(p, r); break;
+                case CommandID.HuoDongStartRequest: HuoDongStart(p, req as HuoDongStartRequest, r); break;
+                case CommandID.HuoDongSuanGuaRequest: SuanGua(p, req as HuoDongSuanGuaRequest, r); break;
+                case CommandID.RewardsInfoDetailRequest: RewardsDetail(p, req as RewardsInfoDetailRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
+        }
+
+        /// <summary>1037 CleanCDRequest: its kind picks the timer or refresh it buys (soul-jade shelf, stage attempts, sweep).</summary>
+        private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed cool-down request"); return; }
+            if (req.IDType == CleanCDRequest.ShopHunYu) HunYuRefresh(p, req, r);
+            else StageCD(p, req, r);
         }
 
         private static readonly HashSet<int> Handled = new HashSet<int>
@@ -117,6 +141,11 @@ namespace GameServer
             CommandID.ItemUseRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult, CommandID.CleanCD, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.ItemUseRequest, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,
             CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.PayResultsNoticeRequest, CommandID.BuyXiake, CommandID.HDFucntionListRequest, CommandID.HDLuckyPlayerRequest,
+            CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
+            CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest, CommandID.VIPShopGoodsListRequest,
+            CommandID.HuoDongStartRequest, CommandID.HuoDongSuanGuaRequest, CommandID.RewardsInfoDetailRequest,
         };
 
         public static bool IsHandled(int cmd)
@@ -157,7 +186,7 @@ namespace GameServer
                 Money = p.Money, Gold = p.Gold, GoldRecord = p.GoldRecord, HunYu = p.HunYu, ShengWang = p.ShengWang,
                 RongYu = p.RongYu, ExpXiaKe = p.ExpXiaKe, VipLevel = p.VipLevel, Tili = p.Tili, TiliMax = p.TiliMax,
                 Naili = p.Naili, NailiMax = p.NailiMax, NumsXiLian = p.NumsXiLian, GangID = p.GangID, GangName = p.GangName,
-                LevelJingMai = p.LevelJingMai, LevelStar = p.LevelStar,
+                LevelJingMai = p.LevelJingMai, LevelStar = p.LevelStar, IsShowCornucopia = CornucopiaOpen(p),
                 TimeCDPveQuick = p.SweepCdLeft, CDPveCleanPrice = ServerState.SweepCdPrice,
             };
         }

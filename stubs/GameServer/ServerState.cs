@@ -106,6 +106,15 @@ namespace GameServer
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
         public readonly SortedDictionary<int, StageProgress> Stages = new SortedDictionary<int, StageProgress>(); // by stage id
         public DateTime SweepCdUntil;
+        public readonly Dictionary<int, int> VipBoughtToday = new Dictionary<int, int>();
+        public readonly List<HunYuGood> HunYuGoods = new List<HunYuGood>();
+        public int CornucopiaLevel;
+        public int FindFreeLeft = 1, FindGoldLeft = 10;
+        public readonly bool[] GuaActive = new bool[8];
+        public int[] GuaOffered;
+        public int SuanGuaLeft = 10, SuanGuaFreeLeft = 3, SuanGuaScore;
+        public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
+        public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public DateTime Day = DateTime.Today;
 
         public bool Online;
@@ -150,12 +159,25 @@ namespace GameServer
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
             foreach (StageProgress st in Stages.Values) { st.TimesLeft = ServerState.StageTimesPerDay; st.Buys = 0; }
+            VipBoughtToday.Clear();
+            FindFreeLeft = 1;
+            FindGoldLeft = 10;
+            SuanGuaLeft = 10;
+            SuanGuaFreeLeft = 3;
+            HunYuFreeRefresh = ServerState.HunYuFreePerDay;
+            HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         }
 
         public int SweepCdLeft
         {
             get { return Math.Max(0, (int)Math.Ceiling((SweepCdUntil - DateTime.UtcNow).TotalSeconds)); }
         }
+    }
+
+    /// <summary>One good on the soul-jade shelf (1038): a bag item for soul jade, bought once.</summary>
+    public sealed class HunYuGood
+    {
+        public int Index, GoodsID, IDItem, Nums, Price, Left;
     }
 
     /// <summary>What a catalogue item does when used (1057).</summary>
@@ -188,6 +210,7 @@ namespace GameServer
         public const int BagAddSlots = 5;
         public const int BagAddGold = 50;
         public const int HeroSellMoneyPerLevel = 1000;
+        public const int HunYuFreePerDay = 3, HunYuGoldPerDay = 10;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -348,6 +371,7 @@ namespace GameServer
                 Naili = 20,
                 NailiMax = 20,
                 NumsXiLian = 10,
+                HunYu = 100,
             };
             MXiaKeInfo main = new MXiaKeInfo
             {

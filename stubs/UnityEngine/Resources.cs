@@ -121,7 +121,9 @@ namespace UnityEngine
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
         internal readonly Dictionary<string, string[]> elementNames = new Dictionary<string, string[]>(); // field[A,B]: the elements' object names
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_.]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
+        internal readonly List<string[]> stringValues = new List<string[]>();
+        static readonly Regex ValueLine = new Regex(@"^\s*([A-Za-z0-9_]+)\.([A-Za-z_][A-Za-z0-9_]*)\s*=\s*(.*?)\s*$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_./]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -133,6 +135,8 @@ namespace UnityEngine
             {
                 var line = lines[i].Trim();
                 if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
+                var v = ValueLine.Match(line);
+                if (v.Success) { p.stringValues.Add(new[] { v.Groups[1].Value, v.Groups[2].Value, v.Groups[3].Value }); continue; }
                 var m = FieldLine.Match(line);
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
                 if (m.Groups[2].Success && char.IsDigit(m.Groups[2].Value[0])) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
@@ -169,17 +173,36 @@ namespace UnityEngine
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
             // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name);
-            // `owner.name` gives it to the object owner (a button of a panel inside the panel).
+            // `owner.name` gives it to the object owner, "parent/Name" to the first object at any depth whose path ends with parent
+            // (a button of a panel inside the panel, in a page or in a list row).
             foreach (var pair in fieldScripts)
             {
                 if (used.Contains(pair.Key)) continue;
-                int dot = pair.Key.LastIndexOf('.');
-                var owner = dot < 0 ? go.transform : go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot));
-                string child = pair.Key.Substring(dot + 1);
+                int cut = pair.Key.LastIndexOf('/'), dot = pair.Key.LastIndexOf('.');
+                var owner = cut >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => PathEndsWith(t, go.transform, pair.Key.Substring(0, cut)))
+                    : dot >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot)) : go.transform;
+                string child = pair.Key.Substring(Math.Max(cut, dot) + 1);
                 if (owner != null && owner.Find(child) == null)
                     MakeChild(owner.gameObject, child, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             }
+            // "Name.field = text" sets a string or number field of the object called Name (a prefab's serialized text, e.g. a menu's page
+            // name); "Name.name = text" renames the object (a field's child that the code tells by another name).
+            foreach (var sv in stringValues)
+                foreach (var c in go.GetComponentsInChildren<Transform>(true).Where(t => t.name == sv[0]).ToList().SelectMany(t => sv[1] == "name" ? Rename(t, sv[2]) : t.gameObject.m_components))
+                {
+                    var f = Fields(c.GetType()).FirstOrDefault(x => x.Name == sv[1] && (x.FieldType == typeof(string) || x.FieldType.IsPrimitive));
+                    if (f != null) f.SetValue(c, Convert.ChangeType(sv[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                }
             return go;
+        }
+        static IEnumerable<Component> Rename(Transform t, string name) { t.gameObject.name = name; return Enumerable.Empty<Component>(); }
+        // The object's path under root ends with path ("goItem", "listItem/goItem").
+        static bool PathEndsWith(Transform t, Transform root, string path)
+        {
+            string[] parts = path.Split('/');
+            for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
+                if (t == null || t == root || t.name != parts[i]) return false;
+            return true;
         }
         internal static bool IsSerialized(FieldInfo f) =>
             !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);

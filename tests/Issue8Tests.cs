@@ -1,0 +1,136 @@
+using System.Linq;
+using Xunit;
+
+/// <summary>
+/// Shops, pay and activities (issue 8), each from a new role through the panels' own buttons.
+/// </summary>
+public class Issue8Tests : IClassFixture<Servers>
+{
+    readonly Servers servers;
+
+    public Issue8Tests(Servers servers)
+    {
+        this.servers = servers;
+        GameScene.Start();
+        servers.PointGameHere();
+        Servers.NewRole();
+    }
+
+    static int Gold { get { return MDBFactory.Instance.PlayerInfo.Gold; } }
+
+    /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.
+    /// The VIP shop sells for gold and refuses a good above the VIP level. The soul-jade shop sells two goods for soul jade and refuses one that is sold out.</summary>
+    [Fact]
+    public void TheShopsRecruitHeroesAndSellForSoulJadeWithinGoldAndStock()
+    {
+        UIFactory.Instance.ShowGamePanel("PanelShop");
+        Assert.True(Servers.UntilScreen("GoldPriceSpec: 2600"));
+        int heroes = MDBFactory.Instance.BagXiake.XiaKeList.Length, gold = Gold;
+        for (int i = 1; i <= 2; i++)
+        {
+            GameScene.Click("1BuyXiake");
+            Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == heroes + i && Player.Screen().Contains("PanelRoleView")));
+        }
+        Assert.Equal(gold - 100, Gold);
+        GameScene.Click("SpecBuyXiake");
+        Assert.True(Servers.UntilScreen("Not enough gold: this recruit costs 2600"));
+        Assert.Equal(heroes + 2, MDBFactory.Instance.BagXiake.XiaKeList.Length);
+
+        gold = Gold;
+        GameScene.Click("VipShop/listItem/grid/goItem0/ButtonBuy");
+        Assert.True(Servers.UntilScreen("Bought Energy pill x5 for 80 gold"));
+        Assert.Equal(gold - 80, Gold);
+        GameScene.Click("VipShop/listItem/grid/goItem2/ButtonBuy");
+        Assert.True(Servers.UntilScreen("MVIPShopItem2")); // needs VIP 1
+
+        UIFactory.Instance.ShowHunYuShopPanel();
+        Assert.True(Servers.UntilScreen("HunYuNums: 100"));
+        GameScene.Click("goItem0/ButtonBuy");
+        Assert.True(Servers.UntilScreen("ShopHunYuTip3"));
+        GameScene.Click("goItem1/ButtonBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.HunYu < 80 && Player.Screen().Contains("HunYuNums: " + MDBFactory.Instance.PlayerInfo.HunYu)));
+        GameScene.Click("goItem1/ButtonBuy");
+        Assert.True(Servers.UntilScreen("is sold out"));
+    }
+
+    /// <summary>J16/J17: the pay list shows the offers; a recharge opens an order that BuyNow never pays: no gold, order unpaid.
+    /// Its "watch" button opens the activities hub on the month card, which lists the role's activity functions (1128).</summary>
+    [Fact]
+    public void ARechargeStaysUnpaidAndTheHubListsTheActivities()
+    {
+        UIFactory.Instance.InitPayListPanel(1);
+        Assert.True(Servers.UntilScreen("lableGoldNums: 6480"));
+        int gold = Gold;
+        GameScene.Click("goItem1/BTGet");
+        Assert.True(Servers.UntilScreen("PayTip4"));
+        GameServer.PlayerState p = servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID);
+        Assert.True(Servers.Until(() => p.PayOrders.Values.SequenceEqual(new[] { "unpaid (0)" })));
+        Assert.Equal(gold, Gold);
+        Assert.Equal(0, p.GoldRecord);
+
+        GameScene.Click("GoToWatch");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.HDFuctionList != null && Player.Screen().Contains("PanelAdvanceList")));
+        Assert.Equal(new[] { 1, 2, 3, 5, 6 }, MDBFactory.Instance.HDFuctionList.FuctionList.Select(f => f.IDFucntion));
+    }
+
+    /// <summary>J18: from the hub's menu, the lucky player page lists this server's roles with the most heroes, and the
+    /// cornucopia takes 50 then 100 gold and gives more back; its third level needs VIP 1 and is refused by the panel.</summary>
+    [Fact]
+    public void TheHubPagesListTheLuckyPlayersAndRunTheCornucopia()
+    {
+        UIFactory.Instance.ShowAdvanceUI("5GrowenPlan");
+        Assert.True(Servers.UntilScreen("MenuJuBaoPen (button)"));
+        GameScene.Click("MenuList0");
+        Assert.True(Servers.UntilScreen("You have " + MDBFactory.Instance.BagXiake.XiaKeList.Length + " heroes"));
+        GameScene.Click("BTViewList");
+        Assert.True(Servers.UntilScreen("PanelLuckPlayerList"));
+        MUILuckPlayerListPanel list = (MUILuckPlayerListPanel)UIFactory.Instance.GetPanel("PanelLuckPlayerList");
+        Assert.Contains(UserConfig.RoleName, list.luckInfo.playerName);
+
+        GameScene.Click("MenuJuBaoPen");
+        Assert.True(Servers.UntilScreen("Level 1/5"));
+        int gold = Gold;
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("Level 2/5"));
+        Assert.True(Gold >= gold + 10);
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("Level 3/5"));
+        GameScene.Click("BTGet");
+        Assert.True(Servers.UntilScreen("MUICornucopiaPanel3"));
+        GameScene.Click("MenuList1");
+        Assert.True(Servers.UntilScreen("NullFunction"));
+    }
+
+    /// <summary>J18: the treasure hunt searches once free, once for 20 gold, then five times for 100 gold, and the panel
+    /// refuses five more with four tries left; the fortune takes two offered trigrams (10 points each for new ones) and shows its rewards.</summary>
+    [Fact]
+    public void TheTreasureHuntAndTheFortuneCountTheirTries()
+    {
+        UIFactory.Instance.ShowAdvanceUI("5GrowenPlan");
+        Assert.True(Servers.UntilScreen("MenuList2 (button)"));
+        GameScene.Click("MenuList2");
+        Assert.True(Servers.UntilScreen("Search the mountain"));
+        int gold = Gold;
+        GameScene.Click("FindNormal");
+        Assert.True(Servers.UntilScreen("Found "));
+        GameScene.Frames(20);
+        GameScene.Click("FindNormal");
+        Assert.True(Servers.Until(() => Gold == gold - 20));
+        GameScene.Frames(20);
+        GameScene.Click("FindGold");
+        Assert.True(Servers.Until(() => Gold == gold - 120));
+        GameScene.Frames(20);
+        GameScene.Click("FindGold");
+        Assert.True(Servers.UntilScreen("FindRewards7"));
+
+        GameScene.Click("MenuList3");
+        Assert.True(Servers.UntilScreen("ScoreNums: 0/"));
+        GameScene.Click("GuaSeletion0");
+        Assert.True(Servers.UntilScreen("ScoreNums: 10/"));
+        GameScene.Frames(40);
+        GameScene.Click("GuaSeletion1");
+        Assert.True(Servers.Until(() => Player.Screen().Contains("ScoreNums: 20/") || Player.Screen().Contains("ScoreNums: 12/")));
+        GameScene.Click("RewardsView");
+        Assert.True(Servers.UntilScreen("Score 30  Gold"));
+    }
+}

@@ -50,6 +50,7 @@ namespace GameServer
             r.BagLipin = BagLipinOf(p);
             r.BagItem = BagItemsOf(p);
             r.ParnerList = new MParnerList { ParnerIDList = p.Partners.ToArray() };
+            r.PlayerDetailRespon = new MerryPlayerDetail { IconInfo = IconOf(p), Atk = p.AtkNums, GangName = p.GangName, IsOnLine = true };
         }
 
         /// <summary>1172 HeartRequest: echoed (SerialID, ProtoCMD); keeps the session alive.</summary>

@@ -120,6 +120,8 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+        internal readonly List<string[]> childLines = new List<string[]>(), valueLines = new List<string[]>();
+        static readonly Regex ChildLine = new Regex(@"^([^\s:.=]+)/([^\s:/=]+)\s*(?::(.*))?$"), ValueLine = new Regex(@"^(?:([^\s:.=]+)\.)?([A-Za-z_]\w*)\s*=\s*(.*)$");
         static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z_][A-Za-z0-9_]*)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
@@ -132,6 +134,10 @@ namespace UnityEngine
             {
                 var line = lines[i].Trim();
                 if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
+                var c = ChildLine.Match(line);
+                if (c.Success) { p.childLines.Add(new[] { c.Groups[1].Value, c.Groups[2].Value, c.Groups[3].Value }); continue; }
+                var v = ValueLine.Match(line);
+                if (v.Success) { p.valueLines.Add(new[] { v.Groups[1].Value, v.Groups[2].Value, v.Groups[3].Value.Trim() }); continue; }
                 var m = FieldLine.Match(line);
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
                 if (m.Groups[2].Success) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
@@ -170,7 +176,44 @@ namespace UnityEngine
             foreach (var pair in fieldScripts)
                 if (go.transform.Find(pair.Key) == null && !used.Contains(pair.Key))
                     MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+            // "A/B/Child: Scripts" gives the object at that path (A found by name, then child by child) a child of that name,
+            // or adds the scripts to the child that is there; "A/B.field = value" (no "A/B." for the root) sets a plain field of the object at the path.
+            foreach (var l in childLines)
+                if (FindNamed(go, l[0]) is GameObject parent)
+                {
+                    var old = parent.transform.Find(l[1]);
+                    var above = new List<Component>();
+                    for (var t = parent.transform; t != null; t = t.parent) above.InsertRange(0, t.gameObject.m_components);
+                    if (old == null) MakeChild(parent, l[1], typeof(GameObject), Names(l[2]), 0, above, this);
+                    else { AddScripts(old.gameObject, Names(l[2])); Fill(old.gameObject, 0, above, this); }
+                }
+            // The value "@Name" links the object of that path (or its component of the field's type); "A.active = false" hides A.
+            foreach (var l in valueLines)
+                if ((l[0].Length == 0 ? go : FindNamed(go, l[0])) is GameObject target)
+                {
+                    if (l[1] == "active") { target.SetActive(bool.Parse(l[2])); continue; }
+                    foreach (var comp in target.m_components)
+                        if (Fields(comp.GetType()).FirstOrDefault(f => f.Name == l[1]) is FieldInfo f)
+                        {
+                            var link = l[2].StartsWith("@") ? FindNamed(go, l[2].Substring(1)) : null;
+                            f.SetValue(comp, link != null ? (f.FieldType == typeof(GameObject) ? link : (object)link.GetComponent(f.FieldType))
+                                : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, l[2]) : Convert.ChangeType(l[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        }
+                }
             return go;
+        }
+        static GameObject FindNamed(GameObject go, string path)
+        {
+            var parts = path.Split('/');
+            var first = FindFirst(go, parts[0]);
+            for (int i = 1; first != null && i < parts.Length; i++) first = first.transform.Find(parts[i])?.gameObject;
+            return first;
+        }
+        static GameObject FindFirst(GameObject go, string name)
+        {
+            if (go.name == name) return go;
+            foreach (Transform t in go.transform) if (FindFirst(t.gameObject, name) is GameObject found) return found;
+            return null;
         }
         internal static bool IsSerialized(FieldInfo f) =>
             !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);

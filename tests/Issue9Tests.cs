@@ -1,0 +1,125 @@
+using Xunit;
+
+/// <summary>
+/// Chat, friends, mail and gang, opened from the game frame's menu and played by two or three
+/// roles of one server, one after another on the same client.
+/// </summary>
+public class Issue9Tests : IClassFixture<Servers>
+{
+    public Issue9Tests(Servers servers)
+    {
+        GameScene.Start();
+        servers.PointGameHere();
+    }
+
+    /// <summary>A new role on the main screen; its account and name.</summary>
+    static string[] Role()
+    {
+        Leave();
+        Servers.NewRole();
+        Assert.True(Servers.UntilScreen("BTFriend"));
+        return new[] { UserConfig.UserName, UserConfig.UserPwd, UserConfig.RoleName };
+    }
+
+    /// <summary>Closes the open panels and the socket.</summary>
+    static void Leave()
+    {
+        foreach (string panel in new[] { "PanelAlertMenu", "PanelNewMail", "PaneChatList", "PanelFriendList", "PanelServerList" }) UIFactory.Instance.DestoryPanel(panel);
+        MSocketService.Instance.Close();
+    }
+
+    /// <summary>Logs another role in on a new socket.</summary>
+    static void LoginAs(string[] role)
+    {
+        Leave();
+        bool listed = false;
+        MUserService.Instance.UserLogin(role[0], role[1], () => listed = true);
+        Assert.True(Servers.Until(() => listed));
+        UserConfig.SelectServer((MServerInfo)MUserService.Instance.ListServerInfo[0]);
+        ProtoGameRespon.MPlayerInfo before = MDBFactory.Instance.PlayerInfo;
+        MUserService.Instance.UserLogin();
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo != before && MSocketService.Instance.IsConnected && UserConfig.RoleName == role[2]));
+        Assert.True(Servers.UntilScreen("BTFriend"));
+    }
+
+    static void Say(string text)
+    {
+        Player.FindObject("inputMsg").GetComponent<UIInput>().value = text;
+        GameScene.Click("SendChat");
+    }
+
+    [Fact]
+    public void AChatMessageIsListedForAnotherPlayerWhoAnswersPrivately()
+    {
+        string[] a = Role(), b = Role();
+        GameScene.Click("BTChat");
+        Assert.True(Servers.UntilScreen("PaneChatList"));
+        GameScene.Click("SendChat");
+        Assert.True(Servers.UntilScreen("InputNull")); // an empty message is not sent
+        Say("hello from b");
+        Say("and again");
+        Assert.True(Servers.UntilScreen("and again"));
+
+        LoginAs(a);
+        GameScene.Click("BTChat");
+        Assert.True(Servers.UntilScreen("and again"));
+        Assert.Contains("hello from b", Player.Screen());
+        Assert.Contains(b[2], Player.Screen());
+        GameScene.Click("goItem0/Player"); // the sender's menu: private chat
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem1");
+        Assert.Equal(b[2], Player.FindObject("inputTarget").GetComponent<UILabel>().text);
+        Say("hi b, privately");
+
+        LoginAs(b);
+        GameScene.Click("BTChat");
+        GameScene.Click("2ChatFriends");
+        Assert.True(Servers.UntilScreen("hi b, privately"));
+    }
+
+    [Fact]
+    public void FriendsAreInvitedGiftedAndDeletedAndTheGiftIsTaken()
+    {
+        string[] a = Role(), b = Role(), c = Role();
+        GameScene.Click("BTFriend");
+        Assert.True(Servers.UntilScreen("StartInvation"));
+        Assert.Contains("[ffffff]" + a[2], Player.Screen());
+        Assert.Contains("[ffffff]" + b[2], Player.Screen());
+        int n = Player.FindObject("Suggest").GetComponent<MUIFriendsList>().listFriends.listItem.Count;
+        GameScene.Click("Suggest/StartAllInvation");
+        GameScene.Click("Friends/Refrensh");
+        Assert.True(Servers.UntilScreen(n + "/50"));
+        GameScene.Click("Friends/SendAllGifts");
+        Assert.True(Servers.UntilScreen("Sent a gift to " + n + " friend(s)"));
+        GameScene.Click("Friends/SendAllGifts");
+        Assert.True(Servers.UntilScreen("You already sent a gift to every friend today"));
+        GameScene.Click("Friends/listFriends/grid/goItem0/StartOperation");
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem1"); // delete
+        Assert.True(Servers.UntilScreen((n - 1) + "/50"));
+
+        LoginAs(a);
+        GameScene.Click("BTFriend");
+        Assert.True(Servers.UntilScreen("GetGifts"));
+        Assert.Contains(Txt.GetGreenTxt(c[2]), Player.Screen());
+        GameScene.Click("Gifts/listFriends/grid/goItem0/buttonGet/GetGifts");
+        Assert.True(Servers.UntilScreen("Collected 1 gift(s): energy +2"));
+    }
+
+    [Fact]
+    public void TheFriendsMenuOpensTheMailWriterForTheFriend()
+    {
+        Role();
+        Role();
+        GameScene.Click("BTFriend");
+        Assert.True(Servers.UntilScreen("StartInvation"));
+        GameScene.Click("Suggest/listFriends/grid/goItem0/buttonInvation/StartInvation");
+        GameScene.Click("BTOK");
+        GameScene.Click("Friends/Refrensh");
+        Assert.True(Servers.UntilScreen("1/50"));
+        GameScene.Click("Friends/listFriends/grid/goItem0/StartOperation");
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem0"); // mail
+        Assert.True(Servers.UntilScreen("PanelNewMail"));
+        string target = Player.FindObject("inputTarget").GetComponent<UIInput>().value;
+        Assert.NotEmpty(target);
+        Assert.Contains(target, Player.FindObject("Friends/listFriends/grid/goItem0/lableName").GetComponent<UILabel>().text);
+    }
+}

@@ -1,3 +1,5 @@
+using System.Linq;
+using GameServer;
 using Xunit;
 
 /// <summary>
@@ -6,8 +8,11 @@ using Xunit;
 /// </summary>
 public class Issue9Tests : IClassFixture<Servers>
 {
+    readonly Servers servers;
+
     public Issue9Tests(Servers servers)
     {
+        this.servers = servers;
         GameScene.Start();
         servers.PointGameHere();
     }
@@ -24,7 +29,7 @@ public class Issue9Tests : IClassFixture<Servers>
     /// <summary>Closes the open panels and the socket.</summary>
     static void Leave()
     {
-        foreach (string panel in new[] { "PanelAlertMenu", "PanelNewMail", "PaneChatList", "PanelFriendList", "PanelServerList" }) UIFactory.Instance.DestoryPanel(panel);
+        foreach (string panel in new[] { "PanelAlertMenu", "PanelNewMail", "PaneChatList", "PanelFriendList", "PanelServerList", "PanelGangMember", "PanelGangSH" }) UIFactory.Instance.DestoryPanel(panel);
         MSocketService.Instance.Close();
     }
 
@@ -38,7 +43,8 @@ public class Issue9Tests : IClassFixture<Servers>
         UserConfig.SelectServer((MServerInfo)MUserService.Instance.ListServerInfo[0]);
         ProtoGameRespon.MPlayerInfo before = MDBFactory.Instance.PlayerInfo;
         MUserService.Instance.UserLogin();
-        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo != before && MSocketService.Instance.IsConnected && UserConfig.RoleName == role[2]));
+        Assert.True(Servers.Until(() => MSocketService.Instance.IsConnected && UserConfig.RoleName == role[2]));
+        Servers.Until(() => MDBFactory.Instance.PlayerInfo != before, 300); // the player data (1005) is not asked again after a gang confirmation
         Assert.True(Servers.UntilScreen("BTFriend"));
     }
 
@@ -121,5 +127,57 @@ public class Issue9Tests : IClassFixture<Servers>
         string target = Player.FindObject("inputTarget").GetComponent<UIInput>().value;
         Assert.NotEmpty(target);
         Assert.Contains(target, Player.FindObject("Friends/listFriends/grid/goItem0/lableName").GetComponent<UILabel>().text);
+    }
+
+    static MGangMemberItem MemberRow(string name)
+    {
+        GameScene.Frames(2); // the rows' Start wires their buttons
+        return Player.FindObject("PanelGangMember").GetComponent<MUIGangMemberTab>().MyList.listItem.Cast<MGangMemberItem>().First(m => m.MyGangMemberInfo.Name == name);
+    }
+
+    /// <summary>
+    /// No code sends the gang's create and join requests, so the gang (a leader, a member, one
+    /// asking to join) is made in the stand-in's state.
+    /// </summary>
+    [Fact]
+    public void TheGangLeaderTakesInPromotesAndKicksAndAMemberQuitsToTheMainScreen()
+    {
+        string[] c = Role(), b = Role(), a = Role();
+        ServerState st = servers.Server.State;
+        lock (st.Sync)
+        {
+            PlayerState leader = st.FindPlayer(UserConfig.RoleID);
+            Gang g = new Gang { Id = 900 + st.Gangs.Count, ServerId = leader.ServerId, Name = "Gang" + leader.PlayerId };
+            st.Gangs[g.Id] = g;
+            st.JoinGang(g, leader, 1);
+            st.JoinGang(g, st.FindPlayerByName(g.ServerId, b[2]), 3);
+            g.Applicants.Add(st.FindPlayerByName(g.ServerId, c[2]).PlayerId);
+        }
+        LoginAs(a);
+        GameScene.Click("BTGangSH");
+        Assert.True(Servers.UntilScreen("TxtName: " + c[2]));
+        GameScene.Click("goItem0/BTYes");
+        Assert.True(Servers.UntilScreen(c[2] + " joined the gang"));
+        GameScene.Click("BTGangMember");
+        Assert.True(Servers.UntilScreen("3/20"));
+        UICamera.Click(MemberRow(c[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem1"); // vice leader
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MemberRow(c[2]).MyGangMemberInfo.GangTitleID == 2));
+        UICamera.Click(MemberRow(c[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem3"); // kick
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("2/20"));
+
+        LoginAs(b);
+        GameScene.Click("BTGangSH");
+        Assert.True(Servers.UntilScreen("Only the leader and vice leaders see the join requests")); // a member may not
+        GameScene.Click("BTGangMember");
+        Assert.True(Servers.UntilScreen("TxtName: " + b[2]));
+        UICamera.Click(MemberRow(b[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem0"); // quit
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.GangID == 0 && Player.Screen().Contains("You left")));
+        Assert.True(UIFactory.Instance.GetPanel("PanelGameMain").gameObject.activeInHierarchy);
     }
 }

@@ -11,7 +11,7 @@ namespace GameServer
     /// Answers each socket request from <see cref="ServerState"/>. The reply always echoes SerialID,
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
-    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Items.cs, GameCommands.Pay.cs.
+    /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Gang.cs, GameCommands.Items.cs, GameCommands.Pay.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -79,6 +79,14 @@ namespace GameServer
                 case CommandID.FriendsGiftsGetRequest: FriendsTakeGifts(p, req as FriendsGetGiftsRequest, r); break;
                 case CommandID.ChatListRequest: ChatList(s, p, req as ChatListRequest, r); break;
                 case CommandID.ChatSendRequest: ChatSend(s, p, req as ChatSendRequest, r); break;
+                // Gang (GameCommands.Gang.cs)
+                case CommandID.GangMemberListRequest: GangMembers(p, r); break;
+                case CommandID.GangMemberWaitRequest: GangWaitList(p, r); break;
+                case CommandID.GangEditRequest: GangEdit(p, req as GangEditRequest, r); break;
+                case CommandID.GangMemberOprationRequest: GangMemberOperation(p, req as GangMemberOperationRequest, r); break;
+                case CommandID.GangMemberWaitOprationRequest: GangWaitOperation(p, req as GangMemberWaitOperationRequest, r); break;
+                case CommandID.GangPVPSignListRequest: GangSignList(p, req as GangPVPSignListRequest, r); break;
+                case CommandID.GangPVPRankListRequest: GangRankList(p, req as GangPVPRankListRequest, r); break;
                 // Items and shop (GameCommands.Items.cs)
                 case CommandID.ShopGoodsListRequest: ShopList(p, r); break;
                 case CommandID.BuyItem: ItemBuy(p, req as ItemBuyRequest, r); break;
@@ -94,7 +102,9 @@ namespace GameServer
         private static readonly HashSet<int> Handled = new HashSet<int>
         {
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
-            CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
+            CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.GangMemberListRequest, CommandID.GangMemberWaitRequest,
+            CommandID.GangEditRequest, CommandID.GangMemberOprationRequest, CommandID.GangMemberWaitOprationRequest,
+            CommandID.GangPVPSignListRequest, CommandID.GangPVPRankListRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
         };
 

@@ -52,6 +52,21 @@ namespace GameServer
     }
 
     /// <summary>One role on one server with its whole game state.</summary>
+    /// <summary>A gang: its members with their title (1 leader, 2 vice leader, 3 member) and contribution, and the players asking to join.</summary>
+    public sealed class Gang
+    {
+        public int Id;
+        public int ServerId;
+        public string Name;
+        public string Notice = string.Empty;
+        public int Level = 1;
+        public readonly Dictionary<long, int> Titles = new Dictionary<long, int>();
+        public readonly Dictionary<long, int> GongXian = new Dictionary<long, int>();
+        public readonly List<long> Applicants = new List<long>();
+        public readonly HashSet<int> SignedBuilds = new HashSet<int>();
+        public int NumsFight, NumsWin, Score;
+    }
+
     public sealed class PlayerState
     {
         public long PlayerId;
@@ -148,6 +163,7 @@ namespace GameServer
         public const int FriendsMax = 50;
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
+        public static readonly int[] GangMemberMax = { 20, 25, 30, 35, 40 }; // by gang level, as db/gang.db
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -157,6 +173,7 @@ namespace GameServer
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
         public readonly Random Rng = new Random();
+        public readonly Dictionary<int, Gang> Gangs = new Dictionary<int, Gang>();
 
         private long nextPlayerId = 10001;
         private long nextChatId = 1;
@@ -247,6 +264,30 @@ namespace GameServer
             string name;
             do { name = "guest" + (nextGuest++).ToString("D4"); } while (Accounts.ContainsKey(name));
             return name;
+        }
+
+        public Gang FindGang(int id)
+        {
+            Gang g;
+            return Gangs.TryGetValue(id, out g) ? g : null;
+        }
+
+        /// <summary>Puts a player into a gang with a title (and out of every join list).</summary>
+        public void JoinGang(Gang g, PlayerState p, int title)
+        {
+            g.Titles[p.PlayerId] = title;
+            if (!g.GongXian.ContainsKey(p.PlayerId)) g.GongXian[p.PlayerId] = 0;
+            p.GangID = g.Id;
+            p.GangName = g.Name;
+            foreach (Gang other in Gangs.Values) other.Applicants.Remove(p.PlayerId);
+        }
+
+        public void LeaveGang(Gang g, PlayerState p)
+        {
+            g.Titles.Remove(p.PlayerId);
+            g.GongXian.Remove(p.PlayerId);
+            p.GangID = 0;
+            p.GangName = string.Empty;
         }
 
         public string NewGiftUid()

@@ -121,9 +121,9 @@ namespace UnityEngine
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
         internal readonly Dictionary<string, string[]> elementNames = new Dictionary<string, string[]>(); // field[A,B]: the elements' object names
-        internal readonly List<string[]> stringValues = new List<string[]>();
-        static readonly Regex ValueLine = new Regex(@"^\s*([A-Za-z0-9_]+)\.([A-Za-z_][A-Za-z0-9_]*)\s*=\s*(.*?)\s*$");
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_./]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
+        internal readonly List<string[]> childLines = new List<string[]>(), valueLines = new List<string[]>();
+        static readonly Regex ChildLine = new Regex(@"^([^\s:.=]+)/([^\s:/=]+)\s*(?::(.*))?$"), ValueLine = new Regex(@"^(?:([^\s:.=]+)\.)?([A-Za-z_]\w*)\s*=\s*(.*)$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_][A-Za-z0-9_.]*)\s*(?:\[\s*(\d+|[A-Za-z_][A-Za-z0-9_, ]*)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -135,8 +135,10 @@ namespace UnityEngine
             {
                 var line = lines[i].Trim();
                 if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//")) continue;
+                var c = ChildLine.Match(line);
+                if (c.Success) { p.childLines.Add(new[] { c.Groups[1].Value, c.Groups[2].Value, c.Groups[3].Value }); continue; }
                 var v = ValueLine.Match(line);
-                if (v.Success) { p.stringValues.Add(new[] { v.Groups[1].Value, v.Groups[2].Value, v.Groups[3].Value }); continue; }
+                if (v.Success) { p.valueLines.Add(new[] { v.Groups[1].Value, v.Groups[2].Value, v.Groups[3].Value.Trim() }); continue; }
                 var m = FieldLine.Match(line);
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
                 if (m.Groups[2].Success && char.IsDigit(m.Groups[2].Value[0])) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
@@ -173,36 +175,56 @@ namespace UnityEngine
             AddScripts(go, rootScripts);
             Fill(go, 0, new List<Component>(), this);
             // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name);
-            // `owner.name` gives it to the object owner, "parent/Name" to the first object at any depth whose path ends with parent
-            // (a button of a panel inside the panel, in a page or in a list row).
+            // `owner.name` gives it to the object owner (a button of a panel inside the panel).
             foreach (var pair in fieldScripts)
             {
                 if (used.Contains(pair.Key)) continue;
-                int cut = pair.Key.LastIndexOf('/'), dot = pair.Key.LastIndexOf('.');
-                var owner = cut >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => PathEndsWith(t, go.transform, pair.Key.Substring(0, cut)))
-                    : dot >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot)) : go.transform;
-                string child = pair.Key.Substring(Math.Max(cut, dot) + 1);
+                int dot = pair.Key.LastIndexOf('.');
+                var owner = dot >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot)) : go.transform;
+                string child = pair.Key.Substring(dot + 1);
                 if (owner != null && owner.Find(child) == null)
                     MakeChild(owner.gameObject, child, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
             }
-            // "Name.field = text" sets a string or number field of the object called Name (a prefab's serialized text, e.g. a menu's page
-            // name); "Name.name = text" renames the object (a field's child that the code tells by another name).
-            foreach (var sv in stringValues)
-                foreach (var c in go.GetComponentsInChildren<Transform>(true).Where(t => t.name == sv[0]).ToList().SelectMany(t => sv[1] == "name" ? Rename(t, sv[2]) : t.gameObject.m_components))
+            // "A/B/Child: Scripts" gives the object at that path (A found by name, then child by child) a child of that name,
+            // or adds the scripts to the child that is there; "A/B.field = value" (no "A/B." for the root) sets a plain field of the object at the path.
+            foreach (var l in childLines)
+                if (FindNamed(go, l[0]) is GameObject parent)
                 {
-                    var f = Fields(c.GetType()).FirstOrDefault(x => x.Name == sv[1] && (x.FieldType == typeof(string) || x.FieldType.IsPrimitive));
-                    if (f != null) f.SetValue(c, Convert.ChangeType(sv[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    var old = parent.transform.Find(l[1]);
+                    var above = new List<Component>();
+                    for (var t = parent.transform; t != null; t = t.parent) above.InsertRange(0, t.gameObject.m_components);
+                    if (old == null) MakeChild(parent, l[1], typeof(GameObject), Names(l[2]), 0, above, this);
+                    else { AddScripts(old.gameObject, Names(l[2])); Fill(old.gameObject, 0, above, this); }
+                }
+            // The value "@Name" links the object of that path (or its component of the field's type); "A.active = false" hides A;
+            // "A.name = B" renames A (a field's child that the code tells by another name).
+            foreach (var l in valueLines)
+                if ((l[0].Length == 0 ? go : FindNamed(go, l[0])) is GameObject target)
+                {
+                    if (l[1] == "active") { target.SetActive(bool.Parse(l[2])); continue; }
+                    if (l[1] == "name") { target.name = l[2]; continue; }
+                    foreach (var comp in target.m_components)
+                        if (Fields(comp.GetType()).FirstOrDefault(f => f.Name == l[1]) is FieldInfo f)
+                        {
+                            var link = l[2].StartsWith("@") ? FindNamed(go, l[2].Substring(1)) : null;
+                            f.SetValue(comp, link != null ? (f.FieldType == typeof(GameObject) ? link : (object)link.GetComponent(f.FieldType))
+                                : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, l[2]) : Convert.ChangeType(l[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        }
                 }
             return go;
         }
-        static IEnumerable<Component> Rename(Transform t, string name) { t.gameObject.name = name; return Enumerable.Empty<Component>(); }
-        // The object's path under root ends with path ("goItem", "listItem/goItem").
-        static bool PathEndsWith(Transform t, Transform root, string path)
+        static GameObject FindNamed(GameObject go, string path)
         {
-            string[] parts = path.Split('/');
-            for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
-                if (t == null || t == root || t.name != parts[i]) return false;
-            return true;
+            var parts = path.Split('/');
+            var first = FindFirst(go, parts[0]);
+            for (int i = 1; first != null && i < parts.Length; i++) first = first.transform.Find(parts[i])?.gameObject;
+            return first;
+        }
+        static GameObject FindFirst(GameObject go, string name)
+        {
+            if (go.name == name) return go;
+            foreach (Transform t in go.transform) if (FindFirst(t.gameObject, name) is GameObject found) return found;
+            return null;
         }
         internal static bool IsSerialized(FieldInfo f) =>
             !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);

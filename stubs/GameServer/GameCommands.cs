@@ -87,6 +87,9 @@ namespace GameServer
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
                 case CommandID.PayOrderVerifyRequest: PayVerify(p, req as PayOrderVerifyRequest, r); break;
+                // Notices, gift codes, achievements, arena and player details (GameCommands.Info.cs)
+                case CommandID.GameNoticeRequest: GameNotice(p, r); break;
+                case CommandID.ExchangeRewardsRequest: ExchangeCode(p, req as ExchangeRewardsRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -96,6 +99,7 @@ namespace GameServer
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
+            CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
         };
 
         public static bool IsHandled(int cmd)

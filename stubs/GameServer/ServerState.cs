@@ -84,6 +84,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public DateTime Day = DateTime.Today;
 
         public bool Online;
@@ -156,6 +157,8 @@ namespace GameServer
         public readonly Dictionary<string, string> Registrations = new Dictionary<string, string>(); // registerId -> imei
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
+        public readonly Dictionary<string, KeyValuePair<int, int>> GiftCodes = new Dictionary<string, KeyValuePair<int, int>>(StringComparer.OrdinalIgnoreCase); // code -> (item id, count); item 0 is gold
+        public readonly List<ProtoGameRespon.GameNoticeInfo> Notices = new List<ProtoGameRespon.GameNoticeInfo>();
         public readonly Random Rng = new Random();
 
         private long nextPlayerId = 10001;
@@ -179,6 +182,10 @@ namespace GameServer
                 Id = 8000001, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
                 Contents = new[] { new KeyValuePair<int, int>(7000005, 2), new KeyValuePair<int, int>(7000007, 1) }
             };
+            GiftCodes["WELCOME"] = new KeyValuePair<int, int>(0, 100);
+            GiftCodes["SILVER"] = new KeyValuePair<int, int>(7000007, 2);
+            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Servers", Desc = "Local 1 and Local 2 are open&Both servers run on this machine." });
+            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Gift codes", Desc = "Codes: WELCOME, SILVER&Each code works once for each role." });
         }
 
         private void AddItem(int id, string name, int price, int limit, ItemEffect effect, int amount)

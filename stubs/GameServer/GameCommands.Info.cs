@@ -1,4 +1,5 @@
-// Stand-in for the game's servers: notices (1077) and gift codes (1109).
+// Stand-in for the game's servers: notices (1077), gift codes (1109) and achievements (1125).
+using System;
 using System.Linq;
 using ProtoGameRequest;
 using ProtoGameRespon;
@@ -28,6 +29,39 @@ namespace GameServer
             r.PlayerInfo = PlayerInfoOf(p);
             r.BagItem = BagItemsOf(p);
             Notice(r, "Gift code " + code + ": " + (gift.Key == 0 ? "gold" : state.ItemName(gift.Key)) + " x" + gift.Value);
+        }
+    
+        /// <summary>1125: ActionType 0 lists every achievement's progress (0 open, 1 reached, 2 taken); 1 takes a reached one's reward.</summary>
+        private void Achievements(PlayerState p, AchieveRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed achievement request"); return; }
+            if (req.ActionType == 1)
+            {
+                AchievementDef def = state.Achievements.FirstOrDefault(a => a.TypeMainID == req.TypeMainID && a.ID == req.ID);
+                if (def == null) { Error(r, "No achievement " + req.TypeMainID + "/" + req.ID); return; }
+                if (AchievementStatus(p, def) != 1) { Error(r, "Achievement " + def.ID + " has no reward to take"); return; }
+                p.AchievementsTaken.Add(def.ID);
+                ServerState.AddToBag(p, def.RewardItem, def.RewardNums);
+                r.BagItem = BagItemsOf(p);
+                Notice(r, "Achievement reward: " + state.ItemName(def.RewardItem) + " x" + def.RewardNums);
+            }
+            r.AchievStatusListRespon = new AchievStatusList
+            {
+                StatusList = state.Achievements.GroupBy(a => a.TypeMainID).Select(g => new AchievStatusSubList
+                {
+                    TypeMainID = g.Key,
+                    StatusList = g.Select(a => new AchievStatusInfo
+                    {
+                        ID = a.ID, TypeMainID = a.TypeMainID, TypeSubID = a.ID, Status = AchievementStatus(p, a),
+                        StatusCurrent = Math.Min(a.Measure(p), a.Goal) + "/" + a.Goal,
+                    }).ToArray(),
+                }).ToArray(),
+            };
+        }
+
+        private static int AchievementStatus(PlayerState p, AchievementDef a)
+        {
+            return p.AchievementsTaken.Contains(a.ID) ? 2 : a.Measure(p) >= a.Goal ? 1 : 0;
         }
     }
 }

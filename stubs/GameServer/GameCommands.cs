@@ -90,6 +90,7 @@ namespace GameServer
                 // Notices, gift codes, achievements, arena and player details (GameCommands.Info.cs)
                 case CommandID.GameNoticeRequest: GameNotice(p, r); break;
                 case CommandID.ExchangeRewardsRequest: ExchangeCode(p, req as ExchangeRewardsRequest, r); break;
+                case CommandID.AchieveRequest: Achievements(p, req as AchieveRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -99,7 +100,7 @@ namespace GameServer
             CommandID.PlayerLogin, CommandID.FriendsListRequest, CommandID.FriendsOptionRequest, CommandID.FriendsGiftsGetRequest,
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
-            CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
+            CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest, CommandID.AchieveRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -84,6 +84,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
         public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public DateTime Day = DateTime.Today;
 
@@ -126,6 +127,13 @@ namespace GameServer
         }
     }
 
+    /// <summary>An achievement (1125): the value it measures on a player, its goal and its reward (as in db/achieveinfo.db).</summary>
+    public sealed class AchievementDef
+    {
+        public int TypeMainID, ID, Goal, RewardItem, RewardNums;
+        public Func<PlayerState, int> Measure;
+    }
+
     /// <summary>What a catalogue item does when used (1057).</summary>
     public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox }
 
@@ -158,6 +166,13 @@ namespace GameServer
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
         public readonly Dictionary<string, KeyValuePair<int, int>> GiftCodes = new Dictionary<string, KeyValuePair<int, int>>(StringComparer.OrdinalIgnoreCase); // code -> (item id, count); item 0 is gold
+        public readonly List<AchievementDef> Achievements = new List<AchievementDef>
+        {
+            new AchievementDef { TypeMainID = 1, ID = 101, Goal = 2, RewardItem = 7000005, RewardNums = 2, Measure = p => p.Heroes.Count },
+            new AchievementDef { TypeMainID = 1, ID = 102, Goal = 2, RewardItem = 7000006, RewardNums = 2, Measure = p => p.Friends.Count },
+            new AchievementDef { TypeMainID = 2, ID = 201, Goal = 100, RewardItem = 7000007, RewardNums = 1, Measure = p => p.Gold },
+            new AchievementDef { TypeMainID = 2, ID = 202, Goal = 10000, RewardItem = 7000008, RewardNums = 1, Measure = p => p.Money },
+        };
         public readonly List<ProtoGameRespon.GameNoticeInfo> Notices = new List<ProtoGameRespon.GameNoticeInfo>();
         public readonly Random Rng = new Random();
 

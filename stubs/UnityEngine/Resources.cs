@@ -120,7 +120,7 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_]+)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_.]+)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -185,7 +185,7 @@ namespace UnityEngine
         // script being filled above it (a row's reference to its panel) points at that script, as a prefab's link does.
         static void Fill(GameObject go, int depth, List<Component> path, Placeholder spec)
         {
-            if (depth >= 3) return;
+            if (depth >= 5) return;
             foreach (var comp in go.m_components.ToArray())
             {
                 if (comp is Transform) continue;
@@ -195,7 +195,9 @@ namespace UnityEngine
                 {
                     var ft = f.FieldType;
                     string[] scripts = null; int len = 0;
-                    if (spec != null && (spec.fieldScripts.TryGetValue(f.Name, out scripts) | spec.arrayLengths.TryGetValue(f.Name, out len))) spec.used.Add(f.Name);
+                    // "owner.field" (owner: the object holding the script) picks one of several fields of that name.
+                    string key = spec != null && (spec.fieldScripts.ContainsKey(go.name + "." + f.Name) || spec.arrayLengths.ContainsKey(go.name + "." + f.Name)) ? go.name + "." + f.Name : f.Name;
+                    if (spec != null && (spec.fieldScripts.TryGetValue(key, out scripts) | spec.arrayLengths.TryGetValue(key, out len))) spec.used.Add(key);
                     if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && len > 0)
                     {
@@ -220,9 +222,11 @@ namespace UnityEngine
                         continue;
                     }
                     if (!Fillable(ft) || f.GetValue(comp) != null) continue;
+                    // A field its own line names gets its own child even then (a list inside a list's row).
+                    bool named = spec != null && spec.fieldScripts.ContainsKey(key);
                     var above = path.Take(path.Count - 1).LastOrDefault(c => c is MonoBehaviour && ft.IsInstanceOfType(c));
-                    if (above != null) { f.SetValue(comp, above); continue; }
-                    if (path.Any(c => c.GetType() == ft)) continue;
+                    if (above != null && !named) { f.SetValue(comp, above); continue; }
+                    if (path.Any(c => c.GetType() == ft) && !named) continue;
                     f.SetValue(comp, MakeChild(go, f.Name, ft, scripts, depth, path, spec));
                 }
                 path.RemoveAt(path.Count - 1);
@@ -230,11 +234,13 @@ namespace UnityEngine
         }
         static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Component> path, Placeholder spec)
         {
-            var child = new GameObject(name, true);
+            // "@Name" among the scripts names the child as the art does (a row template the code tells by name).
+            var rename = scripts?.FirstOrDefault(n => n.StartsWith("@"));
+            var child = new GameObject(rename != null ? rename.Substring(1) : name, true);
             child.transform.SetParent(parent.transform, false);
             object result = child;
             if (type != typeof(GameObject)) result = type == typeof(Transform) ? child.transform : AddOnce(child, type);
-            if (scripts != null) AddScripts(child, scripts);
+            if (scripts != null) AddScripts(child, scripts.Where(n => !n.StartsWith("@")));
             Fill(child, depth + 1, path, spec);
             return result;
         }

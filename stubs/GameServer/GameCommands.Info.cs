@@ -1,5 +1,6 @@
-// Stand-in for the game's servers: notices (1077), gift codes (1109) and achievements (1125).
+// Stand-in for the game's servers: notices (1077), gift codes (1109), achievements (1125), arena (1040, 1041), its ranking (1060), player details (1138) and complaints (1162).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using ProtoGameRequest;
 using ProtoGameRespon;
@@ -62,6 +63,90 @@ namespace GameServer
         private static int AchievementStatus(PlayerState p, AchievementDef a)
         {
             return p.AchievementsTaken.Contains(a.ID) ? 2 : a.Measure(p) >= a.Goal ? 1 : 0;
+        }
+    
+        private PVPArenaPlayerInfo ArenaRow(PlayerState viewer, List<ArenaEntry> ladder, int index)
+        {
+            ArenaEntry e = ladder[index];
+            PlayerState o = e.PlayerId != 0 ? state.FindPlayer(e.PlayerId) : null;
+            int power = o != null ? o.AtkNums : e.NpcPower;
+            return new PVPArenaPlayerInfo
+            {
+                PlayerID = e.PlayerId, PlayerName = o != null ? o.Name : e.NpcName, IsNpc = o == null, IndexMy = index + 1,
+                LevelPlayer = o != null ? o.Level : 1, VipLevel = o != null ? o.VipLevel : 0, Score = power, NameGang = o != null ? o.GangName : string.Empty,
+                ProbWinStr = power <= viewer.AtkNums ? "Power " + power + " <= yours" : "Power " + power + " > yours",
+                GiftMoney = ArenaMoney(index + 1), IconInfo = o != null ? IconOf(o) : new HeadIconInfo { Name = e.NpcName, Level = 1 },
+                IDXiaKeList = o != null ? o.Heroes.Where(h => h.PosID > 0).Select(h => h.IDXiake).ToArray() : null,
+            };
+        }
+
+        private static int ArenaMoney(int rank)
+        {
+            return Math.Max(100, 1000 - 100 * (rank - 1));
+        }
+
+        /// <summary>1040: the player's arena rank with the five places above and two below; rewards are counted at 21:00.</summary>
+        private void ArenaList(PlayerState p, ProtoRespon r)
+        {
+            List<ArenaEntry> ladder = state.Arena(p);
+            int mine = ladder.FindIndex(e => e.PlayerId == p.PlayerId);
+            DateTime now = DateTime.Now, reward = now.Date.AddHours(21);
+            if (reward <= now) reward = reward.AddDays(1);
+            r.PVPAreanaListRespon = new PVPArenaList
+            {
+                IndexMy = mine + 1, Desc = "Rank " + (mine + 1) + " of " + ladder.Count + ", power " + p.AtkNums,
+                TimeToStart = (int)(reward - now).TotalSeconds, TimeTitle = "Reward " + ArenaMoney(mine + 1) + " silver in",
+                PlayerList = Enumerable.Range(Math.Max(0, mine - 5), Math.Min(ladder.Count, mine + 3) - Math.Max(0, mine - 5)).Select(i => ArenaRow(p, ladder, i)).ToArray(),
+            };
+        }
+
+        /// <summary>1041: a fight with a higher place for ServerState.ArenaNaili stamina; the greater power wins and takes the loser's place.</summary>
+        private void ArenaFight(PlayerState p, PVPAreanStartRequest req, ProtoRespon r)
+        {
+            List<ArenaEntry> ladder = state.Arena(p);
+            int mine = ladder.FindIndex(e => e.PlayerId == p.PlayerId);
+            int target = req == null ? -1 : ladder.FindIndex(e => (e.PlayerId != 0 ? state.FindPlayer(e.PlayerId).Name : e.NpcName) == req.TargetPlayer);
+            if (target < 0) { Error(r, "No arena player " + (req == null ? "" : req.TargetPlayer)); return; }
+            if (target >= mine) { Error(r, "You can only challenge players ranked above you"); return; }
+            if (p.Naili < ServerState.ArenaNaili) { Error(r, "Not enough stamina: a fight needs " + ServerState.ArenaNaili + ", you have " + p.Naili); return; }
+            p.Naili -= ServerState.ArenaNaili;
+            ArenaEntry t = ladder[target];
+            int power = t.PlayerId != 0 ? state.FindPlayer(t.PlayerId).AtkNums : t.NpcPower;
+            bool win = p.AtkNums >= power;
+            if (win) { ladder[target] = ladder[mine]; ladder[mine] = t; }
+            r.PVPAreanaResultInfo = new PVPAreanResult { BattleDataInfo = new BattleData() };
+            r.PlayerInfo = PlayerInfoOf(p);
+            Notice(r, (win ? "Won against " : "Lost to ") + req.TargetPlayer + " (" + p.AtkNums + " vs " + power + "): rank " + (ladder.FindIndex(e => e.PlayerId == p.PlayerId) + 1));
+        }
+
+        /// <summary>1060: the first Nums places of ranking 1, the arena ladder, with the player's own place.</summary>
+        private void RankList(PlayerState p, RankListRequest req, ProtoRespon r)
+        {
+            if (req == null || req.IDRank != 1) { Error(r, "No ranking " + (req == null ? 0 : req.IDRank)); return; }
+            List<ArenaEntry> ladder = state.Arena(p);
+            r.RankListRespon = new RankListInfo
+            {
+                Title = "Arena", ScoreTitle = "Power", IndexMy = ladder.FindIndex(e => e.PlayerId == p.PlayerId) + 1, ScoreMy = p.AtkNums,
+                PlayerList = Enumerable.Range(0, Math.Min(Math.Max(req.Nums, 1), ladder.Count)).Select(i => ArenaRow(p, ladder, i)).ToArray(),
+            };
+        }
+    
+        /// <summary>1138: another player's (or one's own) details: level, power, gang, online.</summary>
+        private void PlayerDetail(PlayerState p, MarryPlayerDetailRequest req, ProtoRespon r)
+        {
+            PlayerState o = req == null ? null : state.FindPlayer(req.PlayerID);
+            if (o == null) { Error(r, "No player " + (req == null ? 0 : req.PlayerID)); return; }
+            r.PlayerDetailRespon = new MerryPlayerDetail { IconInfo = IconOf(o), Atk = o.AtkNums, GangName = o.GangName, IsOnLine = o.Online };
+        }
+
+        /// <summary>1162: a report of another player, once per reporter.</summary>
+        private void Complaint(PlayerState p, ComplaintRequest req, ProtoRespon r)
+        {
+            PlayerState o = req == null ? null : state.FindPlayer(req.PlayerID);
+            if (o == null) { Error(r, "No player " + (req == null ? 0 : req.PlayerID)); return; }
+            if (o == p) { Error(r, "You cannot report yourself"); return; }
+            if (!o.ComplaintsFrom.Add(p.PlayerId)) { Error(r, "You have already reported " + o.Name); return; }
+            Notice(r, o.Name + " reported (" + o.ComplaintsFrom.Count + " report(s))");
         }
     }
 }

@@ -91,6 +91,11 @@ namespace GameServer
                 case CommandID.GameNoticeRequest: GameNotice(p, r); break;
                 case CommandID.ExchangeRewardsRequest: ExchangeCode(p, req as ExchangeRewardsRequest, r); break;
                 case CommandID.AchieveRequest: Achievements(p, req as AchieveRequest, r); break;
+                case CommandID.PVPArenaList: ArenaList(p, r); break;
+                case CommandID.PVPArenaStartRequest: ArenaFight(p, req as PVPAreanStartRequest, r); break;
+                case CommandID.RankListRequest: RankList(p, req as RankListRequest, r); break;
+                case CommandID.MarryPlayerDetailRequest: PlayerDetail(p, req as MarryPlayerDetailRequest, r); break;
+                case CommandID.ComplaintRequest: Complaint(p, req as ComplaintRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -101,6 +106,8 @@ namespace GameServer
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest, CommandID.AchieveRequest,
+            CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
+            CommandID.MarryPlayerDetailRequest, CommandID.ComplaintRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -84,6 +84,7 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public readonly HashSet<long> ComplaintsFrom = new HashSet<long>();
         public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
         public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public DateTime Day = DateTime.Today;
@@ -134,6 +135,14 @@ namespace GameServer
         public Func<PlayerState, int> Measure;
     }
 
+    /// <summary>A place on a server's arena ladder: a player, or a guard (NPC) with a fixed power.</summary>
+    public sealed class ArenaEntry
+    {
+        public long PlayerId;
+        public string NpcName;
+        public int NpcPower;
+    }
+
     /// <summary>What a catalogue item does when used (1057).</summary>
     public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox }
 
@@ -173,6 +182,23 @@ namespace GameServer
             new AchievementDef { TypeMainID = 2, ID = 201, Goal = 100, RewardItem = 7000007, RewardNums = 1, Measure = p => p.Gold },
             new AchievementDef { TypeMainID = 2, ID = 202, Goal = 10000, RewardItem = 7000008, RewardNums = 1, Measure = p => p.Money },
         };
+        public const int ArenaGuards = 5;
+        public const int ArenaNaili = 2;
+        private readonly Dictionary<int, List<ArenaEntry>> arenas = new Dictionary<int, List<ArenaEntry>>();
+
+        /// <summary>The arena ladder of a server (index 0 is rank 1), guards first; a player joins at the bottom.</summary>
+        public List<ArenaEntry> Arena(PlayerState p)
+        {
+            List<ArenaEntry> ladder;
+            if (!arenas.TryGetValue(p.ServerId, out ladder))
+            {
+                ladder = Enumerable.Range(1, ArenaGuards).Select(i => new ArenaEntry { NpcName = "Guard " + i, NpcPower = 60 * (ArenaGuards + 1 - i) }).ToList();
+                arenas[p.ServerId] = ladder;
+            }
+            if (!ladder.Any(e => e.PlayerId == p.PlayerId)) ladder.Add(new ArenaEntry { PlayerId = p.PlayerId });
+            return ladder;
+        }
+
         public readonly List<ProtoGameRespon.GameNoticeInfo> Notices = new List<ProtoGameRespon.GameNoticeInfo>();
         public readonly Random Rng = new Random();
 

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// Base of every UI panel. Start wires the clicks of the panel's plain buttons to OnClick, which
+/// Base of every UI panel. Awake and Start wire the clicks of the panel's plain buttons to OnClick, which
 /// hands them to HandleClick; a button named "ButtonClose" closes the panel.
 /// </summary>
 public class MUIPanel : MNetBehaviour
@@ -31,6 +31,8 @@ public class MUIPanel : MNetBehaviour
         {
             ProfabName = gameObject.name.Replace("(Clone)", string.Empty);
         }
+        // Also here, for the panels whose own Start hides this one.
+        BindClickEvents();
     }
 
     public virtual void Start()

@@ -131,12 +131,19 @@ namespace GameServer
             };
         }
     
-        /// <summary>1138: another player's (or one's own) details: level, power, gang, online.</summary>
+        /// <summary>1138: another player's (or one's own) details: level, power, gang, online, and the photo and voice clip the static files hold.</summary>
         private void PlayerDetail(PlayerState p, MarryPlayerDetailRequest req, ProtoRespon r)
         {
             PlayerState o = req == null ? null : state.FindPlayer(req.PlayerID);
             if (o == null) { Error(r, "No player " + (req == null ? 0 : req.PlayerID)); return; }
-            r.PlayerDetailRespon = new MerryPlayerDetail { IconInfo = IconOf(o), Atk = o.AtkNums, GangName = o.GangName, IsOnLine = o.Online };
+            HeadIconInfo icon = IconOf(o);
+            int photo = state.PhotoVersion(o.PlayerId);
+            icon.Url = photo > 0 ? photo.ToString() : null;
+            r.PlayerDetailRespon = new MerryPlayerDetail
+            {
+                IconInfo = icon, Atk = o.AtkNums, GangName = o.GangName, IsOnLine = o.Online,
+                soundUrl = state.HasVoice(o.PlayerId) ? "sound/" + o.PlayerId + "_0.amr" : null,
+            };
         }
 
         /// <summary>1162: a report of another player, once per reporter.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the in-memory state (accounts, roles, players, friends, chat) and the item catalogue.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using ProtoGameRespon;
 
@@ -182,6 +183,23 @@ namespace GameServer
             new AchievementDef { TypeMainID = 2, ID = 201, Goal = 100, RewardItem = 7000007, RewardNums = 1, Measure = p => p.Gold },
             new AchievementDef { TypeMainID = 2, ID = 202, Goal = 10000, RewardItem = 7000008, RewardNums = 1, Measure = p => p.Money },
         };
+        /// <summary>The folder of static files: players' photos (icon/&lt;id&gt;_&lt;version&gt;_&lt;size&gt;.jpg) and voice clips (sound/&lt;id&gt;_0.amr).</summary>
+        public string WwwRoot = string.Empty;
+
+        /// <summary>The newest photo version a player has among the static files; 0 for none.</summary>
+        public int PhotoVersion(long playerId)
+        {
+            string dir = Path.Combine(WwwRoot, "icon");
+            if (!Directory.Exists(dir)) return 0;
+            return Directory.GetFiles(dir, playerId + "_*_0.jpg").Select(f => Path.GetFileNameWithoutExtension(f).Split('_')[1])
+                .Select(v => int.TryParse(v, out int n) ? n : 0).DefaultIfEmpty(0).Max();
+        }
+
+        public bool HasVoice(long playerId)
+        {
+            return File.Exists(Path.Combine(WwwRoot, "sound", playerId + "_0.amr"));
+        }
+
         public const int ArenaGuards = 5;
         public const int ArenaNaili = 2;
         private readonly Dictionary<int, List<ArenaEntry>> arenas = new Dictionary<int, List<ArenaEntry>>();

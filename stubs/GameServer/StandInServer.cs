@@ -36,6 +36,7 @@ namespace GameServer
         {
             if (IsRunning) throw new InvalidOperationException("already started");
             Action<string> log = line => { Action<string> l = Log; if (l != null) l(line); };
+            State.WwwRoot = WwwRoot;
             GameCommands commands = new GameCommands(State, log);
             socket = new SocketFront(commands, log);
             socket.Start(socketPort);

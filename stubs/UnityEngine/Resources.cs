@@ -169,7 +169,7 @@ namespace UnityEngine
             // A line that names no field of the root's scripts gives a child of that name (a button the code tells by name).
             foreach (var pair in fieldScripts)
                 if (go.transform.Find(pair.Key) == null && !used.Contains(pair.Key))
-                    MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+                    MakeChild(go, pair.Key, typeof(GameObject), pair.Value, 0, go.m_components.ToList(), this);
             return go;
         }
         internal static bool IsSerialized(FieldInfo f) =>
@@ -240,7 +240,18 @@ namespace UnityEngine
             child.transform.SetParent(parent.transform, false);
             object result = child;
             if (type != typeof(GameObject)) result = type == typeof(Transform) ? child.transform : AddOnce(child, type);
-            if (scripts != null) AddScripts(child, scripts.Where(n => !n.StartsWith("@")));
+            if (scripts != null) AddScripts(child, scripts.Where(n => !n.StartsWith("@") && !n.StartsWith(">")));
+            // ">Method" wires the child's onChange/onClick to that method of the nearest script above, as the art's event links do.
+            foreach (var m in scripts?.Where(n => n.StartsWith(">")).Select(n => n.Substring(1)) ?? Enumerable.Empty<string>())
+            {
+                var target = path.LastOrDefault(c => c.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+                foreach (var c in child.m_components.ToArray())
+                {
+                    var f = c.GetType().GetField("onChange") ?? c.GetType().GetField("onClick");
+                    if (target != null && f != null && f.GetValue(c) is IList events && f.FieldType.IsGenericType)
+                        events.Add(Activator.CreateInstance(f.FieldType.GetGenericArguments()[0], target, m));
+                }
+            }
             Fill(child, depth + 1, path, spec);
             return result;
         }

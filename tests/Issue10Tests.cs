@@ -1,0 +1,146 @@
+using System.IO;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Achievements, arena, player details, notices and help, gift codes and settings, each opened as
+/// a main-map building opens it (UIFactory.ShowGamePanel) on a new role.
+/// </summary>
+public class Issue10Tests : IClassFixture<Servers>
+{
+    readonly Servers servers;
+
+    public Issue10Tests(Servers servers)
+    {
+        this.servers = servers;
+        GameScene.Start();
+        servers.PointGameHere();
+        Servers.NewRole();
+        Assert.True(Servers.UntilScreen("PanelGameMain"));
+    }
+
+    static void Open(string panel)
+    {
+        UIFactory.Instance.ShowGamePanel(panel);
+        GameScene.Frames();
+    }
+
+    static string Text(string name)
+    {
+        return Player.FindObject(name).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void AnAchievementReachedIsTakenOnceAndOneNotReachedHasNoButton()
+    {
+        Open("PanelAchivie");
+        Assert.True(Servers.UntilScreen("AchiveTitle1"));
+        GameScene.Click("AchiveTitle0");
+        Assert.True(Servers.UntilScreen("Have 2 friends"));
+        Assert.Equal("[ff3300]0/2[-]", Text("Achive1/lableProgress")); // two friends: not reached, no button
+        GameScene.Click("Achive0/BTGet");                              // two heroes: reached, listed first
+
+        Assert.True(Servers.UntilScreen("Achievement reward: Energy pill x2"));
+        Assert.True(Servers.Until(() => Player.FindObject("BTGet") == null));
+        Assert.Equal("[99FF66]2/2[-]", Text("Achive1/lableProgress"));
+    }
+
+    [Fact]
+    public void AGiftCodeGivesItsGoldOnceAndAnEmptyOrUsedCodeGivesNothing()
+    {
+        int gold = MDBFactory.Instance.PlayerInfo.Gold;
+        Open("PanelSystemSet");
+        GameScene.Click("5Rewards");
+        GameScene.Click("BTOperation");
+        Assert.True(Servers.UntilScreen("InputNull"));
+        Player.FindObject("inputTxt").GetComponent<UIInput>().value = "welcome";
+        GameScene.Click("BTOperation");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Gold == gold + 100));
+        GameScene.Click("BTOperation");
+
+        Assert.True(Servers.UntilScreen("already used"));
+        Assert.Equal(gold + 100, MDBFactory.Instance.PlayerInfo.Gold);
+    }
+
+    static void Challenge(string name)
+    {
+        MPVPPlayerItem row = System.Array.Find(Object.FindObjectsOfType<MPVPPlayerItem>(), r => r.pInfo != null && r.pInfo.PlayerName == name);
+        Assert.True(UICamera.Click(row.StartOption[0].gameObject));
+    }
+
+    [Fact]
+    public void TheArenaFightWinsAPlaceAboveAndAPlaceBelowCannotBeChallenged()
+    {
+        Open("PanelArenaList");
+        Assert.True(Servers.UntilScreen("Guard 5"));
+        int rank = int.Parse(Text("lableIndex"));
+        Challenge("Guard 5"); // the lowest guard, power 60
+        Assert.True(Servers.UntilScreen("Won against Guard 5"));
+        Open("PanelArenaTop10");
+        Open("PanelArenaList");
+        Assert.True(Servers.Until(() => Text("lableIndex") == (rank - 1).ToString()));
+
+        Challenge("Guard 5"); // now below
+        Assert.True(Servers.UntilScreen("You can only challenge players ranked above you"));
+    }
+
+    [Fact]
+    public void AnotherPlayersDetailsShowTheirPhotoAndAReportIsTakenOnce()
+    {
+        PlayerState other;
+        lock (servers.Server.State.Sync)
+        {
+            other = servers.Server.State.CreateRole(servers.Server.State.CreateAccount(Servers.NewName(), "x", true, "test"), 1, Servers.NewName(), 0, 0, 0, 0);
+        }
+        string photo = Path.Combine(servers.Server.WwwRoot, "icon", other.PlayerId + "_1_0.jpg");
+        Directory.CreateDirectory(Path.GetDirectoryName(photo));
+        File.WriteAllBytes(photo, new byte[] { 1 });
+        try
+        {
+            UIFactory.ShowPanelPlayerDetail(new ProtoGameRespon.HeadIconInfo { PlayerID = other.PlayerId, Name = other.Name }, UIFactory.Instance.ShowGameFrame);
+            Assert.True(Servers.Until(() => Player.FindObject("BTTS") != null && Text("TxtName") == other.Name));
+            GameScene.Click("BTTS");
+            Assert.True(Servers.UntilScreen(other.Name + " reported"));
+            GameScene.Click("BTTS");
+            Assert.True(Servers.UntilScreen("You have already reported " + other.Name));
+        }
+        finally
+        {
+            File.Delete(photo);
+        }
+    }
+
+    [Fact]
+    public void TheNoticeListsTheServersNoticesHelpHasItsRowsAndTheAgreementNeedsItsTick()
+    {
+        Open("PanelSystemSet");
+        GameScene.Click("4Notice");
+        Assert.True(Servers.UntilScreen("Welcome, " + UserConfig.RoleName));
+        Assert.Equal("Gift codes", Text("Notice1/title"));
+
+        Open("PanelHelp");
+        Assert.True(Servers.UntilScreen("HelpInfo1")); // HelpRows rows
+        Open("PanelStatement");
+        GameScene.Click("BTEnter");
+        Assert.True(Servers.UntilScreen("PanelStatementTip"));
+        Assert.True(UserConfig.IsShowStatement);
+        GameScene.Click("toggleAgree");
+        GameScene.Click("BTEnter");
+        Assert.False(UserConfig.IsShowStatement);
+    }
+
+    [Fact]
+    public void SettingsTogglesAreKeptAndItsButtonsOpenTheirPanels()
+    {
+        Open("PanelSystemSet");
+        GameScene.Click("toggleMusic");
+        GameScene.Click("toggleSound");
+        Assert.False(UserConfig.IsMusic);
+        Assert.False(MPrefs.GetBool("Sound", true));
+        GameScene.Click("8BTAbout");
+        Assert.True(Servers.UntilScreen("PanelTextInfo"));
+        GameScene.Click("5Rewards");
+        Assert.True(Servers.UntilScreen("PanelExchangeRewards"));
+    }
+}

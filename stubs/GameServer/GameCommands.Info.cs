@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: notices (1077), gift codes (1109), achievements (1125), arena (1040, 1041), its ranking (1060), player details (1138) and complaints (1162).
+// Stand-in for the game's servers: notices (1077), gift codes (1109), achievements (1125), arena (1040, 1041), its ranking (1060), race (1044, 1045, attempts bought with 1037 kind 9), player details (1138) and complaints (1162).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -154,6 +154,67 @@ namespace GameServer
             if (o == p) { Error(r, "You cannot report yourself"); return; }
             if (!o.ComplaintsFrom.Add(p.PlayerId)) { Error(r, "You have already reported " + o.Name); return; }
             Notice(r, o.Name + " reported (" + o.ComplaintsFrom.Count + " report(s))");
+        }
+    
+        /// <summary>The race field of a player's server by score: (name, score, power, player or null).</summary>
+        private List<(string Name, int Score, int Power, PlayerState Player)> RaceField(PlayerState p)
+        {
+            p.InRace = true;
+            return ServerState.RaceNpcs.Select(n => (n.Name, n.Score, n.Power, (PlayerState)null))
+                .Concat(state.Players.Values.Where(o => o.ServerId == p.ServerId && o.InRace).Select(o => (o.Name, o.RaceScore, o.AtkNums, o)))
+                .OrderByDescending(e => e.Item2).ToList();
+        }
+
+        /// <summary>1044: the player's race rank, score and attempts, and the others of the field; the race closes daily at 22:00.</summary>
+        private PVPRaceList RaceInfo(PlayerState p)
+        {
+            var field = RaceField(p);
+            DateTime now = DateTime.Now, close = now.Date.AddHours(22);
+            if (close <= now) close = close.AddDays(1);
+            return new PVPRaceList
+            {
+                IndexMy = field.FindIndex(e => e.Player == p) + 1, Score = p.RaceScore, TimesLeft = p.RaceTimesLeft,
+                BuyTimesLeft = p.RaceBuysLeft, BuyTimesPrice = ServerState.RaceBuyPrice,
+                TimeClose = (int)(close - now).TotalSeconds, TimeCloseTitle = "Closes in",
+                PlayerList = field.Select((e, i) => new PVPArenaPlayerInfo
+                {
+                    PlayerID = e.Player != null ? e.Player.PlayerId : 0, PlayerName = e.Name, IndexMy = i + 1, Score = e.Score, IsNpc = e.Player == null,
+                    LevelPlayer = e.Player != null ? e.Player.Level : 1, ProbWinStr = "Power " + e.Power,
+                    IDXiaKeList = e.Player != null ? e.Player.Heroes.Where(h => h.PosID > 0).Select(h => h.IDXiake).ToArray() : new[] { 1000101 },
+                    IconInfo = e.Player != null ? IconOf(e.Player) : new HeadIconInfo { Name = e.Name, Level = 1 },
+                }).Where(x => x.PlayerName != p.Name).ToArray(),
+            };
+        }
+
+        private void RaceList(PlayerState p, ProtoRespon r)
+        {
+            r.PVPRaceListInfo = RaceInfo(p);
+        }
+
+        /// <summary>1045: one attempt against another of the field; the greater power wins RaceWin points, a loss costs RaceLoss.</summary>
+        private void RaceFight(PlayerState p, PVPRaceStartRequest req, ProtoRespon r)
+        {
+            var target = RaceField(p).FirstOrDefault(e => req != null && e.Name == req.TargetPlayer && e.Player != p);
+            if (target.Name == null) { Error(r, "No race player " + (req == null ? "" : req.TargetPlayer)); return; }
+            if (p.RaceTimesLeft <= 0) { Error(r, "No race attempts left today"); return; }
+            p.RaceTimesLeft--;
+            bool win = p.AtkNums >= target.Power;
+            p.RaceScore = Math.Max(0, p.RaceScore + (win ? ServerState.RaceWin : -ServerState.RaceLoss));
+            r.PVPRaceResultInfo = new PVPRaceResult { BattleDataInfo = new BattleData() };
+            Notice(r, (win ? "Won against " : "Lost to ") + target.Name + ": score " + p.RaceScore);
+        }
+
+        /// <summary>1037 kind 9: one more race attempt for RaceBuyPrice gold, RaceBuysPerDay times a day.</summary>
+        private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
+        {
+            if (req == null || req.IDType != 9) return; // other kinds: the empty echo
+            if (p.RaceBuysLeft <= 0) { Error(r, "No more race attempts can be bought today"); return; }
+            if (p.Gold < ServerState.RaceBuyPrice) { Error(r, "Not enough gold: an attempt costs " + ServerState.RaceBuyPrice + ", you have " + p.Gold); return; }
+            p.Gold -= ServerState.RaceBuyPrice;
+            p.RaceBuysLeft--;
+            p.RaceTimesLeft++;
+            r.PlayerInfo = PlayerInfoOf(p);
+            r.PVPRaceListInfo = RaceInfo(p);
         }
     }
 }

@@ -94,6 +94,9 @@ namespace GameServer
                 case CommandID.PVPArenaList: ArenaList(p, r); break;
                 case CommandID.PVPArenaStartRequest: ArenaFight(p, req as PVPAreanStartRequest, r); break;
                 case CommandID.RankListRequest: RankList(p, req as RankListRequest, r); break;
+                case CommandID.PVPRaceList: RaceList(p, r); break;
+                case CommandID.PVPRaceStart: RaceFight(p, req as PVPRaceStartRequest, r); break;
+                case CommandID.CleanCD: CleanCD(p, req as CleanCDRequest, r); break;
                 case CommandID.MarryPlayerDetailRequest: PlayerDetail(p, req as MarryPlayerDetailRequest, r); break;
                 case CommandID.ComplaintRequest: Complaint(p, req as ComplaintRequest, r); break;
                 default: break; // unknown command: the empty echo
@@ -107,7 +110,7 @@ namespace GameServer
             CommandID.ItemUseRequest, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest, CommandID.PayOrderVerifyRequest,
             CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest, CommandID.AchieveRequest,
             CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
-            CommandID.MarryPlayerDetailRequest, CommandID.ComplaintRequest,
+            CommandID.MarryPlayerDetailRequest, CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
         };
 
         public static bool IsHandled(int cmd)

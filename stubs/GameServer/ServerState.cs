@@ -85,6 +85,8 @@ namespace GameServer
         public readonly List<FriendGift> GiftsReceived = new List<FriendGift>();
         public int GiftTakesLeft = ServerState.GiftTakesPerDay;
         public readonly Dictionary<int, int> ShopBoughtToday = new Dictionary<int, int>();
+        public int RaceScore = ServerState.RaceStartScore, RaceTimesLeft = ServerState.RaceTimesPerDay, RaceBuysLeft = ServerState.RaceBuysPerDay;
+        public bool InRace;
         public readonly HashSet<long> ComplaintsFrom = new HashSet<long>();
         public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
         public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -126,6 +128,8 @@ namespace GameServer
             GiftSentToday.Clear();
             GiftTakesLeft = ServerState.GiftTakesPerDay;
             ShopBoughtToday.Clear();
+            RaceTimesLeft = ServerState.RaceTimesPerDay;
+            RaceBuysLeft = ServerState.RaceBuysPerDay;
         }
     }
 
@@ -199,6 +203,11 @@ namespace GameServer
         {
             return File.Exists(Path.Combine(WwwRoot, "sound", playerId + "_0.amr"));
         }
+
+        public const int RaceStartScore = 1000, RaceTimesPerDay = 5, RaceBuysPerDay = 3, RaceBuyPrice = 20, RaceWin = 30, RaceLoss = 10;
+
+        /// <summary>The race's fixed challengers (name, score, power), beside the players of the server.</summary>
+        public static readonly (string Name, int Score, int Power)[] RaceNpcs = { ("Challenger 1", 1100, 250), ("Challenger 2", 1050, 150), ("Challenger 3", 950, 90) };
 
         public const int ArenaGuards = 5;
         public const int ArenaNaili = 2;

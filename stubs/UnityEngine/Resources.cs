@@ -120,7 +120,8 @@ namespace UnityEngine
         internal string[] rootScripts = Array.Empty<string>();
         internal readonly Dictionary<string, string[]> fieldScripts = new Dictionary<string, string[]>();
         internal readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_.]+)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*))?$");
+        internal readonly Dictionary<string, string> stringValues = new Dictionary<string, string>();
+        static readonly Regex FieldLine = new Regex(@"^\s*([A-Za-z0-9_.]+)\s*(?:\[\s*(\d+)\s*\])?\s*(?::(.*)|=\s*(.*))?$");
 
         internal static string[] Names(string s) => (s ?? "").Split(new[] { ' ', ',', '\t', ';' }, StringSplitOptions.RemoveEmptyEntries);
         internal static Placeholder Parse(string text)
@@ -136,6 +137,7 @@ namespace UnityEngine
                 if (!m.Success) { Debug.LogWarning("Placeholder line not understood: " + line); continue; }
                 if (m.Groups[2].Success) p.arrayLengths[m.Groups[1].Value] = int.Parse(m.Groups[2].Value);
                 if (m.Groups[3].Success) p.fieldScripts[m.Groups[1].Value] = Names(m.Groups[3].Value);
+                if (m.Groups[4].Success) p.stringValues[m.Groups[1].Value] = m.Groups[4].Value.Trim();
             }
             return p;
         }
@@ -198,7 +200,8 @@ namespace UnityEngine
                     // "owner.field" (owner: the object holding the script) picks one of several fields of that name.
                     string key = spec != null && (spec.fieldScripts.ContainsKey(go.name + "." + f.Name) || spec.arrayLengths.ContainsKey(go.name + "." + f.Name)) ? go.name + "." + f.Name : f.Name;
                     if (spec != null && (spec.fieldScripts.TryGetValue(key, out scripts) | spec.arrayLengths.TryGetValue(key, out len))) spec.used.Add(key);
-                    if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
+                    // "field = text" sets a string field as the art does (a message name).
+                    if (ft == typeof(string)) { if (spec != null && (spec.stringValues.TryGetValue(go.name + "." + f.Name, out var text) || spec.stringValues.TryGetValue(f.Name, out text))) f.SetValue(comp, text); else if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && len > 0)
                     {
                         // A list field gets the length its placeholder line gives, as an array does.

@@ -86,6 +86,25 @@ public class Issue10Tests : IClassFixture<Servers>
     }
 
     [Fact]
+    public void ARaceAttemptIsSpentOnAFightAndOnlyThreeMoreCanBeBought()
+    {
+        Open("PanelRaceList");
+        Assert.True(Servers.UntilScreen("Challenger 3"));
+        System.Array.Find(Object.FindObjectsOfType<MPVPPlayerItem>(), r => r.pInfo.PlayerName == "Challenger 3").SendMessage("OnClick");
+        GameScene.Click("StartArenaNew");
+        Assert.True(Servers.UntilScreen("Won against Challenger 3: score 1030"));
+        for (int i = 0; i < 4; i++)
+        {
+            GameScene.Click("TimesLeftAdd");
+            GameScene.Click("BTUse");
+            Servers.Until(() => Player.FindObject("BTUse") == null, 300);
+        }
+
+        Assert.True(Servers.UntilScreen("No more race attempts can be bought today"));
+        Assert.True(Servers.Until(() => Text("lableTimesLeft").Contains("7[")));
+    }
+
+    [Fact]
     public void AnotherPlayersDetailsShowTheirPhotoAndAReportIsTakenOnce()
     {
         PlayerState other;

@@ -225,6 +225,7 @@ namespace UnityEngine
                         continue;
                     }
                     if (!Fillable(ft) || f.GetValue(comp) != null) continue;
+                    if (spec != null && spec.stringValues.TryGetValue(key, out var none) && none == "null") continue; // "field = null": a link the art leaves empty
                     // A field its own line names gets its own child even then (a list inside a list's row).
                     bool named = spec != null && spec.fieldScripts.ContainsKey(key);
                     var above = path.Take(path.Count - 1).LastOrDefault(c => c is MonoBehaviour && ft.IsInstanceOfType(c));

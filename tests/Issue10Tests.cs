@@ -140,6 +140,9 @@ public class Issue10Tests : IClassFixture<Servers>
 
         Open("PanelHelp");
         Assert.True(Servers.UntilScreen("HelpInfo1")); // HelpRows rows
+        Open("PanelReadme");
+        Player.FindObject("PanelReadme").GetComponent<MUIReadmePanel>().UpdateInfo();
+        Assert.True(Servers.UntilScreen("Readme text 0")); // db/readme.db, entry IDReadme 0
         Open("PanelStatement");
         GameScene.Click("BTEnter");
         Assert.True(Servers.UntilScreen("PanelStatementTip"));

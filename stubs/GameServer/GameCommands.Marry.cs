@@ -41,12 +41,16 @@ namespace GameServer
             };
         }
 
-        /// <summary>1138: the marriage details of PlayerID (0: the player's own).</summary>
+        /// <summary>1138: the details of PlayerID (0: the player's own): level, power, gang, online, marriage, and the photo and
+        /// voice clip the static files hold.</summary>
         private void MarryDetail(PlayerState p, MarryPlayerDetailRequest req, ProtoRespon r)
         {
             PlayerState who = req == null || req.PlayerID == 0 ? p : state.FindPlayer(req.PlayerID);
             if (who == null || who.ServerId != p.ServerId) { Error(r, "No such player on this server"); return; }
             r.PlayerDetailRespon = DetailOf(who);
+            int photo = state.PhotoVersion(who.PlayerId);
+            r.PlayerDetailRespon.IconInfo.Url = photo > 0 ? photo.ToString() : null;
+            r.PlayerDetailRespon.soundUrl = state.HasVoice(who.PlayerId) ? "sound/" + who.PlayerId + "_0.amr" : null;
         }
 
         /// <summary>

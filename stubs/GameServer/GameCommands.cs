@@ -127,15 +127,29 @@ namespace GameServer
                 case CommandID.HuoDongStartRequest: HuoDongStart(p, req as HuoDongStartRequest, r); break;
                 case CommandID.HuoDongSuanGuaRequest: SuanGua(p, req as HuoDongSuanGuaRequest, r); break;
                 case CommandID.RewardsInfoDetailRequest: RewardsDetail(p, req as RewardsInfoDetailRequest, r); break;
+                // Notices, gift codes, achievements, arena and player details (GameCommands.Info.cs)
+                case CommandID.GameNoticeRequest: GameNotice(p, r); break;
+                case CommandID.ExchangeRewardsRequest: ExchangeCode(p, req as ExchangeRewardsRequest, r); break;
+                case CommandID.AchieveRequest: Achievements(p, req as AchieveRequest, r); break;
+                case CommandID.PVPArenaList: ArenaList(p, r); break;
+                case CommandID.PVPArenaStartRequest: ArenaFight(p, req as PVPAreanStartRequest, r); break;
+                case CommandID.RankListRequest: RankList(p, req as RankListRequest, r); break;
+                case CommandID.PVPRaceList: RaceList(p, r); break;
+                case CommandID.PVPRaceStart: RaceFight(p, req as PVPRaceStartRequest, r); break;
+                case CommandID.ComplaintRequest: Complaint(p, req as ComplaintRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
 
-        /// <summary>1037 CleanCDRequest: its kind picks the timer or refresh it buys (soul-jade shelf, stage attempts, sweep).</summary>
+        /// <summary>The CleanCDRequest kind MUIRaceList sends to buy a race attempt.</summary>
+        public const int RaceBuyKind = 9;
+
+        /// <summary>1037 CleanCDRequest: its kind picks the timer or refresh it buys (soul-jade shelf, race attempt, stage attempts, sweep).</summary>
         private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
         {
             if (req == null) { Error(r, "Malformed cool-down request"); return; }
             if (req.IDType == CleanCDRequest.ShopHunYu) HunYuRefresh(p, req, r);
+            else if (req.IDType == RaceBuyKind) RaceBuy(p, req, r);
             else StageCD(p, req, r);
         }
 
@@ -157,6 +171,9 @@ namespace GameServer
             CommandID.HDLuckyPlayerListRequest, CommandID.HunYuShop, CommandID.HunYuShopBuy, CommandID.CleanCD,
             CommandID.CornucopiaOpenRequest, CommandID.CornucopiaGetRequest, CommandID.VIPShopGoodsListRequest,
             CommandID.HuoDongStartRequest, CommandID.HuoDongSuanGuaRequest, CommandID.RewardsInfoDetailRequest,
+            CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest, CommandID.AchieveRequest,
+            CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
+            CommandID.MarryPlayerDetailRequest, CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
         };
 
         public static bool IsHandled(int cmd)

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the in-memory state (accounts, roles, players, friends, chat) and the item catalogue.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using ProtoGameRespon;
 
@@ -130,6 +131,11 @@ namespace GameServer
         public int SuanGuaLeft = 10, SuanGuaFreeLeft = 3, SuanGuaScore;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
+        public int RaceScore = ServerState.RaceStartScore, RaceTimesLeft = ServerState.RaceTimesPerDay, RaceBuysLeft = ServerState.RaceBuysPerDay;
+        public bool InRace;
+        public readonly HashSet<long> ComplaintsFrom = new HashSet<long>();
+        public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
+        public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public DateTime Day = DateTime.Today;
 
         public bool Online;
@@ -181,6 +187,8 @@ namespace GameServer
             SuanGuaFreeLeft = 3;
             HunYuFreeRefresh = ServerState.HunYuFreePerDay;
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
+            RaceTimesLeft = ServerState.RaceTimesPerDay;
+            RaceBuysLeft = ServerState.RaceBuysPerDay;
         }
 
         public int SweepCdLeft
@@ -193,6 +201,21 @@ namespace GameServer
     public sealed class HunYuGood
     {
         public int Index, GoodsID, IDItem, Nums, Price, Left;
+    }
+
+    /// <summary>An achievement (1125): the value it measures on a player, its goal and its reward (as in db/achieveinfo.db).</summary>
+    public sealed class AchievementDef
+    {
+        public int TypeMainID, ID, Goal, RewardItem, RewardNums;
+        public Func<PlayerState, int> Measure;
+    }
+
+    /// <summary>A place on a server's arena ladder: a player, or a guard (NPC) with a fixed power.</summary>
+    public sealed class ArenaEntry
+    {
+        public long PlayerId;
+        public string NpcName;
+        public int NpcPower;
     }
 
     /// <summary>What a catalogue item does when used (1057).</summary>
@@ -236,6 +259,54 @@ namespace GameServer
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
         public readonly List<MarryEntry> Marry = new List<MarryEntry>();
+        public readonly Dictionary<string, KeyValuePair<int, int>> GiftCodes = new Dictionary<string, KeyValuePair<int, int>>(StringComparer.OrdinalIgnoreCase); // code -> (item id, count); item 0 is gold
+        public readonly List<AchievementDef> Achievements = new List<AchievementDef>
+        {
+            new AchievementDef { TypeMainID = 1, ID = 101, Goal = 2, RewardItem = 705, RewardNums = 2, Measure = p => p.Heroes.Count },
+            new AchievementDef { TypeMainID = 1, ID = 102, Goal = 2, RewardItem = 706, RewardNums = 2, Measure = p => p.Friends.Count },
+            new AchievementDef { TypeMainID = 2, ID = 201, Goal = 100, RewardItem = 707, RewardNums = 1, Measure = p => p.Gold },
+            new AchievementDef { TypeMainID = 2, ID = 202, Goal = 10000, RewardItem = 708, RewardNums = 1, Measure = p => p.Money },
+        };
+        /// <summary>The folder of static files: players' photos (icon/&lt;id&gt;_&lt;version&gt;_&lt;size&gt;.jpg) and voice clips (sound/&lt;id&gt;_0.amr).</summary>
+        public string WwwRoot = string.Empty;
+
+        /// <summary>The newest photo version a player has among the static files; 0 for none.</summary>
+        public int PhotoVersion(long playerId)
+        {
+            string dir = Path.Combine(WwwRoot, "icon");
+            if (!Directory.Exists(dir)) return 0;
+            return Directory.GetFiles(dir, playerId + "_*_0.jpg").Select(f => Path.GetFileNameWithoutExtension(f).Split('_')[1])
+                .Select(v => int.TryParse(v, out int n) ? n : 0).DefaultIfEmpty(0).Max();
+        }
+
+        public bool HasVoice(long playerId)
+        {
+            return File.Exists(Path.Combine(WwwRoot, "sound", playerId + "_0.amr"));
+        }
+
+        public const int RaceStartScore = 1000, RaceTimesPerDay = 5, RaceBuysPerDay = 3, RaceBuyPrice = 20, RaceWin = 30, RaceLoss = 10;
+
+        /// <summary>The race's fixed challengers (name, score, power), beside the players of the server.</summary>
+        public static readonly (string Name, int Score, int Power)[] RaceNpcs = { ("Challenger 1", 1100, 250), ("Challenger 2", 1050, 150), ("Challenger 3", 950, 90) };
+
+        public const int ArenaGuards = 5;
+        public const int ArenaNaili = 2;
+        private readonly Dictionary<int, List<ArenaEntry>> arenas = new Dictionary<int, List<ArenaEntry>>();
+
+        /// <summary>The arena ladder of a server (index 0 is rank 1), guards first; a player joins at the bottom.</summary>
+        public List<ArenaEntry> Arena(PlayerState p)
+        {
+            List<ArenaEntry> ladder;
+            if (!arenas.TryGetValue(p.ServerId, out ladder))
+            {
+                ladder = Enumerable.Range(1, ArenaGuards).Select(i => new ArenaEntry { NpcName = "Guard " + i, NpcPower = 60 * (ArenaGuards + 1 - i) }).ToList();
+                arenas[p.ServerId] = ladder;
+            }
+            if (!ladder.Any(e => e.PlayerId == p.PlayerId)) ladder.Add(new ArenaEntry { PlayerId = p.PlayerId });
+            return ladder;
+        }
+
+        public readonly List<ProtoGameRespon.GameNoticeInfo> Notices = new List<ProtoGameRespon.GameNoticeInfo>();
         public readonly Random Rng = new Random();
         public readonly Dictionary<int, Gang> Gangs = new Dictionary<int, Gang>();
 
@@ -260,6 +331,10 @@ namespace GameServer
                 Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
                 Contents = new[] { new KeyValuePair<int, int>(705, 2), new KeyValuePair<int, int>(707, 1) }
             };
+            GiftCodes["WELCOME"] = new KeyValuePair<int, int>(0, 100);
+            GiftCodes["SILVER"] = new KeyValuePair<int, int>(707, 2);
+            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Servers", Desc = "Local 1 and Local 2 are open&Both servers run on this machine." });
+            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Gift codes", Desc = "Codes: WELCOME, SILVER&Each code works once for each role." });
         }
 
         private void AddItem(int id, string name, int price, int limit, ItemEffect effect, int amount)

@@ -182,8 +182,10 @@ namespace UnityEngine
                 int dot = pair.Key.LastIndexOf('.');
                 var owner = dot >= 0 ? go.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == pair.Key.Substring(0, dot)) : go.transform;
                 string child = pair.Key.Substring(dot + 1);
+                var above = new List<Component>();
+                for (var t = owner; t != null; t = t.parent) above.InsertRange(0, t.gameObject.m_components);
                 if (owner != null && owner.Find(child) == null)
-                    MakeChild(owner.gameObject, child, typeof(GameObject), pair.Value, 0, new List<Component>(), this);
+                    MakeChild(owner.gameObject, child, typeof(GameObject), pair.Value, 0, above, this);
             }
             // "A/B/Child: Scripts" gives the object at that path (A found by name, then child by child) a child of that name,
             // or adds the scripts to the child that is there; "A/B.field = value" (no "A/B." for the root) sets a plain field of the object at the path.
@@ -203,6 +205,7 @@ namespace UnityEngine
                 {
                     if (l[1] == "active") { target.SetActive(bool.Parse(l[2])); continue; }
                     if (l[1] == "name") { target.name = l[2]; continue; }
+                    if (l[2] == "null") continue; // "field = null": a link the art leaves empty (see Fill)
                     foreach (var comp in target.m_components)
                         if (Fields(comp.GetType()).FirstOrDefault(f => f.Name == l[1]) is FieldInfo f)
                         {
@@ -252,7 +255,8 @@ namespace UnityEngine
                     // "owner.field" (owner: the object of the field above, named after it) before a plain "field" line.
                     string key = spec != null && (spec.fieldScripts.ContainsKey(go.name + "." + f.Name) || spec.arrayLengths.ContainsKey(go.name + "." + f.Name)) ? go.name + "." + f.Name : f.Name;
                     if (spec != null && (spec.fieldScripts.TryGetValue(key, out scripts) | spec.arrayLengths.TryGetValue(key, out len))) spec.used.Add(key);
-                    if (ft == typeof(string)) { if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
+                    // "field = text" sets a string field as the art does (a message name), at any depth.
+                    if (ft == typeof(string)) { var text = Value(spec, go, f.Name); if (text != null) f.SetValue(comp, text); else if (f.GetValue(comp) == null) f.SetValue(comp, ""); continue; }
                     if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
                         // A list field gets the length its placeholder line gives, as an array does (else empty, never null, as Unity's deserialiser leaves it).
@@ -276,23 +280,42 @@ namespace UnityEngine
                         continue;
                     }
                     if (!Fillable(ft) || f.GetValue(comp) != null) continue;
+                    if (Value(spec, go, f.Name) == "null") continue; // "field = null": a link the art leaves empty
+                    // A field its own line names gets its own child even then (a list inside a list's row).
+                    bool named = spec != null && spec.fieldScripts.ContainsKey(key);
                     var above = path.Take(path.Count - 1).LastOrDefault(c => c is MonoBehaviour && ft.IsInstanceOfType(c));
-                    if (above != null) { f.SetValue(comp, above); continue; }
-                    if (path.Any(c => c.GetType() == ft)) continue;
+                    if (above != null && !named) { f.SetValue(comp, above); continue; }
+                    if (path.Any(c => c.GetType() == ft) && !named) continue;
                     f.SetValue(comp, MakeChild(go, f.Name, ft, scripts, depth, path, spec));
                 }
                 path.RemoveAt(path.Count - 1);
             }
         }
+        // The value a "field = value" or "owner.field = value" line gives the field of this object, or null.
+        static string Value(Placeholder spec, GameObject go, string field) =>
+            spec?.valueLines.LastOrDefault(l => l[1] == field && (l[0].Length == 0 || l[0] == go.name))?[2];
         static string ElementName(Placeholder spec, string field, int i) =>
             spec != null && spec.elementNames.TryGetValue(field, out var names) && i < names.Length ? names[i] : field + i;
         static object MakeChild(GameObject parent, string name, Type type, string[] scripts, int depth, List<Component> path, Placeholder spec)
         {
-            var child = new GameObject(name, true);
+            // "@Name" among the scripts names the child as the art does (a row template the code tells by name).
+            var rename = scripts?.FirstOrDefault(n => n.StartsWith("@"));
+            var child = new GameObject(rename != null ? rename.Substring(1) : name, true);
             child.transform.SetParent(parent.transform, false);
             object result = child;
             if (type != typeof(GameObject)) result = type == typeof(Transform) ? child.transform : AddOnce(child, type);
-            if (scripts != null) AddScripts(child, scripts);
+            if (scripts != null) AddScripts(child, scripts.Where(n => !n.StartsWith("@") && !n.StartsWith(">")));
+            // ">Method" wires the child's onChange/onClick to that method of the nearest script above, as the art's event links do.
+            foreach (var m in scripts?.Where(n => n.StartsWith(">")).Select(n => n.Substring(1)) ?? Enumerable.Empty<string>())
+            {
+                var target = path.LastOrDefault(c => c.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+                foreach (var c in child.m_components.ToArray())
+                {
+                    var f = c.GetType().GetField("onChange") ?? c.GetType().GetField("onClick");
+                    if (target != null && f != null && f.GetValue(c) is IList events && f.FieldType.IsGenericType)
+                        events.Add(Activator.CreateInstance(f.FieldType.GetGenericArguments()[0], target, m));
+                }
+            }
             Fill(child, depth + 1, path, spec);
             return result;
         }

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Achievements, arena, player details, notices and help, gift codes and settings, each opened as
+/// Achievements, arena, full-server rankings, player details, notices and help, gift codes and settings, each opened as
 /// a main-map building opens it (UIFactory.ShowGamePanel) on a new role.
 /// </summary>
 public class Issue10Tests : IClassFixture<Servers>
@@ -128,6 +128,22 @@ public class Issue10Tests : IClassFixture<Servers>
         {
             File.Delete(photo);
         }
+    }
+
+    [Fact]
+    public void TheFullServerLevelRankingPutsAPlayerOfAnotherServerFirst()
+    {
+        PlayerState other;
+        lock (servers.Server.State.Sync)
+        {
+            other = servers.Server.State.CreateRole(servers.Server.State.CreateAccount(Servers.NewName(), "x", true, "test"), 2, Servers.NewName(), 0, 0, 0, 0);
+            other.MainHero.Level = 99;
+        }
+        Open("PanelRankListFullSever");
+        GameScene.Click("2Rank");
+        Assert.True(Servers.Until(() => Player.FindObject("RankRow0") != null && Text("RankRow0/lablePlayerName") == other.Name));
+        Assert.Equal("Lv.99", Text("RankRow0/lablePlayerLevel"));
+        Assert.NotNull(Player.FindObject("RankRow1"));
     }
 
     [Fact]

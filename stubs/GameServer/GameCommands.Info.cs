@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: notices (1077), gift codes (1109), achievements (1125), arena (1040, 1041), its ranking (1060), race (1044, 1045, attempts bought with 1037 kind 9), and complaints (1162); player details (1138) are in GameCommands.Marry.cs.
+// Stand-in for the game's servers: notices (1077), gift codes (1109), achievements (1125), arena (1040, 1041), its ranking and the full-server rankings (1060), race (1044, 1045, attempts bought with 1037 kind 9), and complaints (1162); player details (1138) are in GameCommands.Marry.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -119,9 +119,32 @@ namespace GameServer
             Notice(r, (win ? "Won against " : "Lost to ") + req.TargetPlayer + " (" + p.AtkNums + " vs " + power + "): rank " + (ladder.FindIndex(e => e.PlayerId == p.PlayerId) + 1));
         }
 
-        /// <summary>1060: the first Nums places of ranking 1, the arena ladder, with the player's own place.</summary>
+        /// <summary>The full-server rankings (14-16): every player of every server by power, level and race score.</summary>
+        private static readonly Dictionary<int, (string Title, string ScoreTitle, Func<PlayerState, int> Score)> FullServerRanks =
+            new Dictionary<int, (string, string, Func<PlayerState, int>)>
+            {
+                { 14, ("All servers: power", "Power", o => o.AtkNums) },
+                { 15, ("All servers: level", "Level", o => o.Level) },
+                { 16, ("All servers: race", "Race score", o => o.RaceScore) },
+            };
+
+        /// <summary>1060: the first Nums places of ranking 1, the arena ladder, or of a full-server ranking, with the player's own place.</summary>
         private void RankList(PlayerState p, RankListRequest req, ProtoRespon r)
         {
+            if (req != null && FullServerRanks.TryGetValue(req.IDRank, out var rank))
+            {
+                List<PlayerState> all = state.Players.Values.OrderByDescending(rank.Score).ThenBy(o => o.PlayerId).ToList();
+                r.RankListRespon = new RankListInfo
+                {
+                    Title = rank.Title, ScoreTitle = rank.ScoreTitle, IndexMy = all.IndexOf(p) + 1, ScoreMy = rank.Score(p),
+                    PlayerList = all.Take(Math.Max(req.Nums, 1)).Select((o, i) => new PVPArenaPlayerInfo
+                    {
+                        PlayerID = o.PlayerId, PlayerName = o.Name, IndexMy = i + 1, LevelPlayer = o.Level, VipLevel = o.VipLevel, Score = rank.Score(o),
+                        NameGang = o.GangName, SeverName = state.FindServer(o.ServerId)?.Name, IconInfo = IconOf(o),
+                    }).ToArray(),
+                };
+                return;
+            }
             if (req == null || req.IDRank != 1) { Error(r, "No ranking " + (req == null ? 0 : req.IDRank)); return; }
             List<ArenaEntry> ladder = state.Arena(p);
             r.RankListRespon = new RankListInfo

@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Achievements, arena, full-server rankings, player details, notices and help, gift codes and settings, each opened as
-/// a main-map building opens it (UIFactory.ShowGamePanel) on a new role.
+/// a main-map building opens it (UIFactory.ShowGamePanel) on a new role; the intro as a new character's start opens it.
 /// </summary>
 public class Issue10Tests : IClassFixture<Servers>
 {
@@ -144,6 +144,21 @@ public class Issue10Tests : IClassFixture<Servers>
         Assert.True(Servers.Until(() => Player.FindObject("RankRow0") != null && Text("RankRow0/lablePlayerName") == other.Name));
         Assert.Equal("Lv.99", Text("RankRow0/lablePlayerLevel"));
         Assert.NotNull(Player.FindObject("RankRow1"));
+    }
+
+    [Fact]
+    public void ATapShowsTheIntrosCaptionWholeAndTheIntroCallsBackAtItsEnd()
+    {
+        bool ended = false;
+        UIFactory.Instance.StartAnimation(() => ended = true);
+        MUIStartAnimationPanel intro = Player.FindObject("PanelStartAnimation").GetComponent<MUIStartAnimationPanel>();
+        Assert.True(Servers.Until(() => intro.Stage == "Txt"));
+        GameScene.Click("PanelStartAnimation/ButtonClose");
+        Assert.Equal("TxtDelay", intro.Stage);
+        Assert.Equal("     " + Txt.GetString(intro.MyDesList[0]), intro.MyLableList[0].text);
+
+        Assert.True(Servers.Until(() => ended));
+        Assert.Null(Player.FindObject("PanelStartAnimation"));
     }
 
     [Fact]

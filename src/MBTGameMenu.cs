@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Main-menu button: opens the panel sPanelProfeb once the player reaches LevelMin/VipMin, and
-/// tells the menu panel which entry was used.
+/// Main-menu button: opens the game panel sPanelProfeb (closed again by EnterMainUI) once the
+/// player reaches LevelMin/VipMin, and tells the menu panel which entry was used.
 /// </summary>
 public class MBTGameMenu : MUIButton
 {
@@ -38,7 +38,7 @@ public class MBTGameMenu : MUIButton
         }
         if (!string.IsNullOrEmpty(sPanelProfeb))
         {
-            UIFactory.Instance.InitPanel(sPanelProfeb);
+            UIFactory.Instance.ShowGamePanel(sPanelProfeb);
         }
         if (PanelParent != null)
         {

@@ -181,5 +181,47 @@ public class Issue9Tests : IClassFixture<Servers>
         GameScene.Click("BTOK");
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.GangID == 0 && Player.Screen().Contains("You left")));
         Assert.True(UIFactory.Instance.GetPanel("PanelGameMain").gameObject.activeInHierarchy);
+        Assert.Null(UIFactory.Instance.GetPanel("PanelGangMember"));
+    }
+
+    [Fact]
+    public void TheLeaderDemotesAndHandsOverAndTheNewLeaderDisbandsTheGang()
+    {
+        string[] c = Role(), b = Role(), a = Role();
+        ServerState st = servers.Server.State;
+        lock (st.Sync)
+        {
+            PlayerState leader = st.FindPlayer(UserConfig.RoleID);
+            Gang g = new Gang { Id = 900 + st.Gangs.Count, ServerId = leader.ServerId, Name = "Gang" + leader.PlayerId };
+            st.Gangs[g.Id] = g;
+            st.JoinGang(g, leader, 1);
+            st.JoinGang(g, st.FindPlayerByName(g.ServerId, b[2]), 2);
+            st.JoinGang(g, st.FindPlayerByName(g.ServerId, c[2]), 3);
+        }
+        LoginAs(a);
+        GameScene.Click("BTGangMember");
+        Assert.True(Servers.UntilScreen("3/20"));
+        UICamera.Click(MemberRow(b[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem2"); // back to member
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MemberRow(b[2]).MyGangMemberInfo.GangTitleID == 3));
+        UICamera.Click(MemberRow(c[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem2"); // hand the lead over
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen(c[2] + " now leads the gang"));
+        Assert.False(MDBFactory.Instance.IsGangBoss);
+
+        LoginAs(c);
+        GameScene.Click("BTGangMember");
+        Assert.True(Servers.UntilScreen("TxtName: " + c[2]));
+        UICamera.Click(MemberRow(c[2]).BTGangWu);
+        GameScene.Click("PanelAlertMenu/listMenu/grid/goItem0"); // disband
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.GangID == 0 && UIFactory.Instance.GetPanel("PanelGangMember") == null));
+        Assert.True(UIFactory.Instance.GetPanel("PanelGameMain").gameObject.activeInHierarchy);
+
+        LoginAs(b);
+        GameScene.Click("BTGangMember");
+        Assert.True(Servers.UntilScreen("You are not in a gang"));
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: gang members (1083, 1089), join requests (1087, 1090), editing and disbanding (1088), gang-battle lists (1101, 1102).
+// Stand-in for the game's servers: gang members (1083, 1089), join requests (1087, 1090), disbanding (1088), gang-battle lists (1101, 1102).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +20,7 @@ namespace GameServer
 
         private MGangBaseInfo GangInfoOf(Gang g)
         {
-            return new MGangBaseInfo { Name = g.Name, Level = g.Level, NumsMember = g.Titles.Count, GangNotice = g.Notice };
+            return new MGangBaseInfo { Name = g.Name, Level = g.Level, NumsMember = g.Titles.Count };
         }
 
         private GangMemberList MembersOf(Gang g)
@@ -92,25 +92,17 @@ namespace GameServer
             r.GangMemberListRespon = MembersOf(g);
         }
 
-        /// <summary>1088: 1 sets the notice (leader or vice leader), 2 disbands the gang (leader).</summary>
+        /// <summary>1088: ActionID 2 disbands the gang (the leader's); the only edit the client sends.</summary>
         private void GangEdit(PlayerState p, GangEditRequest req, ProtoRespon r)
         {
             Gang g = GangOf(p, r);
             if (g == null || req == null) return;
-            int mine = g.Titles[p.PlayerId];
-            if (req.ActionID == 2)
-            {
-                if (mine != TitleLeader) { Error(r, "Only the leader can disband the gang"); return; }
-                foreach (long id in g.Titles.Keys.ToList()) state.LeaveGang(g, state.FindPlayer(id));
-                state.Gangs.Remove(g.Id);
-                r.PlayerInfo = PlayerInfoOf(p);
-                Notice(r, g.Name + " was disbanded");
-                return;
-            }
-            if (req.ActionID != 1) { Error(r, "Unknown gang edit " + req.ActionID); return; }
-            if (mine > TitleVice) { Error(r, "Only the leader and vice leaders can edit the gang"); return; }
-            g.Notice = req.Desc ?? string.Empty;
-            r.GangInfoRespon = GangInfoOf(g);
+            if (req.ActionID != 2) { Error(r, "Unknown gang edit " + req.ActionID); return; }
+            if (g.Titles[p.PlayerId] != TitleLeader) { Error(r, "Only the leader can disband the gang"); return; }
+            foreach (long id in g.Titles.Keys.ToList()) state.LeaveGang(g, state.FindPlayer(id));
+            state.Gangs.Remove(g.Id);
+            r.PlayerInfo = PlayerInfoOf(p);
+            Notice(r, g.Name + " was disbanded");
         }
 
         /// <summary>1087: the players asking to join my gang (seen by the leader and vice leaders).</summary>
@@ -185,7 +177,7 @@ namespace GameServer
             PlayerState leader = state.FindPlayer(g.Titles.FirstOrDefault(kv => kv.Value == TitleLeader).Key);
             return new GangListInfo
             {
-                ID = g.Id, Name = g.Name, Level = g.Level, MemberNums = g.Titles.Count, Desc = g.Notice, Index = index,
+                ID = g.Id, Name = g.Name, Level = g.Level, MemberNums = g.Titles.Count, Index = index,
                 LeaderName = leader != null ? leader.Name : string.Empty, LeaderID = leader != null ? leader.PlayerId : 0, LeaderLevel = leader != null ? leader.Level : 0,
                 AtkValue = g.Titles.Keys.Select(state.FindPlayer).Where(m => m != null).Sum(m => m.AtkNums),
             };

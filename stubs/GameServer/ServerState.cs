@@ -79,7 +79,6 @@ namespace GameServer
         public int Id;
         public int ServerId;
         public string Name;
-        public string Notice = string.Empty;
         public int Level = 1;
         public readonly Dictionary<long, int> Titles = new Dictionary<long, int>();
         public readonly Dictionary<long, int> GongXian = new Dictionary<long, int>();

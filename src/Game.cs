@@ -7,8 +7,9 @@ using UnityEngine;
 /// role models for the panels, creates and destroys the main-city map and runs the battles.
 /// Game.Instance is set in Awake; UIStartApp creates it.
 ///
-/// The battle scene itself (3-D fight, battle panel) is not part of these scripts: a battle ends
-/// on the frame after it starts, with the outcome the code that started it waits for.
+/// The battle scene itself (3-D fight, battle panel) is not part of these scripts: a battle hides
+/// the open game panels and ends on the frame after it starts, with the outcome the code that
+/// started it set (MDBFactory.StageBettleInfo.IsWin).
 /// </summary>
 public class Game : MonoBehaviour
 {
@@ -247,6 +248,10 @@ public class Game : MonoBehaviour
     {
         CloseBossBattle();
         isInBattle = true;
+        if (UIFactory.Instance != null)
+        {
+            UIFactory.Instance.ShowGamePanels(false);
+        }
         battleRoutine = StartCoroutine(PlayBattle());
     }
 
@@ -262,7 +267,8 @@ public class Game : MonoBehaviour
     /// <summary>
     /// Where a battle returns to: a demo battle calls its close callback; the story battle of a
     /// new character (MUserService.IsBettleShow) goes on into the game (main map and main UI);
-    /// any other battle goes back to the open game panels (BackToFromPVEBettle), else to the main UI.
+    /// any other battle goes back to the open game panels, shown again (BackToFromPVEBettle, then
+    /// OnUpdateInfo or BettleLost), else to the main UI.
     /// </summary>
     private void BattleOver()
     {
@@ -271,6 +277,7 @@ public class Game : MonoBehaviour
         {
             UIFactory.Instance.HiddenLoading();
             UIFactory.Instance.HiddenWaitBar();
+            UIFactory.Instance.ShowGamePanels(true);
         }
         if (service != null && service.isDemoBattle)
         {
@@ -289,7 +296,8 @@ public class Game : MonoBehaviour
             service.ShowGameUI();
             return;
         }
-        if (UIFactory.Instance != null && !UIFactory.Instance.BackToFromPVEBettle())
+        MStageBettleInfo info = MDBFactory.Instance != null ? MDBFactory.Instance.StageBettleInfo : null;
+        if (UIFactory.Instance != null && !UIFactory.Instance.BackToFromPVEBettle(info != null && info.IsWin))
         {
             UIFactory.Instance.ShowGameFrame();
         }

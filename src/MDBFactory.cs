@@ -833,7 +833,8 @@ public class MDBFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// Sweeps a stage nums times (1008, quick finish): no battle, the rewards are shown.
+    /// Sweeps a stage nums times (1008, quick finish): no battle, the rewards are shown and the
+    /// result goes back to the open panels as a battle's does.
     /// </summary>
     public void RequestBettleFinish(LevelInfo lvInfo, MUIStageLevelPanel panel, int nums)
     {
@@ -885,6 +886,7 @@ public class MDBFactory : MonoBehaviour
         bettleInfo.IsOnlyShow = true;
         StageBettleInfo = bettleInfo;
         UIFactory.Instance.FloatTipOk("PVEFinishOk", true);
+        UIFactory.Instance.BackToFromPVEBettle(bettleInfo.IsWin);
     }
 
     /// <summary>

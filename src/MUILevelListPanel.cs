@@ -77,14 +77,15 @@ public class MUILevelListPanel : MUIPanel
     }
 
     /// <summary>
-    /// Back from a stage's battle: the stages are asked for again (attempts, newly opened stages).
+    /// Back from a stage's battle or sweep: the stages are shown again as its reply left them in
+    /// MDBFactory.StageList (attempts, newly opened stages).
     /// </summary>
     public override void BackToFromPVEBettle()
     {
         if (Util.LuaToTakeOver(ModuleName + ".BackToFromPVEBettle", gameObject))
             return;
 
-        OnEnable();
+        DealStageList(null);
     }
 
     public override void HandleClick(GameObject go)

@@ -454,9 +454,23 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// A battle is over: the open game panels take its result back; false when none is open.
+    /// Hides (false) or shows again (true) the open game panels: a battle takes the screen while it
+    /// plays, and a panel shown again asks for its list anew (OnEnable).
     /// </summary>
-    public bool BackToFromPVEBettle()
+    public void ShowGamePanels(bool isShow)
+    {
+        foreach (string s in new List<string>(listGamePanel))
+        {
+            MUIPanel panel = GetPanel(s);
+            if (panel != null) MNGUITools.SetActive(panel.gameObject, isShow);
+        }
+    }
+
+    /// <summary>
+    /// A battle is over: the open game panels take its result back, then its outcome (OnUpdateInfo
+    /// after a win, BettleLost after a loss); false when none is open.
+    /// </summary>
+    public bool BackToFromPVEBettle(bool isWin)
     {
         bool any = false;
         foreach (string s in new List<string>(listGamePanel))
@@ -465,6 +479,8 @@ public class UIFactory : MonoBehaviour
             if (panel == null) continue;
             any = true;
             panel.BackToFromPVEBettle();
+            if (isWin) panel.OnUpdateInfo();
+            else panel.BettleLost();
         }
         return any;
     }

@@ -47,12 +47,47 @@ public class Issue12Tests : IClassFixture<Servers>
         GameScene.Click("goItem0");
         GameScene.Click("ButtonFinish0");
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Money == money + 500));
+        Assert.True(Servers.Until(() => Text("goItem0/lableTimes") == "0"));
         GameScene.Click("goItem0");
         Assert.Equal("0", Player.FindObject("lableNumsLevel").GetComponent<UILabel>().text);
         int gold = MDBFactory.Instance.PlayerInfo.Gold;
         GameScene.Click("ButtonRfresh");
         Assert.True(Servers.Until(() => Player.FindObject("lableNumsLevel").GetComponent<UILabel>().text == "5"));
         Assert.Equal(gold - 20, MDBFactory.Instance.PlayerInfo.Gold);
+    }
+
+    static string Text(string name)
+    {
+        GameObject go = Player.FindObject(name);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    static MPVPPlayerItem Row(string name)
+    {
+        return Array.Find(Object.FindObjectsOfType<MPVPPlayerItem>(), r => r.pInfo != null && r.pInfo.PlayerName == name);
+    }
+
+    /// <summary>
+    /// A battle ends by handing its result back to the map's panel that started it: the arena
+    /// list, shown again, asks for the ranks and tips the new one; the race list shows the new score.
+    /// </summary>
+    [Fact]
+    public void ABattleHandsItsResultBackToThePanelThatStartedIt()
+    {
+        Servers.NewRole();
+        Assert.True(Servers.Until(() => Player.FindObject("PanelArenaList") != null));
+        GameScene.Click("PanelArenaList");
+        Assert.True(Servers.Until(() => Row("Guard 5") != null));
+        int rank = int.Parse(Text("lableIndex"));
+        UICamera.Click(Row("Guard 5").StartOption[0].gameObject);
+        Assert.True(Servers.UntilScreen("PVPArena6[-]:" + (rank - 1)));
+        Assert.Equal((rank - 1).ToString(), Text("lableIndex"));
+
+        GameScene.Click("PanelRaceList");
+        Assert.True(Servers.Until(() => Row("Challenger 3") != null));
+        Row("Challenger 3").SendMessage("OnClick");
+        GameScene.Click("StartArenaNew");
+        Assert.True(Servers.Until(() => Text("lableScore") == "1030"));
     }
 
     /// <summary>

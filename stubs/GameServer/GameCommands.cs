@@ -12,7 +12,7 @@ namespace GameServer
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
     /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Gang.cs, GameCommands.Items.cs, GameCommands.Marry.cs,
-    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs.
+    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs, GameCommands.Hero.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -137,6 +137,10 @@ namespace GameServer
                 case CommandID.PVPRaceList: RaceList(p, r); break;
                 case CommandID.PVPRaceStart: RaceFight(p, req as PVPRaceStartRequest, r); break;
                 case CommandID.ComplaintRequest: Complaint(p, req as ComplaintRequest, r); break;
+                // Meridians, collection book and hero pavilion (GameCommands.Hero.cs)
+                case CommandID.LevelUpJingMaiRequest: JingMaiLevelUp(p, r); break;
+                case CommandID.CollectInfoRequest: Collection(p, req as CollectInfoRequest, r); break;
+                case CommandID.HeroPavilionListRequest: HeroPavilion(p, req as HeroPavilionListRequest, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -171,6 +175,7 @@ namespace GameServer
             CommandID.RewardsInfoDetailRequest, CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
             CommandID.AchieveRequest, CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
             CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
+            CommandID.LevelUpJingMaiRequest, CommandID.CollectInfoRequest, CommandID.HeroPavilionListRequest,
         };
 
         public static bool IsHandled(int cmd)

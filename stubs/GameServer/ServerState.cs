@@ -72,6 +72,20 @@ namespace GameServer
         public int Buys;
     }
 
+    /// <summary>An entry of the collection book: kind (1 hero, 2 equipment, 3 treasure), page and quality, as the db tables give them.</summary>
+    public sealed class CollectEntry
+    {
+        public int Kind, Sub, Id, Quality;
+    }
+
+    /// <summary>A group of the hero pavilion (type 1, 2 or 3: its tabs): its heroes and the reward for gathering them.</summary>
+    public sealed class PavilionGroup
+    {
+        public int Id, Type, RewardItem, RewardNums;
+        public string Title, Info;
+        public int[] Heroes;
+    }
+
     /// <summary>One role on one server with its whole game state.</summary>
     /// <summary>A gang: its members with their title (1 leader, 2 vice leader, 3 member) and contribution, and the players asking to join.</summary>
     public sealed class Gang
@@ -135,6 +149,7 @@ namespace GameServer
         public bool InRace;
         public readonly HashSet<long> ComplaintsFrom = new HashSet<long>();
         public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
+        public readonly HashSet<int> PavilionTaken = new HashSet<int>(); // hero pavilion groups whose reward is claimed
         public readonly HashSet<string> CodesUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public DateTime Day = DateTime.Today;
 
@@ -250,6 +265,8 @@ namespace GameServer
         public const int HeroSellMoneyPerLevel = 1000;
         public const int HunYuFreePerDay = 3, HunYuGoldPerDay = 10;
         public static readonly int[] GangMemberMax = { 20, 25, 30, 35, 40 }; // by gang level, as db/gang.db
+        // The meridians (db/jingmai.db): points 1..JingMaiPoints, point n costs n stars and JingMaiMoney * n silver.
+        public const int JingMaiPoints = 8, JingMaiMoney = 1000, StartStars = 3;
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);
@@ -258,6 +275,8 @@ namespace GameServer
         public readonly Dictionary<string, string> Registrations = new Dictionary<string, string>(); // registerId -> imei
         public readonly List<ChatMessage> Chat = new List<ChatMessage>();
         public readonly Dictionary<int, ItemDef> Catalogue = new Dictionary<int, ItemDef>();
+        public readonly List<CollectEntry> Collection = new List<CollectEntry>();
+        public readonly List<PavilionGroup> Pavilion = new List<PavilionGroup>();
         public readonly List<MarryEntry> Marry = new List<MarryEntry>();
         public readonly Dictionary<string, KeyValuePair<int, int>> GiftCodes = new Dictionary<string, KeyValuePair<int, int>>(StringComparer.OrdinalIgnoreCase); // code -> (item id, count); item 0 is gold
         public readonly List<AchievementDef> Achievements = new List<AchievementDef>
@@ -331,6 +350,18 @@ namespace GameServer
                 Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
                 Contents = new[] { new KeyValuePair<int, int>(705, 2), new KeyValuePair<int, int>(707, 1) }
             };
+            // The collection book: db/xiake.db's heroes 101-120 (school 3, quality 4), db/equip.db's pieces
+            // 301-320 (slot (id - 301) % 4 + 1, quality 4) and db/baowu.db's treasures 501-520 (type 2, quality 5).
+            for (int i = 0; i < 20; i++)
+            {
+                Collection.Add(new CollectEntry { Kind = 1, Sub = 3, Id = 101 + i, Quality = 4 });
+                Collection.Add(new CollectEntry { Kind = 2, Sub = i % 4 + 1, Id = 301 + i, Quality = 4 });
+                Collection.Add(new CollectEntry { Kind = 3, Sub = 2, Id = 501 + i, Quality = 5 });
+            }
+            Pavilion.Add(new PavilionGroup { Id = 1, Type = 1, Title = "Sworn brothers", Info = "Gather heroes 101 and 102", Heroes = new[] { 101, 102 }, RewardItem = 707, RewardNums = 2 });
+            Pavilion.Add(new PavilionGroup { Id = 2, Type = 1, Title = "Wanderers", Info = "Gather heroes 103 and 104", Heroes = new[] { 103, 104 }, RewardItem = 708, RewardNums = 1 });
+            Pavilion.Add(new PavilionGroup { Id = 3, Type = 2, Title = "Hermits", Info = "Gather heroes 105 and 106", Heroes = new[] { 105, 106 }, RewardItem = 707, RewardNums = 1 });
+            Pavilion.Add(new PavilionGroup { Id = 4, Type = 3, Title = "Outlaws", Info = "Gather heroes 107 and 108", Heroes = new[] { 107, 108 }, RewardItem = 707, RewardNums = 1 });
             GiftCodes["WELCOME"] = new KeyValuePair<int, int>(0, 100);
             GiftCodes["SILVER"] = new KeyValuePair<int, int>(707, 2);
             Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Servers", Desc = "Local 1 and Local 2 are open&Both servers run on this machine." });
@@ -488,6 +519,7 @@ namespace GameServer
                 NailiMax = 20,
                 NumsXiLian = 10,
                 HunYu = 100,
+                LevelStar = StartStars,
             };
             MXiaKeInfo main = new MXiaKeInfo
             {

@@ -63,7 +63,7 @@ public class Player
     }
 
     /// <summary>
-    /// frames N | click OBJECT | type OBJECT TEXT | screen | quit. False on quit.
+    /// frames N | click OBJECT | type OBJECT TEXT | drag OBJECT ONTO | screen | quit. False on quit.
     /// </summary>
     public bool Do(string line)
     {
@@ -82,6 +82,18 @@ public class Player
             case "screen":
                 output.Write(Screen());
                 break;
+            case "drag":
+                string[] ends = parts.Length > 2 ? new[] { parts[1], parts[2] } : new string[0];
+                GameObject dragged = ends.Length > 0 ? FindObject(ends[0]) : null, onto = ends.Length > 0 ? FindObject(ends[1]) : null;
+                if (dragged == null || onto == null)
+                {
+                    output.WriteLine("no active object " + (dragged == null && ends.Length > 0 ? ends[0] : ends.Length > 0 ? ends[1] : ""));
+                }
+                else
+                {
+                    output.WriteLine(UICamera.Drag(dragged, Vector2.zero, onto) ? "dragged " + Path(dragged) + " onto " + Path(onto) : "not draggable " + Path(dragged));
+                }
+                break;
             case "click":
             case "type":
                 GameObject go = parts.Length > 1 ? FindObject(parts[1]) : null;
@@ -99,7 +111,7 @@ public class Player
                 }
                 break;
             default:
-                output.WriteLine("commands: frames N, click OBJECT, type OBJECT TEXT, screen, quit");
+                output.WriteLine("commands: frames N, click OBJECT, type OBJECT TEXT, drag OBJECT ONTO, screen, quit");
                 break;
         }
         return true;

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the meridians (1054), the collection book (1068) and the hero pavilion (1173).
+// Stand-in for the game's servers: the meridians (1054), the collection book (1068), the hero pavilion (1173) and the team's slots (1016).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +73,29 @@ namespace GameServer
                     ItemList = new[] { new ItemGiftsInfo { IDBaseItem = g.RewardItem, Nums = g.RewardNums, IsBagItem = true } },
                 }).ToArray(),
             };
+        }
+
+        /// <summary>
+        /// 1016: the team formation's drag and drop: the hero of slot PosBase moves to slot PosTareget, and
+        /// the hero there (if any) to PosBase; equipment stays with its slot. An empty or unknown slot is an error.
+        /// </summary>
+        private void TeamChange(PlayerState p, TeamPosChangeRequir req, ProtoRespon r)
+        {
+            if (req == null || req.PosBase == null || req.PosTareget == null) { Error(r, "Malformed team change request"); return; }
+            FormationSlot from = p.Formation.FirstOrDefault(f => f.PosID == req.PosBase.PosID);
+            FormationSlot to = p.Formation.FirstOrDefault(f => f.PosID == req.PosTareget.PosID);
+            if (from == null || to == null || from == to) { Error(r, "No such team slot"); return; }
+            if (from.HeroUuid == 0) { Error(r, "Slot " + from.PosID + " has no hero"); return; }
+            long moved = from.HeroUuid;
+            from.HeroUuid = to.HeroUuid;
+            to.HeroUuid = moved;
+            foreach (MXiaKeInfo h in p.Heroes)
+            {
+                if (h.UUID == from.HeroUuid) h.PosID = from.PosID;
+                else if (h.UUID == to.HeroUuid) h.PosID = to.PosID;
+            }
+            r.PosList = PosListOf(p);
+            r.BagXiake = new MBagXiaKe { BagMaxXiake = p.BagMaxXiake, XiaKeList = p.Heroes.ToArray() };
         }
 
         private static int PavilionState(PlayerState p, PavilionGroup g)

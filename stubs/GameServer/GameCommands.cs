@@ -137,10 +137,11 @@ namespace GameServer
                 case CommandID.PVPRaceList: RaceList(p, r); break;
                 case CommandID.PVPRaceStart: RaceFight(p, req as PVPRaceStartRequest, r); break;
                 case CommandID.ComplaintRequest: Complaint(p, req as ComplaintRequest, r); break;
-                // Meridians, collection book and hero pavilion (GameCommands.Hero.cs)
+                // Meridians, collection book, hero pavilion and team slots (GameCommands.Hero.cs)
                 case CommandID.LevelUpJingMaiRequest: JingMaiLevelUp(p, r); break;
                 case CommandID.CollectInfoRequest: Collection(p, req as CollectInfoRequest, r); break;
                 case CommandID.HeroPavilionListRequest: HeroPavilion(p, req as HeroPavilionListRequest, r); break;
+                case CommandID.TeamChange: TeamChange(p, req as TeamPosChangeRequir, r); break;
                 default: break; // unknown command: the empty echo
             }
         }
@@ -176,6 +177,7 @@ namespace GameServer
             CommandID.AchieveRequest, CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
             CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
             CommandID.LevelUpJingMaiRequest, CommandID.CollectInfoRequest, CommandID.HeroPavilionListRequest,
+            CommandID.TeamChange,
         };
 
         public static bool IsHandled(int cmd)

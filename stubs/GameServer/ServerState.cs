@@ -345,6 +345,7 @@ namespace GameServer
             AddItem(708, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
             AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
             AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
+            AddItem(7000021, "Fashion chest", 0, 0, ItemEffect.None, 0); // opens the fashion panel (from level 32), not sold
             Catalogue[801] = new ItemDef
             {
                 Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,
@@ -364,8 +365,9 @@ namespace GameServer
             Pavilion.Add(new PavilionGroup { Id = 4, Type = 3, Title = "Outlaws", Info = "Gather heroes 107 and 108", Heroes = new[] { 107, 108 }, RewardItem = 707, RewardNums = 1 });
             GiftCodes["WELCOME"] = new KeyValuePair<int, int>(0, 100);
             GiftCodes["SILVER"] = new KeyValuePair<int, int>(707, 2);
+            GiftCodes["FASHION"] = new KeyValuePair<int, int>(7000021, 1);
             Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Servers", Desc = "Local 1 and Local 2 are open&Both servers run on this machine." });
-            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Gift codes", Desc = "Codes: WELCOME, SILVER&Each code works once for each role." });
+            Notices.Add(new ProtoGameRespon.GameNoticeInfo { Title = "Gift codes", Desc = "Codes: WELCOME, SILVER, FASHION&Each code works once for each role." });
         }
 
         private void AddItem(int id, string name, int price, int limit, ItemEffect effect, int amount)

@@ -1,8 +1,10 @@
+using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The main screen's buildings and, through the panels they open, the bag (use, buy, a level
-/// check), the equipment and hero bags (list, enlarge for gold, sell).
+/// check), the equipment and hero bags (list, enlarge for gold, sell), the meridians, the hero
+/// pavilion and the collection book, the fashion chest and the team formation.
 /// </summary>
 public class Issue7Tests : IClassFixture<Servers>
 {
@@ -66,5 +68,68 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("listSellXiaKe/grid/goItem1");
         GameScene.Click("PanelObjectCheckBox/BTSell");
         Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 2 && MDBFactory.Instance.PlayerInfo.Money == 23000));
+    }
+
+    [Fact]
+    public void TheMeridiansOpenPointsForStarsAndSilverUntilTheStarsRunOut()
+    {
+        GameScene.Click("PanelJingMai");
+        Assert.True(Servers.UntilScreen("lableName: Point 4"));
+        GameScene.Click("StartLevelUp"); // point 1: 1 star, 1000 silver
+        Assert.True(Servers.UntilScreen("lableNums: 2000"));
+        GameScene.Click("StartLevelUp"); // point 2: 2 stars, 2000 silver
+        Assert.True(Servers.UntilScreen("lableNums: 3000"));
+        Assert.Equal(17000, MDBFactory.Instance.PlayerInfo.Money);
+        GameScene.Click("StartLevelUp"); // point 3 wants 3 stars: none are left
+        Assert.True(Servers.UntilScreen("Not enough stars"));
+        Assert.Equal(2, MDBFactory.Instance.PlayerInfo.LevelJingMai);
+    }
+
+    [Fact]
+    public void TheHeroPavilionGivesAGatheredGroupsRewardOnceAndTheCollectionCountsTheHeroes()
+    {
+        GameScene.Click("PanelHeroPavilion");
+        Assert.True(Servers.UntilScreen("Title: Wanderers"));
+        GameObject claim = Player.FindObject("Group0/BTGet");
+        UICamera.Click(claim);
+        UICamera.Click(claim); // twice before the reply: the second is refused
+        Assert.True(Servers.UntilScreen("already claimed"));
+        Assert.True(Servers.UntilScreen("RewardsStatus1"));
+        Assert.Equal(3, MDBFactory.Instance.GetItemNumsBag(707));
+        GameScene.Click("PanelSystemSet");
+        GameScene.Click("3Collection");
+        Assert.True(Servers.UntilScreen("MyTxtRole: 0/0"));
+        GameScene.Click("TabZL");
+        Assert.True(Servers.UntilScreen("MyTxtRole: 3/20"));
+    }
+
+    [Fact]
+    public void AFashionChestWantsLevel32AndTheFashionBuildingOpensThePanel()
+    {
+        GameScene.Click("PanelExchangeRewards");
+        Player.FindObject("inputTxt").GetComponent<UIInput>().value = "FASHION";
+        GameScene.Click("BTOperation");
+        Assert.True(Servers.UntilScreen("Fashion chest x1"));
+        GameScene.Click("PanelBagToolsList");
+        Assert.True(Servers.UntilScreen("lableBagNums: 6"));
+        GameScene.Click("goItem5/ButtonUse");
+        Assert.True(Servers.UntilScreen("Lv.32"));
+        Assert.Null(UIFactory.Instance.GetPanel("PanelFashion"));
+        GameScene.Click("PanelFashion");
+        Assert.True(Servers.UntilScreen("PanelFashion (MUIFashionPanel)"));
+    }
+
+    [Fact]
+    public void TheTeamFormationSwapsTwoHeroesByDragAndKeepsLockedSlotsShut()
+    {
+        GameScene.Click("PanelTransformTeam");
+        Assert.True(Servers.UntilScreen("LableNextLevel: 20"));
+        UICamera.Drag(Player.FindObject("listTeamItem0"), Vector2.zero, Player.FindObject("listTeamItem2")); // a locked slot
+        Assert.True(ProtoItem.XiaKeBaseInfo.IsMainPlayer(MDBFactory.Instance.TeamList.GetPosInfo(0).IDXiake));
+        UICamera.Drag(Player.FindObject("listTeamItem1"), Vector2.zero, Player.FindObject("listTeamItem0"));
+        Assert.True(Servers.Until(() => MDBFactory.Instance.TeamList.GetPosInfo(0).IDXiake == 101));
+        Assert.True(ProtoItem.XiaKeBaseInfo.IsMainPlayer(MDBFactory.Instance.TeamList.GetPosInfo(1).IDXiake));
+        GameScene.Click("listTeamItem5/BTSlot");
+        Assert.True(Servers.UntilScreen("LabelFloatText: Lv20"));
     }
 }

@@ -372,20 +372,11 @@ public class MUIJingMaiPanel : MUIPanel
 
     private void LearnClickProp()
     {
-        if (CallLuaMethod("LearnClickProp", new object[] { gameObject }) != null)
-        {
-            return;
-        }
-        MDBFactory.Instance.CheckLearnClick(goPropLearn.gameObject);
     }
 
     private void RequestInfo()
     {
-        if (CallLuaMethod("RequestInfo", new object[] { gameObject }) != null)
-        {
-            return;
-        }
-        StartCoroutine(MFile.ReadFileFromStreamAsset("db/jingmai.db", DealDataInfo));
+        
     }
     public void DealRespon(MPacketRespon DealRespon)
     {

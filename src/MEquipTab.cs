@@ -174,6 +174,8 @@ public class MEquipTab : MUIEquipPanelPar
 			((UnityEngine.Object)this.chooseBT).name = "chooseAll";
 			this.chooseBTName.text = Txt.GetString ("EquipLabe134");
 			EquipList.UpdateList (MDBFactory.Instance.BagEquip.ListBagEquip (), this.EquipList.ListPosReset);
+		} else if (go.GetComponent<MBTListItem> () != null) {
+			this.OnClickItem (go, go.GetComponent<MBTListItem> ().ObjInfo as MEquipInfo);
 		}
 	}
 	

@@ -12,7 +12,7 @@ namespace GameServer
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
     /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Gang.cs, GameCommands.Items.cs, GameCommands.Marry.cs,
-    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs.
+    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs, GameCommands.Equip.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -108,6 +108,10 @@ namespace GameServer
                 case CommandID.BagMaxAddRequest: BagMaxAdd(p, req as BagMaxAddRequest, r); break;
                 case CommandID.EquipSell: EquipSell(p, req as EquipSellRequest, r); break;
                 case CommandID.XiaKeSell: XiaKeSell(p, req as XiaKeSellRequest, r); break;
+                // Equipment and heroes (GameCommands.Equip.cs)
+                case CommandID.TeamUpdate: TeamUpdate(p, req as TeamPosUpdateRequir, r); break;
+                case CommandID.EquipXiLian: EquipXiLian(p, req as EquipXiLianRequest, r); break;
+                case CommandID.EquipMake: EquipMake(p, req as EquipMakeRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -170,7 +174,8 @@ namespace GameServer
             CommandID.VIPShopGoodsListRequest, CommandID.HuoDongStartRequest, CommandID.HuoDongSuanGuaRequest,
             CommandID.RewardsInfoDetailRequest, CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
             CommandID.AchieveRequest, CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
-            CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
+            CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart, CommandID.TeamUpdate,
+            CommandID.EquipXiLian, CommandID.EquipMake,
         };
 
         public static bool IsHandled(int cmd)
@@ -251,10 +256,20 @@ namespace GameServer
                     UUIDEquipHead = EquipOfKind(equips, 1),
                     UUIDEquipBody = EquipOfKind(equips, 2),
                     UUIDEquipItem = EquipOfKind(equips, 3),
-                    PropValueBase = hero != null ? hero.PropValueCurrent : null,
+                    PropValueBase = hero != null ? SlotStats(hero, equips) : null,
                 });
             }
             return new MPosList { PosList = list.ToArray(), AtkNums = p.AtkNums };
+        }
+
+        // A slot's stats: its hero's, plus for each stat what the pieces worn there give (base and refined).
+        private static int[] SlotStats(MXiaKeInfo hero, MEquipInfo[] equips)
+        {
+            int[] stats = (int[])hero.PropValueCurrent.Clone();
+            foreach (MEquipInfo e in equips)
+                for (int i = 0; i < stats.Length; i++)
+                    stats[i] += (i < e.PropValueBase.Length ? e.PropValueBase[i] : 0) + (i < e.PropValueXiLian.Length ? e.PropValueXiLian[i] : 0);
+            return stats;
         }
 
         // Equipment ids of db/equip.db (301...) take the slot kinds in turn: 301 weapon, 302 head, 303 body, 304 ornament, 305 weapon...

@@ -248,6 +248,11 @@ namespace GameServer
         public const int BagAddSlots = 5;
         public const int BagAddGold = 50;
         public const int HeroSellMoneyPerLevel = 1000;
+        // Refining costs a time by TypeXiLian (0 normal, 1 advanced, 2 supreme), as db/lvup.db.
+        public static readonly int[] XiLianStones = { 1, 2, 3, 4 }, XiLianMoney = { 1000, 2000, 4000, 8000 }, XiLianGold = { 0, 10, 20, 40 };
+        // Equipment fragments and the piece they make, as db/equip-suipian.db; each piece takes EquipChipsNeeded (db/equip.db's MakeNumsNeed).
+        public static readonly Dictionary<int, int> EquipChips = new Dictionary<int, int> { { 4000001, 301 } };
+        public const int EquipChipsNeeded = 5;
         public const int HunYuFreePerDay = 3, HunYuGoldPerDay = 10;
         public static readonly int[] GangMemberMax = { 20, 25, 30, 35, 40 }; // by gang level, as db/gang.db
 
@@ -534,9 +539,15 @@ namespace GameServer
             p.Items[7000019] = 5;
             p.Lipin[801] = 1;
             p.HeroShards[201] = 10;
-            p.EquipShards[4000001] = 5;
+            p.EquipShards[4000001] = 2 * EquipChipsNeeded;
             Players[p.PlayerId] = p;
             return p;
+        }
+
+        /// <summary>A new piece of equipment, unworn, at level 1.</summary>
+        public static MEquipInfo NewEquip(PlayerState p, int id)
+        {
+            return new MEquipInfo { UUID = p.NewUuid(), IDEquip = id, Level = 1, LevelMax = 10, MoneyBack = 500, PropValueXiLian = new int[1], PropValueBase = new[] { 30 } };
         }
 
         /// <summary>Adds count of an item id to the right bag (tools or gift boxes).</summary>

@@ -93,6 +93,13 @@ public class MEquipChipTab : MUIEquipPanelPar
 		}
 	}
 	
+	public override void HandleClick (GameObject go)
+	{
+		if (go.GetComponent<MBTListItem> () != null) {
+			this.OnClickItem (go, go.GetComponent<MBTListItem> ().ObjInfo as MEquipSuiPian, go.transform.position);
+		}
+	}
+	
 	public void SendProInfo ()
 	{
 		if (Util.LuaToTakeOver (MEquipChipTab.ModuleName + ".WaitUpdate", this.gameObject)) {

@@ -1,13 +1,18 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>
 /// The main screen's buildings and, through the panels they open, the bag (use, buy, a level
-/// check), the equipment and hero bags (list, enlarge for gold, sell).
+/// check), the equipment and hero bags (list, enlarge for gold, sell), equipment taken off,
+/// refined and made from fragments, the heroes' rows and screens, and heroes made from souls.
 /// </summary>
 public class Issue7Tests : IClassFixture<Servers>
 {
+    readonly Servers servers;
+
     public Issue7Tests(Servers servers)
     {
+        this.servers = servers;
         GameScene.Start();
         servers.PointGameHere();
         Servers.NewRole();
@@ -66,5 +71,109 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("listSellXiaKe/grid/goItem1");
         GameScene.Click("PanelObjectCheckBox/BTSell");
         Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 2 && MDBFactory.Instance.PlayerInfo.Money == 23000));
+    }
+
+    [Fact]
+    public void AWornPieceIsTakenOffFromItsInfoAndAnUnwornOneIsRefused()
+    {
+        GameScene.Click("PanelEquipList");
+        Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
+        Assert.Equal(170, MDBFactory.Instance.TeamList.GetPosInfo(0).PropValueBase[0]); // the main hero's 120, the weapon's 30, the helmet's 20
+        GameScene.Click("goItem0/EquipInfoB");
+        Assert.True(Servers.UntilScreen("LeveLabel: 1/10"));
+        GameScene.Click("Demount");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.TeamList.GetPosInfo(0).PropValueBase[0] == 140));
+        Assert.False(MDBFactory.Instance.BagEquip.EquipList[0].IsUseed);
+        Assert.Null(UIFactory.Instance.GetPanel("PanelEquipInfo"));
+        GameScene.Click("goItem2/EquipInfoB");
+        Assert.True(Servers.UntilScreen("LeveLabel: 1/10"));
+        GameScene.Click("Demount");
+        Assert.True(Servers.UntilScreen("That equipment is not worn"));
+    }
+
+    [Fact]
+    public void AtLevelNineteenStrengthenOpensAndARefineTakesStonesThenSilverAndTenMoreAreRefused()
+    {
+        GameScene.Click("PanelEquipList"); // level 1: refining opens at level 19
+        Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
+        GameScene.Click("goItem2/BEquipSophisticationButton");
+        Assert.True(Servers.UntilScreen("FuncTip0"));
+        GameServer.PlayerState p = servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID);
+        lock (servers.Server.State.Sync)
+        {
+            p.MainHero.Level = 19;
+            p.Equips[2].Level = 5;
+        }
+        MSocketService.Instance.Close();
+        ProtoGameRespon.MPlayerInfo before = MDBFactory.Instance.PlayerInfo;
+        MUserService.Instance.PlayerLogin();
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo != before));
+        UIFactory.Instance.DestoryPanel("PanelEquipList");
+        GameScene.Click("PanelEquipList");
+        Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
+        GameScene.Click("goItem2/BEquipIntensifyButton"); // strengthening opens from level 5 (its screen has no class)
+        Assert.True(Servers.Until(() => UIFactory.Instance.GetPanel("PanelIntensify") != null && MDBFactory.Instance.IntensifyOrRefineType == 1));
+        UIFactory.Instance.DestoryPanel("PanelIntensify");
+        UIFactory.Instance.DestoryPanel("PanelEquipList");
+        GameScene.Click("PanelEquipList");
+        Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
+        GameScene.Click("goItem2/BEquipSophisticationButton");
+        Assert.True(Servers.UntilScreen("RLeveLabel: 5/10"));
+        GameScene.Click("sophistication2"); // five plain refines: a stone each, +1 each
+        Assert.True(Servers.Until(() => UIFactory.Instance.EnableAllClick && Player.Screen().Contains("StrongXilianNum: 5")));
+        GameScene.Click("XiLianType1");
+        GameScene.Click("sophistication1"); // one advanced refine: 2 stones and 2000 silver, +2
+        Assert.True(Servers.Until(() => UIFactory.Instance.EnableAllClick && MDBFactory.Instance.PlayerInfo.NumsXiLian == 3 && MDBFactory.Instance.PlayerInfo.Money == 18000));
+        Assert.Equal(7, MDBFactory.Instance.GetEquipByUID(p.Equips[2].UUID).PropValueXiLian[0]);
+        GameScene.Click("XiLianType2");
+        GameScene.Click("sophistication3"); // ten more want 10 stones
+        Assert.True(Servers.UntilScreen("EquipLabe128"));
+        Assert.Equal(3, p.NumsXiLian);
+    }
+
+    [Fact]
+    public void TwoPiecesAreMadeFromFragmentsAndTheTwoLeftAreTooFew()
+    {
+        GameScene.Click("PanelEquipChipList");
+        Assert.True(Servers.UntilScreen("BEquipCompountButton"));
+        for (int made = 1; made <= 2; made++)
+        {
+            GameScene.Click("goItem0/BEquipCompountButton");
+            Assert.True(Servers.Until(() => MDBFactory.Instance.BagEquip.BagNum() == 4 + made && UIFactory.Instance.EnableAllClick && Player.Screen().Contains("PanelItemInfo")));
+            UIFactory.Instance.DestoryPanel("PanelItemInfo");
+        }
+        Assert.Equal(2, MDBFactory.Instance.BagEquip.ListSuiPian[0].Nums);
+        GameScene.Click("goItem0/BEquipCompountButton");
+        Assert.True(Servers.UntilScreen("Not enough fragments: 2/5"));
+    }
+
+    [Fact]
+    public void TheHeroRowsOpenTheHerosInfoAndAdvanceButStrengthenWantsAHigherPlayer()
+    {
+        GameScene.Click("PanelRoleList");
+        Assert.True(Servers.UntilScreen("TxtName: " + UserConfig.RoleName));
+        GameScene.Click("goItem0/RoleIcon");
+        Assert.True(Servers.UntilScreen("PropValue: 600"));
+        UIFactory.Instance.DestoryPanel("PanelAllRoleInfo");
+        GameScene.Click("goItem1/BTStrengthen"); // a level 1 hero of a level 1 player
+        Assert.True(Servers.UntilScreen("PanelMainRoleList18"));
+        Assert.Null(UIFactory.Instance.GetPanel("PanelRoleStrengthen"));
+        GameScene.Click("goItem0/BTAdvanced");
+        Assert.True(Servers.UntilScreen("PanelRoleAdvanced"));
+        Assert.Same(MDBFactory.Instance.XiaKePlayer, MDBFactory.Instance.XiaKeInfoTemp);
+    }
+
+    [Fact]
+    public void TwoHeroesAreMadeFromSoulsAndFourSoulsAreTooFew()
+    {
+        GameScene.Click("PanelSoulList");
+        Assert.True(Servers.UntilScreen("TxtSoul: 4/10"));
+        GameScene.Click("goItem0/RoleIcon");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 5));
+        GameScene.Click("goItem0/RoleIcon");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 6 && !Player.Screen().Contains("TxtSoul: 10/10")));
+        GameScene.Click("goItem0/RoleIcon");
+        Assert.True(Servers.UntilScreen("LabelFloatText: 4/10"));
+        Assert.Equal(new[] { 101, 102 }, MDBFactory.Instance.BagXiake.XiaKeList.Skip(4).Select(h => h.IDXiake));
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: equipment taken off (1017), refined (1021) and made from fragments (1023), heroes made from souls (1011).
+// Stand-in for the game's servers: equipment taken off (1017), refined (1021) and made from fragments (1023); heroes made from souls (1011).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -66,6 +66,21 @@ namespace GameServer
             r.BagEquip = new MBagEquip { BagMaxEquip = p.BagMaxEquip, EquipList = p.Equips.ToArray() };
             r.SuiPianEquip = p.EquipShards.Select(kv => new MEquipSuiPian { SuiPianID = kv.Key, Nums = kv.Value }).ToArray();
             Notice(r, "Made equipment " + req.IDEquip + " from " + ServerState.EquipChipsNeeded + " fragments");
+        }
+
+        /// <summary>1011: makes a hero from SoulsPerHero of its souls (ServerState.SoulOf) when the hero bag has room.</summary>
+        private void XiaKeMake(PlayerState p, XiaKeMakeRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed make request"); return; }
+            int soul = ServerState.SoulOf(req.IDXiaKe), have;
+            p.HeroShards.TryGetValue(soul, out have);
+            if (have < ServerState.SoulsPerHero) { Error(r, "Not enough souls: " + have + "/" + ServerState.SoulsPerHero); return; }
+            if (p.Heroes.Count >= p.BagMaxXiake) { Error(r, "The hero bag is full"); return; }
+            if (have == ServerState.SoulsPerHero) p.HeroShards.Remove(soul); else p.HeroShards[soul] = have - ServerState.SoulsPerHero;
+            p.Heroes.Add(new MXiaKeInfo { UUID = p.NewUuid(), IDXiake = req.IDXiaKe, Level = 1, ExpMax = 100, AtkNumsShow = 80, PropValueCurrent = new[] { 80, 45, 35, 400 } });
+            r.BagXiake = new MBagXiaKe { BagMaxXiake = p.BagMaxXiake, XiaKeList = p.Heroes.ToArray() };
+            r.XiaLingList = p.HeroShards.Select(kv => new MXiaLingInfo { SuiPianID = kv.Key, Nums = kv.Value }).ToArray();
+            Notice(r, "Hero " + req.IDXiaKe + " joined from " + ServerState.SoulsPerHero + " souls");
         }
     }
 }

@@ -112,6 +112,7 @@ namespace GameServer
                 case CommandID.TeamUpdate: TeamUpdate(p, req as TeamPosUpdateRequir, r); break;
                 case CommandID.EquipXiLian: EquipXiLian(p, req as EquipXiLianRequest, r); break;
                 case CommandID.EquipMake: EquipMake(p, req as EquipMakeRequest, r); break;
+                case CommandID.XiaKeMake: XiaKeMake(p, req as XiaKeMakeRequest, r); break;
                 // Pay (GameCommands.Pay.cs): never credits anything
                 case CommandID.PayListInfoRequest: PayList(p, req as PayListInfoRequest, r); break;
                 case CommandID.ClientRechargeRequest: Recharge(p, req as ClientRechargeRequest, r); break;
@@ -175,7 +176,7 @@ namespace GameServer
             CommandID.RewardsInfoDetailRequest, CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
             CommandID.AchieveRequest, CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
             CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart, CommandID.TeamUpdate,
-            CommandID.EquipXiLian, CommandID.EquipMake,
+            CommandID.EquipXiLian, CommandID.EquipMake, CommandID.XiaKeMake,
         };
 
         public static bool IsHandled(int cmd)

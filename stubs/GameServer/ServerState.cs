@@ -253,6 +253,9 @@ namespace GameServer
         // Equipment fragments and the piece they make, as db/equip-suipian.db; each piece takes EquipChipsNeeded (db/equip.db's MakeNumsNeed).
         public static readonly Dictionary<int, int> EquipChips = new Dictionary<int, int> { { 4000001, 301 } };
         public const int EquipChipsNeeded = 5;
+        // A hero's souls, as db/xiake-suipian.db (soul 201 makes hero 101); each hero takes SoulsPerHero (db/xiake.db's MakeNumsNeed).
+        public static int SoulOf(int idXiaKe) { return idXiaKe + 100; }
+        public const int SoulsPerHero = 10;
         public const int HunYuFreePerDay = 3, HunYuGoldPerDay = 10;
         public static readonly int[] GangMemberMax = { 20, 25, 30, 35, 40 }; // by gang level, as db/gang.db
 
@@ -538,8 +541,10 @@ namespace GameServer
             p.Items[7000012] = 1;
             p.Items[7000019] = 5;
             p.Lipin[801] = 1;
-            p.HeroShards[201] = 10;
-            p.EquipShards[4000001] = 2 * EquipChipsNeeded;
+            p.HeroShards[201] = SoulsPerHero;
+            p.HeroShards[202] = SoulsPerHero;
+            p.HeroShards[203] = SoulsPerHero - 6;
+            p.EquipShards[4000001] = 2 * EquipChipsNeeded + 2;
             Players[p.PlayerId] = p;
             return p;
         }

@@ -278,6 +278,8 @@ public class MDBFactory : MonoBehaviour
         }
         if (pr.BagEquip != null)
         {
+            // A bag without its fragments keeps the ones held (they come only in SuiPianEquip).
+            if (BagEquip != null && pr.BagEquip.ListSuiPian == null) pr.BagEquip.ListSuiPian = BagEquip.ListSuiPian;
             BagEquip = pr.BagEquip;
             EquipListUpdateTemp = true;
         }

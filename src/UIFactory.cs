@@ -820,11 +820,11 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// The function is not open yet: tells the level it opens at.
+    /// The function is not open yet: tells the level it opens at (the callers pass the level they checked).
     /// </summary>
-    public void TipFunctionDiable(int idFunction)
+    public void TipFunctionDiable(int levelMin)
     {
-        FloatTipError(Txt.GetLevelLimitError(GetLevelActive(idFunction)), false);
+        FloatTipError(Txt.GetLevelLimitError(levelMin), false);
     }
 
     public void TipBuyOk()

@@ -84,6 +84,7 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("Demount");
         Assert.True(Servers.Until(() => MDBFactory.Instance.TeamList.GetPosInfo(0).PropValueBase[0] == 140));
         Assert.False(MDBFactory.Instance.BagEquip.EquipList[0].IsUseed);
+        Assert.Equal(12, MDBFactory.Instance.BagEquip.ListSuiPian[0].Nums); // the new bag keeps the fragments
         Assert.Null(UIFactory.Instance.GetPanel("PanelEquipInfo"));
         GameScene.Click("goItem2/EquipInfoB");
         Assert.True(Servers.UntilScreen("LeveLabel: 1/10"));
@@ -97,7 +98,7 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("PanelEquipList"); // level 1: refining opens at level 19
         Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
         GameScene.Click("goItem2/BEquipSophisticationButton");
-        Assert.True(Servers.UntilScreen("FuncTip0"));
+        Assert.True(Servers.UntilScreen("Lv.19"));
         GameServer.PlayerState p = servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID);
         lock (servers.Server.State.Sync)
         {

@@ -34,11 +34,12 @@ public class MUIGameFramePanel : MUIPanel
     }
 
     /// <summary>
-    /// Entering the game from login: the main menu opens.
+    /// Entering the game from login: the loading screen closes and the main menu opens.
     /// </summary>
     public void BackToFromLogin()
     {
         IsGangMenu = false;
+        UIFactory.Instance.HiddenLoading();
         UIFactory.Instance.EnterMainUI();
     }
 

@@ -58,6 +58,7 @@ public class StartTests : IClassFixture<Servers>
         Until(player, "PanelGameFrame");
         Assert.DoesNotContain("PanelLogin", Player.Screen());
         Assert.DoesNotContain("PanelCreatPlayer", Player.Screen());
+        Assert.DoesNotContain("EnterGame", Player.Screen()); // the loading screen is closed
         player.Run(new StringReader("quit"));
     }
 }

@@ -28,6 +28,22 @@ public class Issue11Tests : IClassFixture<Servers>
         return UserConfig.RoleName;
     }
 
+    /// <summary>The path of the button of the courtship row whose labels hold text (other tests' entries stay listed).</summary>
+    static string CourtshipRow(string text, string button)
+    {
+        string found = null;
+        Assert.True(Servers.Until(() =>
+        {
+            foreach (MZhapQinListItem row in Player.FindObject("ListZhaoQin").GetComponentsInChildren<MZhapQinListItem>())
+            {
+                string path = "ListZhaoQin/grid/" + row.name + "/" + button;
+                if (row.GetComponentsInChildren<UILabel>().Any(l => l.text != null && l.text.Contains(text)) && Player.FindObject(path) != null) found = path;
+            }
+            return found != null;
+        }), "no courtship row of " + text);
+        return found;
+    }
+
     static void Type(string input, string text)
     {
         Assert.True(Servers.Until(() => Player.FindObject(input) != null), "no " + input);
@@ -71,36 +87,83 @@ public class Issue11Tests : IClassFixture<Servers>
         MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
-        Assert.True(Servers.Until(() => Player.FindObject("ListZhaoQin/grid/goItem0/Drop") != null));
+        CourtshipRow(host, "Drop");
 
         NewPlayerInTemple();
-        Assert.True(Servers.Until(() => Player.FindObject("ListZhaoQin/grid/goItem0/GoIn") != null));
-        GameScene.Click("ListZhaoQin/grid/goItem0/GoIn");
+        GameScene.Click(CourtshipRow(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("PanelZQZD"));
         Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
         Assert.Equal(host, Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail.IconInfo.Name);
     }
 
-    [Fact]
-    public void TheServersCouplesAreListedOnTheCouplesTab()
+    /// <summary>
+    /// A courtship published by a new player and taken by a second one (the server pairs them); the
+    /// second player's client stays on, with the temple open. The host's name.
+    /// </summary>
+    string Couple()
     {
-        GameScene.Start();
-        servers.PointGameHere();
-        Servers.NewRole();
-        GameServer.ServerState st = servers.Server.State;
-        GameServer.PlayerState me, partner;
-        lock (st.Sync)
-        {
-            // No request the client sends forms a couple; the server state is given one.
-            me = st.Players.Values.Single(p => p.Name == UserConfig.RoleName);
-            partner = st.CreateRole(st.CreateAccount("i11partner", "pw", false, null), me.ServerId, "I11Partner", 1, 0, 0, 0);
-            me.XiaLvId = partner.PlayerId;
-            partner.XiaLvId = me.PlayerId;
-        }
-        Assert.True(Servers.UntilScreen("11BTXQ"));
+        string host = NewPlayerInTemple();
+        MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
+        GameScene.Click("checks0");
+        GameScene.Click("BTok");
+        CourtshipRow(host, "Drop");
+        NewPlayerInTemple();
+        GameScene.Click(CourtshipRow(host, "GoIn"));
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID > 0));
+        return host;
+    }
+
+    static void ReopenTemple()
+    {
+        UIFactory.Instance.DestoryPanel("PanelMatchmakerTemple");
         GameScene.Click("11BTXQ");
-        Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null));
-        Assert.Contains("I11Partner", Player.Screen());
+        Assert.True(Servers.UntilScreen("PanelMatchmakerTemple"));
+    }
+
+    [Fact]
+    public void ACourtshipIsTakenByItsFirstJoinerAndTheCoupleIsListed()
+    {
+        string host = Couple();
+        Assert.Equal(host, MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo.Name);
+        ReopenTemple();
+        Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null && Player.Screen().Contains(host)));
+
+        NewPlayerInTemple(); // a third player comes too late
+        GameScene.Click(CourtshipRow(host, "GoIn"));
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("This courtship is already taken"));
+        Assert.Equal(0, MDBFactory.Instance.mMerryPlayerDetail.XiaLvID);
+    }
+
+    [Fact]
+    public void TheLoveHouseShowsThePartnerAndAKissRaisesTheFate()
+    {
+        string host = Couple();
+        GameScene.Click("PanelLoveHouse");
+        Assert.True(Servers.UntilScreen("0/100"));
+        Assert.Contains(host, Player.Screen());
+        GameScene.Click("ButtonDown1");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("50/100")); // kiss 1: fate +50, for both sides
+        Assert.Contains("1/3", Player.Screen());
+        GameScene.Click("ButtonMiddle");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryXiaLvLevelPanel/listItem/grid/goItem12") != null)); // the 13 couple levels of db/xialvlevel.db
+    }
+
+    [Fact]
+    public void TheCoupleBooksAWeddingDateWhichIsThenTaken()
+    {
+        Couple();
+        ReopenTemple(); // the wedding tab shows for a partner not yet married
+        GameScene.Click("BTWedding1");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel/list/grid/goItem6/BtOK") != null));
+        GameScene.Click("goItem0/BtOK");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel") == null));
+        GameScene.Click("BTWedding1");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel/list/grid/goItem6/BtOK") != null));
+        GameScene.Click("goItem0/BtOK");
+        Assert.True(Servers.UntilScreen("Wedding31")); // the date is taken now
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join, 1146 withdraw).
+// Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join and
+// the pairing, 1146 withdraw), the love house (1148, 1149, 1150) and the wedding date (1163, 1164, 1165).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,14 +123,114 @@ namespace GameServer
             };
         }
 
-        /// <summary>1144: joins the entry of host PlayerID (not one's own, not twice) with a declaration.</summary>
+        /// <summary>
+        /// 1144: joins the entry of host PlayerID (not one's own, not twice) with a declaration.
+        /// The pairing rule: a courtship (type 2) is taken by the first player who joins it. The server pairs the host and
+        /// that player (XiaLvID on both sides, which the details 1138 carry: the temple's wedding tab, the love house and the
+        /// couples list read it); the entry stays listed, for its joiners' view, until its time ends and takes no more joins.
+        /// The reply carries the joiner's details.
+        /// </summary>
         private void MarryJoin(PlayerState p, PartakeMarryRequest req, ProtoRespon r)
         {
             MarryEntry e = req == null ? null : EntryOf(state.FindPlayer(req.PlayerID), req.MarryType);
             if (e == null) { Error(r, "This entry is over"); return; }
             if (e.HostId == p.PlayerId) { Error(r, "You cannot join your own entry"); return; }
             if (e.Joins.Any(j => j.Key == p.PlayerId)) { Error(r, "You already joined this entry"); return; }
+            PlayerState host = state.FindPlayer(e.HostId);
+            if (e.MarryType == MarryZhaoQin)
+            {
+                if (p.XiaLvId > 0 || p.IsMerry) { Error(r, "You already have a partner"); return; }
+                if (host.XiaLvId > 0) { Error(r, "This courtship is already taken"); return; }
+                host.XiaLvId = p.PlayerId;
+                p.XiaLvId = host.PlayerId;
+            }
             e.Joins.Add(new KeyValuePair<long, string>(p.PlayerId, req.Declaration ?? string.Empty));
+            r.PlayerDetailRespon = DetailOf(p);
+        }
+
+        private PlayerState PartnerOf(PlayerState p, ProtoRespon r)
+        {
+            PlayerState partner = state.FindPlayer(p.XiaLvId);
+            if (partner == null) Error(r, "You have no partner");
+            return partner;
+        }
+
+        /// <summary>1148: the love house of the player's couple: the partner, fate, kisses today, kiss prices, ring, heart stones.</summary>
+        private void LoveHouse(PlayerState p, ProtoRespon r)
+        {
+            PlayerState partner = PartnerOf(p, r);
+            if (partner == null) return;
+            r.coupleInfoRespon = new coupleInfo
+            {
+                OtherHeadInfo = IconOf(partner), FateValue = p.Fate, CurrLoveTime = p.LoveTimes, LoveTimeLimit = ServerState.LoveTimesPerDay,
+                LoveKissGold = ServerState.KissGold, LoveRingLevel = p.RingLevel, LoveStoneNumber = p.LoveStones,
+            };
+        }
+
+        /// <summary>1149: a kiss of LoveType 1-3 for the partner PlayerID: its gold, then fate and heart stones for both sides.</summary>
+        private void LoveKiss(PlayerState p, ClickLoveButtonRequest req, ProtoRespon r)
+        {
+            PlayerState partner = PartnerOf(p, r);
+            if (partner == null) return;
+            if (req == null || req.PlayerID != partner.PlayerId || req.LoveType < 1 || req.LoveType > 3) { Error(r, "Malformed kiss request"); return; }
+            if (p.LoveTimes >= ServerState.LoveTimesPerDay) { Error(r, "No kisses left today"); return; }
+            int gold = ServerState.KissGold[req.LoveType - 1];
+            if (p.Gold < gold) { Error(r, "Not enough gold: this kiss costs " + gold + ", you have " + p.Gold); return; }
+            p.Gold -= gold;
+            p.LoveTimes++;
+            foreach (PlayerState side in new[] { p, partner })
+            {
+                side.Fate += ServerState.KissFate[req.LoveType - 1];
+                side.LoveStones += ServerState.KissStones[req.LoveType - 1];
+            }
+            r.PlayerInfo = PlayerInfoOf(p);
+        }
+
+        /// <summary>1150: the couple's ring one level up, to the last row of db/xinwulevel.db.</summary>
+        private void UpgradeRing(PlayerState p, ProtoRespon r)
+        {
+            PlayerState partner = PartnerOf(p, r);
+            if (partner == null) return;
+            if (p.RingLevel >= ServerState.RingLevels) { Error(r, "The ring is at its highest level"); return; }
+            p.RingLevel = partner.RingLevel = p.RingLevel + 1;
+        }
+
+        private bool CanWed(PlayerState p, ProtoRespon r)
+        {
+            if (p.IsMerry) { Error(r, "You are already married"); return false; }
+            return PartnerOf(p, r) != null;
+        }
+
+        /// <summary>1163: the wedding page of a couple not yet married.</summary>
+        private void WeddingList(PlayerState p, ProtoRespon r)
+        {
+            if (CanWed(p, r)) r.WeddingListRespon = new MWeddingList();
+        }
+
+        /// <summary>1164: the wedding dates, ID 1 (tomorrow) to WeddingDates: State 1 free, 2 taken by a couple of the server.</summary>
+        private void WeddingDates(PlayerState p, ProtoRespon r)
+        {
+            if (!CanWed(p, r)) return;
+            r.ChooseWeddingListRespon = new MChooseWeddingList
+            {
+                ChooseWeddingItems = Enumerable.Range(1, ServerState.WeddingDates).Select(id => new MChooseWeddingItem { ID = id, State = DateTaken(p, id) ? 2 : 1 }).ToArray(),
+            };
+        }
+
+        private bool DateTaken(PlayerState p, int id)
+        {
+            return state.Players.Values.Any(o => o.ServerId == p.ServerId && o.WeddingDate == id);
+        }
+
+        /// <summary>1165: books the free date ID for the couple (one booking a couple).</summary>
+        private void ChooseWedding(PlayerState p, ChooseWeddingRequest req, ProtoRespon r)
+        {
+            if (!CanWed(p, r)) return;
+            PlayerState partner = state.FindPlayer(p.XiaLvId);
+            if (req == null || req.ID < 1 || req.ID > ServerState.WeddingDates) { Error(r, "No such wedding date"); return; }
+            if (p.WeddingDate > 0) { Error(r, "Your wedding is already booked"); return; }
+            if (DateTaken(p, req.ID)) { Error(r, "This date is taken"); return; }
+            p.WeddingDate = partner.WeddingDate = req.ID;
         }
 
         /// <summary>1146: the host withdraws the entry of PlayerID (himself), a joiner leaves it.</summary>

@@ -99,6 +99,12 @@ namespace GameServer
                 case CommandID.EnterXiangQinRequest: MarryEnter(p, req as EnterXiangQinRequest, r); break;
                 case CommandID.PartakeMarryRequest: MarryJoin(p, req as PartakeMarryRequest, r); break;
                 case CommandID.QuitMarryRequest: MarryQuit(p, req as QuitMarryRequest, r); break;
+                case CommandID.EnterLoveHouseRequest: LoveHouse(p, r); break;
+                case CommandID.ClickLoveButtonRequest: LoveKiss(p, req as ClickLoveButtonRequest, r); break;
+                case CommandID.UpgradeRingRequest: UpgradeRing(p, r); break;
+                case CommandID.WeddingListRequest: WeddingList(p, r); break;
+                case CommandID.ChooseWeddingListRequest: WeddingDates(p, r); break;
+                case CommandID.ChooseWeddingRequest: ChooseWedding(p, req as ChooseWeddingRequest, r); break;
                 case (int)ProtoGameCMD.CMD.ChatFreeSend: ChatSend(s, p, req as ChatSendRequest, r); break; // the joiner's private line to the host
                 // PVE stages (GameCommands.Stage.cs)
                 case CommandID.ChaptList: ChaptList(p, r); break;
@@ -159,6 +165,8 @@ namespace GameServer
             CommandID.ChatListRequest, CommandID.ChatSendRequest, CommandID.ShopGoodsListRequest, CommandID.BuyItem,
             CommandID.ItemUseRequest, CommandID.MarryPlayerDetailRequest, CommandID.XiangQinListRequest, CommandID.MarryRequest,
             CommandID.EnterXiangQinRequest, CommandID.PartakeMarryRequest, CommandID.QuitMarryRequest,
+            CommandID.EnterLoveHouseRequest, CommandID.ClickLoveButtonRequest, CommandID.UpgradeRingRequest,
+            CommandID.WeddingListRequest, CommandID.ChooseWeddingListRequest, CommandID.ChooseWeddingRequest,
             (int)ProtoGameCMD.CMD.ChatFreeSend, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest,
             CommandID.PayOrderVerifyRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult,
             CommandID.CleanCD, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,

@@ -141,9 +141,10 @@ namespace GameServer
         public bool Online;
         public long NextUuid = 1;
 
-        // Marriage (MerryPlayerDetail, coupleInfoItem): partner, couple level, married, the couple's fate and heart stones.
+        // Marriage (MerryPlayerDetail, coupleInfoItem, coupleInfo): partner, couple level, married, the couple's fate and heart stones,
+        // the love house's kisses today and ring level, the wedding date booked (0: none).
         public long XiaLvId;
-        public int XiaLvLevel, Charm, Fate, LoveStones;
+        public int XiaLvLevel, Charm, Fate, LoveStones, LoveTimes, RingLevel = 1, WeddingDate;
         public bool IsMerry;
 
         public MXiaKeInfo MainHero
@@ -189,6 +190,7 @@ namespace GameServer
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
             RaceTimesLeft = ServerState.RaceTimesPerDay;
             RaceBuysLeft = ServerState.RaceBuysPerDay;
+            LoveTimes = 0;
         }
 
         public int SweepCdLeft
@@ -242,6 +244,12 @@ namespace GameServer
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
         public static readonly TimeSpan MarryEntryLife = TimeSpan.FromHours(24);
+        // The love house (1148/1149): kisses a day; by LoveType 1-3 their gold (as the kiss buttons' prices, coupleInfo.LoveKissGold),
+        // fate and heart stones (as the confirmations MUILoveKisPanel shows); ring levels as db/xinwulevel.db's rows.
+        public const int LoveTimesPerDay = 3, RingLevels = 10;
+        public static readonly int[] KissGold = { 0, 20, 100 }, KissFate = { 50, 120, 300 }, KissStones = { 25, 50, 95 };
+        // Wedding dates (1164/1165): the next WeddingDates days, one couple each.
+        public const int WeddingDates = 7;
         // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
         public const int Chapters = 2, StagesPerChapter = 3, StageDiffs = 3;
         public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;

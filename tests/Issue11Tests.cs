@@ -166,4 +166,31 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("goItem0/BtOK");
         Assert.True(Servers.UntilScreen("Wedding31")); // the date is taken now
     }
+    [Fact]
+    public void AFlowerRaisesThePartnersCharmAndALetterEndsTheCouple()
+    {
+        Couple();
+        MUIPlayerDetailPanel.ShowUI(MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo); // as the chat's player menu opens it
+        Assert.True(Servers.UntilScreen("PanelPlayerDetail40")); // charm 0
+        GameScene.Click("BTSH");
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 1));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 0));
+        UIFactory.Instance.DestoryPanel("PanelSongHua"); // its HandleClick leaves ButtonClose to no one
+        Assert.True(Servers.UntilScreen("PanelPlayerDetail41")); // the detail asked again // the detail asked again
+
+        UIFactory.Instance.DestoryPanel("PanelPlayerDetail");
+        GameScene.Click("PanelLoveHouse");
+        Assert.True(Servers.UntilScreen("0/100"));
+        GameScene.Click("0BUTTON");
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("You have no Letter"));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.XIUSHU) == 1));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID == 0 && Player.FindObject("PanelSongHua") == null));
+    }
 }

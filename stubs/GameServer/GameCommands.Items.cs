@@ -48,7 +48,7 @@ namespace GameServer
             Notice(r, "Bought " + def.Name + " x" + req.Nums + " for " + cost + " gold");
         }
 
-        /// <summary>1057: uses Nums of a bag item (tools or gift boxes) and applies its effect.</summary>
+        /// <summary>1057: uses Nums of a bag item (tools or gift boxes) and applies its effect; flowers go to the player ProbValue names.</summary>
         private void ItemUse(PlayerState p, ItemUseRequest req, ProtoRespon r)
         {
             if (req == null) { Error(r, "Malformed use request"); return; }
@@ -58,6 +58,12 @@ namespace GameServer
             if (have < nums) { Error(r, "Not enough " + name + ": you have " + have); return; }
             ItemDef def;
             if (!state.Catalogue.TryGetValue(req.IDItem, out def) || def.Effect == ItemEffect.None) { Error(r, name + " cannot be used from the bag"); return; }
+            PlayerState to = null;
+            long toId;
+            if (def.Effect == ItemEffect.Charm && (!long.TryParse(req.ProbValue, out toId) || (to = state.FindPlayer(toId)) == null || to.ServerId != p.ServerId || to == p))
+            {
+                Error(r, name + " is given to another player of this server"); return;
+            }
             ServerState.TakeFromBag(p, req.IDItem, nums);
             string what;
             switch (def.Effect)
@@ -70,6 +76,7 @@ namespace GameServer
                     foreach (var c in def.Contents) ServerState.AddToBag(p, c.Key, c.Value * nums);
                     what = string.Join(", ", def.Contents.Select(c => state.ItemName(c.Key) + " x" + c.Value * nums));
                     break;
+                case ItemEffect.Charm: to.Charm += def.Amount * nums; what = to.Name + "'s charm +" + def.Amount * nums; break;
                 default: what = string.Empty; break;
             }
             r.PlayerInfo = PlayerInfoOf(p);

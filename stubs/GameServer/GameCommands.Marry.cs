@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join and
-// the pairing, 1146 withdraw), the love house (1148, 1149, 1150) and the wedding date (1163, 1164, 1165).
+// the pairing, 1146 withdraw), the love house (1148, 1149, 1150, 1199 the letter) and the wedding date (1163, 1164, 1165).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -193,6 +193,28 @@ namespace GameServer
             if (partner == null) return;
             if (p.RingLevel >= ServerState.RingLevels) { Error(r, "The ring is at its highest level"); return; }
             p.RingLevel = partner.RingLevel = p.RingLevel + 1;
+        }
+
+        /// <summary>
+        /// 1199 CleanMarryTimeRequest, sent when the player sends a letter (ITEMBASIC.XIUSHU) from the love house: it takes the
+        /// letter and ends the couple on both sides (partner, fate, heart stones, ring, wedding date), as the client then asks
+        /// its own details again and leaves the love house.
+        /// </summary>
+        private void CleanMarryTime(PlayerState p, ProtoRespon r)
+        {
+            PlayerState partner = PartnerOf(p, r);
+            if (partner == null) return;
+            int letter = (int)ProtoItemEnum.ITEMBASIC.XIUSHU;
+            if (ServerState.CountInBag(p, letter) < 1) { Error(r, "You have no " + state.ItemName(letter)); return; }
+            ServerState.TakeFromBag(p, letter, 1);
+            foreach (PlayerState side in new[] { p, partner })
+            {
+                side.XiaLvId = 0;
+                side.Fate = side.LoveStones = side.WeddingDate = 0;
+                side.RingLevel = 1;
+            }
+            r.BagItem = BagItemsOf(p);
+            r.PlayerDetailRespon = DetailOf(p);
         }
 
         private bool CanWed(PlayerState p, ProtoRespon r)

@@ -221,7 +221,7 @@ namespace GameServer
     }
 
     /// <summary>What a catalogue item does when used (1057).</summary>
-    public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox }
+    public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox, Charm }
 
     /// <summary>A server-side item definition: shop price, daily limit, use effect.</summary>
     public sealed class ItemDef
@@ -334,6 +334,12 @@ namespace GameServer
             AddItem(708, "Experience scroll", 30, 20, ItemEffect.ExpXiaKe, 1000);
             AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
             AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
+            // The marriage items, as db/item-bag.db: flowers given to a player (charm), the letter (1199), the matchmaker's token.
+            AddItem(7000031, "Single flower", 10, 99, ItemEffect.Charm, 1);
+            AddItem(7000032, "Flower bouquet", 50, 99, ItemEffect.Charm, 10);
+            AddItem(7000033, "Flower basket", 100, 99, ItemEffect.Charm, 50);
+            AddItem(7000034, "Letter", 50, 99, ItemEffect.None, 0);
+            AddItem(7000035, "Matchmaker's token", 100, 99, ItemEffect.None, 0);
             Catalogue[801] = new ItemDef
             {
                 Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,

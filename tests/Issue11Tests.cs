@@ -193,4 +193,33 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("BTOK");
         Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID == 0 && Player.FindObject("PanelSongHua") == null));
     }
+    /// <summary>The path of button on the row of list whose element matches.</summary>
+    static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
+    {
+        string found = null;
+        Assert.True(Servers.Until(() => (found = Player.FindObject(list).GetComponentsInChildren<MBTListItem>()
+            .Where(b => b.name == button && b.ObjInfo is T t && match(t)).Select(b => list + "/grid/" + b.transform.parent.name + "/" + button).FirstOrDefault()) != null));
+        return found;
+    }
+
+    [Fact]
+    public void AThirdPlayerSetsOutToSnatchOneSideOfACoupleAndGivesUp()
+    {
+        string host = Couple(), partner = UserConfig.RoleName;
+        NewPlayerInTemple();
+        string fight = RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
+        GameScene.Click(fight);
+        Assert.Contains("Lv.25", Player.Screen());
+        ProtoGameRespon.LootXiaLvInfo couple = (ProtoGameRespon.LootXiaLvInfo)Player.FindObject(fight).GetComponent<MBTListItem>().ObjInfo;
+        MUIChooseXiaLvPanel.ShowUI(couple.XiaLvIcon, couple.XiaLvID, couple.PlayerID); // what BtFight1 does at level 25
+        GameScene.Click("BTChoose0"); // the host's side: the partner holds it
+        RowOf<ProtoGameRespon.LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == partner, "BtFight2");
+        GameScene.Click("BtCD");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("There is no cool-down to clear"));
+        GameScene.Click("BtGiveUp");
+        GameScene.Click("BTOK");
+        RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
+        Assert.DoesNotContain(servers.Server.State.Players.Values, p => p.SnatchCouple == couple.XiaLvID);
+    }
 }

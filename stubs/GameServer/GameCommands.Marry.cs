@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join and
-// the pairing, 1146 withdraw), the love house (1148, 1149, 1150, 1199 the letter) and the wedding date (1163, 1164, 1165).
+// the pairing, 1146 withdraw), bride snatching (1139 lists 4-6, 1186-1188), the love house (1148, 1149, 1150, 1199 the letter) and the wedding date (1163, 1164, 1165).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +11,8 @@ namespace GameServer
     public sealed partial class GameCommands
     {
         public const int MarryXiangQin = 1, MarryZhaoQin = 2, MarryCouples = 3;
+        // The bride-snatching lists (MarryListType): couples to snatch from, one couple's contest, the snatchers of one's own couple.
+        public const int SnatchCouples = 4, SnatchContest = 5, SnatchMine = 6;
 
         public MerryPlayerDetail DetailOf(PlayerState p)
         {
@@ -63,6 +65,8 @@ namespace GameServer
             if (req == null) { Error(r, "Malformed list request"); return; }
             string search = string.IsNullOrWhiteSpace(req.Name) ? null : req.Name.Trim();
             if (req.MarryType == MarryCouples) { CoupleList(p, req, search, r); return; }
+            if (req.MarryType == SnatchCouples || req.MarryType == SnatchMine) { SnatchList(p, req.MarryType, req.index, req.Num, search, r); return; }
+            if (req.MarryType == SnatchContest) { ContestList(p, req.XiaLvID, r); return; }
             IEnumerable<MarryEntry> list = LiveEntries(p.ServerId, req.MarryType).Where(e => Matches(state.FindPlayer(e.HostId), search));
             list = req.SortType == 2 ? list.OrderByDescending(e => e.Ends) : list.OrderByDescending(e => e.Joins.Count).ThenByDescending(e => e.Ends);
             List<MarryEntry> all = list.ToList();
@@ -79,8 +83,7 @@ namespace GameServer
         /// </summary>
         private void CoupleList(PlayerState p, XiangQinListRequest req, string search, ProtoRespon r)
         {
-            List<PlayerState[]> couples = state.Players.Values.Where(a => a.ServerId == p.ServerId && a.XiaLvId > a.PlayerId)
-                .Select(a => new[] { a, state.FindPlayer(a.XiaLvId) }).Where(c => c[1] != null && (Matches(c[0], search) || Matches(c[1], search)))
+            List<PlayerState[]> couples = Couples(p.ServerId).Where(c => Matches(c[0], search) || Matches(c[1], search))
                 .Where(c => !req.IsShowCanFight || !c.Contains(p)).OrderByDescending(c => c[0].Fate).ToList();
             r.coupleInfoListRespon = new coupleInfoList
             {
@@ -90,6 +93,74 @@ namespace GameServer
                     CoupleID = (int)c[0].PlayerId, HeadInfo = new[] { IconOf(c[0]), IconOf(c[1]) }, FateValue = c[0].Fate, LoveStoneNumber = c[0].LoveStones,
                 }).ToArray(),
             };
+        }
+
+        /// <summary>The server's couples, each as [lower id, higher id].</summary>
+        private IEnumerable<PlayerState[]> Couples(int serverId)
+        {
+            return state.Players.Values.Where(a => a.ServerId == serverId && a.XiaLvId > a.PlayerId)
+                .Select(a => new[] { a, state.FindPlayer(a.XiaLvId) }).Where(c => c[1] != null);
+        }
+
+        /// <summary>
+        /// 1139 MarryType 4: the couples a player without a partner may snatch from (not his own), Name matching either side,
+        /// most fate first; XiaLvID is the couple he is snatching from (0: none). MarryType 6: the players snatching from
+        /// his own couple, each with the side he set out to take. Num rows from index; ListNum is the total.
+        /// </summary>
+        private void SnatchList(PlayerState p, int type, int index, int num, string search, ProtoRespon r)
+        {
+            List<LootXiaLvInfo> rows = type == SnatchMine
+                ? state.Players.Values.Where(o => o.SnatchCouple > 0 && (o.SnatchTarget == p.PlayerId || o.SnatchTarget == p.XiaLvId) && Matches(o, search))
+                    .Select(o => new LootXiaLvInfo { XiaLvIcon = new[] { IconOf(o) }, XiaLvID = o.SnatchCouple, PlayerID = o.PlayerId }).ToList()
+                : Couples(p.ServerId).Where(c => !c.Contains(p) && (Matches(c[0], search) || Matches(c[1], search))).OrderByDescending(c => c[0].Fate)
+                    .Select(c => new LootXiaLvInfo { XiaLvIcon = new[] { IconOf(c[0]), IconOf(c[1]) }, FateValue = c[0].Fate, XiaLvID = c[0].PlayerId, PlayerID = c[0].PlayerId }).ToList();
+            r.LootXiaLvListRespon = new LootXiaLvList
+            {
+                ListNum = rows.Count, XiaLvID = p.SnatchCouple,
+                ListInfo = rows.Skip(Math.Max(0, index)).Take(num > 0 ? num : 10).ToArray(),
+            };
+        }
+
+        /// <summary>
+        /// 1139 MarryType 5 (and the replies of 1188, 1186): the contest for the side of couple coupleId that its snatchers set
+        /// out to take: the partner who holds that side, with the couple's fate, and the other snatchers of it. No fight result
+        /// reaches the server (the battle runs in the client), so no round is played and no cool-down runs.
+        /// </summary>
+        private void ContestList(PlayerState p, long coupleId, ProtoRespon r)
+        {
+            PlayerState[] couple = Couples(p.ServerId).FirstOrDefault(c => c[0].PlayerId == coupleId);
+            if (couple == null) { Error(r, "This couple is no more"); return; }
+            long target = p.SnatchCouple == coupleId ? p.SnatchTarget : couple[0].PlayerId;
+            PlayerState holder = couple[0].PlayerId == target ? couple[1] : couple[0];
+            List<LootInfo> rows = new List<LootInfo> { new LootInfo { XiaLvIcon = IconOf(holder), FateValue = holder.Fate } };
+            rows.AddRange(state.Players.Values.Where(o => o != p && o.SnatchCouple == coupleId && o.SnatchTarget == target).Select(o => new LootInfo { XiaLvIcon = IconOf(o) }));
+            r.LootInfoListRespon = new LootInfoList { ListInfo = rows.ToArray(), ListNum = rows.Count };
+        }
+
+        /// <summary>1188: the player (without a partner) sets out to snatch side PlayerID of couple XiaLvID; one couple at a time.</summary>
+        private void ChooseSnatch(PlayerState p, ChooseFightRequest req, ProtoRespon r)
+        {
+            if (p.XiaLvId > 0 || p.IsMerry) { Error(r, "You already have a partner"); return; }
+            PlayerState[] couple = req == null ? null : Couples(p.ServerId).FirstOrDefault(c => c[0].PlayerId == req.XiaLvID);
+            if (couple == null || !couple.Any(c => c.PlayerId == req.PlayerID)) { Error(r, "This couple is no more"); return; }
+            if (p.SnatchCouple > 0 && p.SnatchCouple != req.XiaLvID) { Error(r, "You are snatching from another couple: give that up first"); return; }
+            p.SnatchCouple = req.XiaLvID;
+            p.SnatchTarget = req.PlayerID;
+            ContestList(p, req.XiaLvID, r);
+        }
+
+        /// <summary>1187: gives up the snatch; the reply is the first page of the couples.</summary>
+        private void GiveUpSnatch(PlayerState p, ProtoRespon r)
+        {
+            if (p.SnatchCouple == 0) { Error(r, "You are not snatching from anyone"); return; }
+            p.SnatchCouple = p.SnatchTarget = 0;
+            SnatchList(p, SnatchCouples, 0, 10, null, r);
+        }
+
+        /// <summary>1186: clears the snatch's cool-down, which runs only after a fight (see ContestList): none to clear.</summary>
+        private void ClearSnatchCD(PlayerState p, ProtoRespon r)
+        {
+            Error(r, p.SnatchCouple == 0 ? "You are not snatching from anyone" : "There is no cool-down to clear");
         }
 
         /// <summary>1140: publishes the player's entry (type 1 needs a declaration); one of each type, none with a partner.</summary>
@@ -143,6 +214,7 @@ namespace GameServer
                 if (host.XiaLvId > 0) { Error(r, "This courtship is already taken"); return; }
                 host.XiaLvId = p.PlayerId;
                 p.XiaLvId = host.PlayerId;
+                host.SnatchCouple = host.SnatchTarget = p.SnatchCouple = p.SnatchTarget = 0;
             }
             e.Joins.Add(new KeyValuePair<long, string>(p.PlayerId, req.Declaration ?? string.Empty));
             r.PlayerDetailRespon = DetailOf(p);

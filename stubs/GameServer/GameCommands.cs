@@ -106,6 +106,9 @@ namespace GameServer
                 case CommandID.ChooseWeddingListRequest: WeddingDates(p, r); break;
                 case CommandID.ChooseWeddingRequest: ChooseWedding(p, req as ChooseWeddingRequest, r); break;
                 case (int)ProtoGameCMD.CMD.CleanMarryTimeRequest: CleanMarryTime(p, r); break;
+                case CommandID.ChooseFightRequest: ChooseSnatch(p, req as ChooseFightRequest, r); break;
+                case CommandID.GiveUpRequest: GiveUpSnatch(p, r); break;
+                case CommandID.ClearCDRequest: ClearSnatchCD(p, r); break;
                 case (int)ProtoGameCMD.CMD.ChatFreeSend: ChatSend(s, p, req as ChatSendRequest, r); break; // the joiner's private line to the host
                 // PVE stages (GameCommands.Stage.cs)
                 case CommandID.ChaptList: ChaptList(p, r); break;
@@ -168,7 +171,7 @@ namespace GameServer
             CommandID.EnterXiangQinRequest, CommandID.PartakeMarryRequest, CommandID.QuitMarryRequest,
             CommandID.EnterLoveHouseRequest, CommandID.ClickLoveButtonRequest, CommandID.UpgradeRingRequest,
             CommandID.WeddingListRequest, CommandID.ChooseWeddingListRequest, CommandID.ChooseWeddingRequest,
-            (int)ProtoGameCMD.CMD.CleanMarryTimeRequest,
+            (int)ProtoGameCMD.CMD.CleanMarryTimeRequest, CommandID.ChooseFightRequest, CommandID.GiveUpRequest, CommandID.ClearCDRequest,
             (int)ProtoGameCMD.CMD.ChatFreeSend, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest,
             CommandID.PayOrderVerifyRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult,
             CommandID.CleanCD, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,

@@ -146,6 +146,8 @@ namespace GameServer
         public long XiaLvId;
         public int XiaLvLevel, Charm, Fate, LoveStones, LoveTimes, RingLevel = 1, WeddingDate;
         public bool IsMerry;
+        // Bride snatching (1188): the couple (its id: the lower player id) and the side of it the player sets out to snatch; 0: none.
+        public long SnatchCouple, SnatchTarget;
 
         public MXiaKeInfo MainHero
         {

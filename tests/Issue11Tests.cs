@@ -150,6 +150,10 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.Contains("1/3", Player.Screen());
         GameScene.Click("ButtonMiddle");
         Assert.True(Servers.Until(() => Player.FindObject("MUIMarryXiaLvLevelPanel/listItem/grid/goItem12") != null)); // the 13 couple levels of db/xialvlevel.db
+        Assert.Contains("attackAdd: 10", Player.Screen()); // ring 1 of db/xinwulevel.db
+        GameScene.Click("ButtonMake");
+        GameScene.Click("BTUpgrade");
+        Assert.True(Servers.UntilScreen("attackAdd: 20"));
     }
 
     [Fact]

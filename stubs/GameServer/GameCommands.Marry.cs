@@ -123,8 +123,8 @@ namespace GameServer
 
         /// <summary>
         /// 1139 MarryType 5 (and the replies of 1188, 1186): the contest for the side of couple coupleId that its snatchers set
-        /// out to take: the partner who holds that side, with the couple's fate, and the other snatchers of it. No fight result
-        /// reaches the server (the battle runs in the client), so no round is played and no cool-down runs.
+        /// out to take: the partner who holds that side, with the couple's fate, and the other snatchers of it. No request in the
+        /// client reports a snatch fight's result (UIFactory.StartFightZXL), so no round is played and no cool-down runs.
         /// </summary>
         private void ContestList(PlayerState p, long coupleId, ProtoRespon r)
         {
@@ -239,7 +239,7 @@ namespace GameServer
             };
         }
 
-        /// <summary>1149: a kiss of LoveType 1-3 for the partner PlayerID: its gold, then fate and heart stones for both sides.</summary>
+        /// <summary>1149: a kiss of LoveType 1-3 for the partner PlayerID: its gold, then fate, heart stones and silver for both sides.</summary>
         private void LoveKiss(PlayerState p, ClickLoveButtonRequest req, ProtoRespon r)
         {
             PlayerState partner = PartnerOf(p, r);
@@ -254,6 +254,7 @@ namespace GameServer
             {
                 side.Fate += ServerState.KissFate[req.LoveType - 1];
                 side.LoveStones += ServerState.KissStones[req.LoveType - 1];
+                side.Money += ServerState.KissMoney[req.LoveType - 1];
             }
             r.PlayerInfo = PlayerInfoOf(p);
         }

@@ -247,9 +247,9 @@ namespace GameServer
         public const int ChatListMax = 50;
         public static readonly TimeSpan MarryEntryLife = TimeSpan.FromHours(24);
         // The love house (1148/1149): kisses a day; by LoveType 1-3 their gold (as the kiss buttons' prices, coupleInfo.LoveKissGold),
-        // fate and heart stones (as the confirmations MUILoveKisPanel shows); ring levels as db/xinwulevel.db's rows.
+        // fate, heart stones and silver for each side (as the confirmations MUILoveKisPanel shows); ring levels as db/xinwulevel.db's rows.
         public const int LoveTimesPerDay = 3, RingLevels = 10;
-        public static readonly int[] KissGold = { 0, 20, 100 }, KissFate = { 50, 120, 300 }, KissStones = { 25, 50, 95 };
+        public static readonly int[] KissGold = { 0, 20, 100 }, KissFate = { 50, 120, 300 }, KissStones = { 25, 50, 95 }, KissMoney = { 3000, 10500, 22000 };
         // Wedding dates (1164/1165): the next WeddingDates days, one couple each.
         public const int WeddingDates = 7;
         // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.

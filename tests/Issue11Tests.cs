@@ -3,7 +3,9 @@ using Xunit;
 
 /// <summary>
 /// The marriage system (J27) with two players on one stand-in server: the matchmaker temple opened
-/// from the main screen, an entry published by one player and joined by the other.
+/// from the main screen, an entry published by one player and joined by the other; a courtship
+/// taken by its first joiner makes a couple, and the couple's love house, wedding date, letters
+/// and snatching follow from it.
 /// </summary>
 public class Issue11Tests : IClassFixture<Servers>
 {
@@ -28,20 +30,18 @@ public class Issue11Tests : IClassFixture<Servers>
         return UserConfig.RoleName;
     }
 
-    /// <summary>The path of the button of the courtship row whose labels hold text (other tests' entries stay listed).</summary>
-    static string CourtshipRow(string text, string button)
+    /// <summary>The path of button on the row of list whose element matches (other tests' entries stay listed).</summary>
+    static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
     {
         string found = null;
-        Assert.True(Servers.Until(() =>
-        {
-            foreach (MZhapQinListItem row in Player.FindObject("ListZhaoQin").GetComponentsInChildren<MZhapQinListItem>())
-            {
-                string path = "ListZhaoQin/grid/" + row.name + "/" + button;
-                if (row.GetComponentsInChildren<UILabel>().Any(l => l.text != null && l.text.Contains(text)) && Player.FindObject(path) != null) found = path;
-            }
-            return found != null;
-        }), "no courtship row of " + text);
+        Assert.True(Servers.Until(() => (found = Player.FindObject(list).GetComponentsInChildren<MBTListItem>()
+            .Where(b => b.name == button && b.ObjInfo is T t && match(t)).Select(b => list + "/grid/" + b.transform.parent.name + "/" + button).FirstOrDefault()) != null));
         return found;
+    }
+
+    static string Courtship(string host, string button)
+    {
+        return RowOf<ProtoGameRespon.MarryListItem>("ListZhaoQin", e => e.HeadInfo != null && e.HeadInfo.Name == host, button);
     }
 
     static void Type(string input, string text)
@@ -87,10 +87,10 @@ public class Issue11Tests : IClassFixture<Servers>
         MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
-        CourtshipRow(host, "Drop");
+        Courtship(host, "Drop");
 
         NewPlayerInTemple();
-        GameScene.Click(CourtshipRow(host, "GoIn"));
+        GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("PanelZQZD"));
         Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
@@ -107,9 +107,9 @@ public class Issue11Tests : IClassFixture<Servers>
         MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
-        CourtshipRow(host, "Drop");
+        Courtship(host, "Drop");
         NewPlayerInTemple();
-        GameScene.Click(CourtshipRow(host, "GoIn"));
+        GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID > 0));
         return host;
@@ -131,7 +131,7 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null && Player.Screen().Contains(host)));
 
         NewPlayerInTemple(); // a third player comes too late
-        GameScene.Click(CourtshipRow(host, "GoIn"));
+        GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("This courtship is already taken"));
         Assert.Equal(0, MDBFactory.Instance.mMerryPlayerDetail.XiaLvID);
@@ -170,6 +170,7 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("goItem0/BtOK");
         Assert.True(Servers.UntilScreen("Wedding31")); // the date is taken now
     }
+
     [Fact]
     public void AFlowerRaisesThePartnersCharmAndALetterEndsTheCouple()
     {
@@ -182,7 +183,7 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
         Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 0));
         GameScene.Click("PanelSongHua/ButtonClose");
-        Assert.True(Servers.UntilScreen("PanelPlayerDetail41")); // the detail asked again // the detail asked again
+        Assert.True(Servers.UntilScreen("PanelPlayerDetail41")); // the detail asked again
 
         UIFactory.Instance.DestoryPanel("PanelPlayerDetail");
         GameScene.Click("PanelLoveHouse");
@@ -196,14 +197,6 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
         GameScene.Click("BTOK");
         Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID == 0 && Player.FindObject("PanelSongHua") == null));
-    }
-    /// <summary>The path of button on the row of list whose element matches.</summary>
-    static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
-    {
-        string found = null;
-        Assert.True(Servers.Until(() => (found = Player.FindObject(list).GetComponentsInChildren<MBTListItem>()
-            .Where(b => b.name == button && b.ObjInfo is T t && match(t)).Select(b => list + "/grid/" + b.transform.parent.name + "/" + button).FirstOrDefault()) != null));
-        return found;
     }
 
     [Fact]
@@ -224,6 +217,6 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("BtGiveUp");
         GameScene.Click("BTOK");
         RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
-        Assert.DoesNotContain(servers.Server.State.Players.Values, p => p.SnatchCouple == couple.XiaLvID);
+        Assert.Equal(0, QiangQinPanel.Instance.lootXiaLvList.XiaLvID); // snatching from no one
     }
 }

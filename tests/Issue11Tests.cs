@@ -3,7 +3,9 @@ using Xunit;
 
 /// <summary>
 /// The marriage system (J27) with two players on one stand-in server: the matchmaker temple opened
-/// from the main screen, an entry published by one player and joined by the other.
+/// from the main screen, an entry published by one player and joined by the other; a courtship
+/// taken by its first joiner makes a couple, and the couple's love house, wedding date, letters
+/// and snatching follow from it.
 /// </summary>
 public class Issue11Tests : IClassFixture<Servers>
 {
@@ -26,6 +28,20 @@ public class Issue11Tests : IClassFixture<Servers>
         GameScene.Click("11BTXQ");
         Assert.True(Servers.UntilScreen("PanelMatchmakerTemple"));
         return UserConfig.RoleName;
+    }
+
+    /// <summary>The path of button on the row of list whose element matches (other tests' entries stay listed).</summary>
+    static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
+    {
+        string found = null;
+        Assert.True(Servers.Until(() => (found = Player.FindObject(list).GetComponentsInChildren<MBTListItem>()
+            .Where(b => b.name == button && b.ObjInfo is T t && match(t)).Select(b => list + "/grid/" + b.transform.parent.name + "/" + button).FirstOrDefault()) != null));
+        return found;
+    }
+
+    static string Courtship(string host, string button)
+    {
+        return RowOf<ProtoGameRespon.MarryListItem>("ListZhaoQin", e => e.HeadInfo != null && e.HeadInfo.Name == host, button);
     }
 
     static void Type(string input, string text)
@@ -71,36 +87,136 @@ public class Issue11Tests : IClassFixture<Servers>
         MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
-        Assert.True(Servers.Until(() => Player.FindObject("ListZhaoQin/grid/goItem0/Drop") != null));
+        Courtship(host, "Drop");
 
         NewPlayerInTemple();
-        Assert.True(Servers.Until(() => Player.FindObject("ListZhaoQin/grid/goItem0/GoIn") != null));
-        GameScene.Click("ListZhaoQin/grid/goItem0/GoIn");
+        GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("PanelZQZD"));
         Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
         Assert.Equal(host, Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail.IconInfo.Name);
     }
 
-    [Fact]
-    public void TheServersCouplesAreListedOnTheCouplesTab()
+    /// <summary>
+    /// A courtship published by a new player and taken by a second one (the server pairs them); the
+    /// second player's client stays on, with the temple open. The host's name.
+    /// </summary>
+    string Couple()
     {
-        GameScene.Start();
-        servers.PointGameHere();
-        Servers.NewRole();
-        GameServer.ServerState st = servers.Server.State;
-        GameServer.PlayerState me, partner;
-        lock (st.Sync)
-        {
-            // No request the client sends forms a couple; the server state is given one.
-            me = st.Players.Values.Single(p => p.Name == UserConfig.RoleName);
-            partner = st.CreateRole(st.CreateAccount("i11partner", "pw", false, null), me.ServerId, "I11Partner", 1, 0, 0, 0);
-            me.XiaLvId = partner.PlayerId;
-            partner.XiaLvId = me.PlayerId;
-        }
-        Assert.True(Servers.UntilScreen("11BTXQ"));
+        string host = NewPlayerInTemple();
+        MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
+        GameScene.Click("checks0");
+        GameScene.Click("BTok");
+        Courtship(host, "Drop");
+        NewPlayerInTemple();
+        GameScene.Click(Courtship(host, "GoIn"));
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID > 0));
+        return host;
+    }
+
+    static void ReopenTemple()
+    {
+        UIFactory.Instance.DestoryPanel("PanelMatchmakerTemple");
         GameScene.Click("11BTXQ");
-        Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null));
-        Assert.Contains("I11Partner", Player.Screen());
+        Assert.True(Servers.UntilScreen("PanelMatchmakerTemple"));
+    }
+
+    [Fact]
+    public void ACourtshipIsTakenByItsFirstJoinerAndTheCoupleIsListed()
+    {
+        string host = Couple();
+        Assert.Equal(host, MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo.Name);
+        ReopenTemple();
+        Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null && Player.Screen().Contains(host)));
+
+        NewPlayerInTemple(); // a third player comes too late
+        GameScene.Click(Courtship(host, "GoIn"));
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("This courtship is already taken"));
+        Assert.Equal(0, MDBFactory.Instance.mMerryPlayerDetail.XiaLvID);
+    }
+
+    [Fact]
+    public void TheLoveHouseShowsThePartnerAndAKissRaisesTheFate()
+    {
+        string host = Couple();
+        GameScene.Click("PanelLoveHouse");
+        Assert.True(Servers.UntilScreen("0/100"));
+        Assert.Contains(host, Player.Screen());
+        GameScene.Click("ButtonDown1");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("50/100")); // kiss 1: fate +50, for both sides
+        Assert.Contains("1/3", Player.Screen());
+        GameScene.Click("ButtonMiddle");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryXiaLvLevelPanel/listItem/grid/goItem12") != null)); // the 13 couple levels of db/xialvlevel.db
+        Assert.Contains("attackAdd: 10", Player.Screen()); // ring 1 of db/xinwulevel.db
+        GameScene.Click("ButtonMake");
+        GameScene.Click("BTUpgrade");
+        Assert.True(Servers.UntilScreen("attackAdd: 20"));
+    }
+
+    [Fact]
+    public void TheCoupleBooksAWeddingDateWhichIsThenTaken()
+    {
+        Couple();
+        ReopenTemple(); // the wedding tab shows for a partner not yet married
+        GameScene.Click("BTWedding1");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel/list/grid/goItem6/BtOK") != null));
+        GameScene.Click("goItem0/BtOK");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel") == null));
+        GameScene.Click("BTWedding1");
+        Assert.True(Servers.Until(() => Player.FindObject("MUIMarryChooseDatePanel/list/grid/goItem6/BtOK") != null));
+        GameScene.Click("goItem0/BtOK");
+        Assert.True(Servers.UntilScreen("Wedding31")); // the date is taken now
+    }
+
+    [Fact]
+    public void AFlowerRaisesThePartnersCharmAndALetterEndsTheCouple()
+    {
+        Couple();
+        MUIPlayerDetailPanel.ShowUI(MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo); // as the chat's player menu opens it
+        Assert.True(Servers.UntilScreen("PanelPlayerDetail40")); // charm 0
+        GameScene.Click("BTSH");
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 1));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 0));
+        GameScene.Click("PanelSongHua/ButtonClose");
+        Assert.True(Servers.UntilScreen("PanelPlayerDetail41")); // the detail asked again
+
+        UIFactory.Instance.DestoryPanel("PanelPlayerDetail");
+        GameScene.Click("PanelLoveHouse");
+        Assert.True(Servers.UntilScreen("0/100"));
+        GameScene.Click("0BUTTON");
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("You have no Letter"));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.XIUSHU) == 1));
+        GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID == 0 && Player.FindObject("PanelSongHua") == null));
+    }
+
+    [Fact]
+    public void AThirdPlayerSetsOutToSnatchOneSideOfACoupleAndGivesUp()
+    {
+        string host = Couple(), partner = UserConfig.RoleName;
+        NewPlayerInTemple();
+        string fight = RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
+        GameScene.Click(fight);
+        Assert.Contains("Lv.25", Player.Screen());
+        ProtoGameRespon.LootXiaLvInfo couple = (ProtoGameRespon.LootXiaLvInfo)Player.FindObject(fight).GetComponent<MBTListItem>().ObjInfo;
+        MUIChooseXiaLvPanel.ShowUI(couple.XiaLvIcon, couple.XiaLvID, couple.PlayerID); // what BtFight1 does at level 25
+        GameScene.Click("BTChoose0"); // the host's side: the partner holds it
+        RowOf<ProtoGameRespon.LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == partner, "BtFight2");
+        GameScene.Click("BtCD");
+        GameScene.Click("BTOK");
+        Assert.True(Servers.UntilScreen("There is no cool-down to clear"));
+        GameScene.Click("BtGiveUp");
+        GameScene.Click("BTOK");
+        RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
+        Assert.Equal(0, QiangQinPanel.Instance.lootXiaLvList.XiaLvID); // snatching from no one
     }
 }

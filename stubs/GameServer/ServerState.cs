@@ -155,10 +155,13 @@ namespace GameServer
         public bool Online;
         public long NextUuid = 1;
 
-        // Marriage (MerryPlayerDetail, coupleInfoItem): partner, couple level, married, the couple's fate and heart stones.
+        // Marriage (MerryPlayerDetail, coupleInfoItem, coupleInfo): partner, couple level, married, the couple's fate and heart stones,
+        // the love house's kisses today and ring level, the wedding date booked (0: none).
         public long XiaLvId;
-        public int XiaLvLevel, Charm, Fate, LoveStones;
+        public int XiaLvLevel, Charm, Fate, LoveStones, LoveTimes, RingLevel = 1, WeddingDate;
         public bool IsMerry;
+        // Bride snatching (1188): the couple (its id: the lower player id) and the side of it the player sets out to snatch; 0: none.
+        public long SnatchCouple, SnatchTarget;
 
         public MXiaKeInfo MainHero
         {
@@ -203,6 +206,7 @@ namespace GameServer
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
             RaceTimesLeft = ServerState.RaceTimesPerDay;
             RaceBuysLeft = ServerState.RaceBuysPerDay;
+            LoveTimes = 0;
         }
 
         public int SweepCdLeft
@@ -233,7 +237,7 @@ namespace GameServer
     }
 
     /// <summary>What a catalogue item does when used (1057).</summary>
-    public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox }
+    public enum ItemEffect { None, Tili, Naili, Money, ExpXiaKe, OpenBox, Charm }
 
     /// <summary>A server-side item definition: shop price, daily limit, use effect.</summary>
     public sealed class ItemDef
@@ -256,6 +260,12 @@ namespace GameServer
         public const int ChatKeepPerServer = 500;
         public const int ChatListMax = 50;
         public static readonly TimeSpan MarryEntryLife = TimeSpan.FromHours(24);
+        // The love house (1148/1149): kisses a day; by LoveType 1-3 their gold (as the kiss buttons' prices, coupleInfo.LoveKissGold),
+        // fate, heart stones and silver for each side (as the confirmations MUILoveKisPanel shows); ring levels as db/xinwulevel.db's rows.
+        public const int LoveTimesPerDay = 3, RingLevels = 10;
+        public static readonly int[] KissGold = { 0, 20, 100 }, KissFate = { 50, 120, 300 }, KissStones = { 25, 50, 95 }, KissMoney = { 3000, 10500, 22000 };
+        // Wedding dates (1164/1165): the next WeddingDates days, one couple each.
+        public const int WeddingDates = 7;
         // PVE stages (db/level/lvlist-N holds the same stages and rewards): stage n of chapter c is (c-1)*StagesPerChapter+n.
         public const int Chapters = 2, StagesPerChapter = 3, StageDiffs = 3;
         public const int StageTimesPerDay = 5, StageTili = 6, StageRefreshPrice = 20, SweepCdSeconds = 300, SweepCdPrice = 10;
@@ -353,6 +363,12 @@ namespace GameServer
             AddItem(7000002, "Refining stone", 5, 99, ItemEffect.None, 0);
             AddItem(7000019, "Horn", 10, 99, ItemEffect.None, 0);
             AddItem(7000021, "Fashion chest", 0, 0, ItemEffect.None, 0); // opens the fashion panel (from level 32), not sold
+            // The marriage items, as db/item-bag.db: flowers given to a player (charm), the letter (1199), the matchmaker's token.
+            AddItem(7000031, "Single flower", 10, 99, ItemEffect.Charm, 1);
+            AddItem(7000032, "Flower bouquet", 50, 99, ItemEffect.Charm, 10);
+            AddItem(7000033, "Flower basket", 100, 99, ItemEffect.Charm, 50);
+            AddItem(7000034, "Letter", 50, 99, ItemEffect.None, 0);
+            AddItem(7000035, "Matchmaker's token", 100, 99, ItemEffect.None, 0);
             Catalogue[801] = new ItemDef
             {
                 Id = 801, Name = "Novice gift box", PriceGold = 50, DailyLimit = 5, Effect = ItemEffect.OpenBox,

@@ -73,12 +73,6 @@ public class MUIPanel : MNetBehaviour
     public virtual void OnClick(GameObject go)
     {
         HandleClick(go);
-        // ButtonClose closes the panel also where an override of HandleClick leaves it out (MUIQHXYPanel, MUIBagFullPanel
-        // and MUICreatPlayerPanel override HandleCloseButton and not that click); a panel already closed is left.
-        if (UIFactory.IsClick(go, "ButtonClose") && !isDestoryed)
-        {
-            HandleCloseButton();
-        }
     }
 
     public virtual void HandleCloseButton()

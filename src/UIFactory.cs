@@ -454,7 +454,8 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// A battle is over: the open game panels take its result back; false when none is open.
+    /// A battle is over: the open game panels and the pages shown inside them (an activity page
+    /// of the activity list) take its result back; false when none is open.
     /// </summary>
     public bool BackToFromPVEBettle()
     {
@@ -464,7 +465,10 @@ public class UIFactory : MonoBehaviour
             MUIPanel panel = GetPanel(s);
             if (panel == null) continue;
             any = true;
-            panel.BackToFromPVEBettle();
+            foreach (MUIPanel page in panel.GetComponentsInChildren<MUIPanel>())
+            {
+                page.BackToFromPVEBettle();
+            }
         }
         return any;
     }
@@ -1069,9 +1073,18 @@ public class UIFactory : MonoBehaviour
         ShowItemInfoPanel(MDBFactory.Instance.GetItemBase(idItem));
     }
 
+    /// <summary>
+    /// The count of a tool-shop item to buy: the input alert hands the typed count to the shop's
+    /// BuyRequest.
+    /// </summary>
     public void ShowItemBuyNumsPanel(int idItem)
     {
         ShowGameAlertPanel("PanelItemBuyNums");
+        MUIAlertInputPanel panel = GetPanel("PanelItemBuyNums") as MUIAlertInputPanel;
+        MUIShopToolsList shop = UnityEngine.Object.FindObjectOfType<MUIShopToolsList>();
+        if (panel == null || shop == null) return;
+        panel.lableTitle.text = ItemBaseInfo.GetItemName(idItem);
+        panel.InputDeleg = text => shop.BuyRequest(idItem, int.Parse(text));
     }
 
     public void ShowItemUseNumsPanel(int idItem)

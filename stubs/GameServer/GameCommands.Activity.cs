@@ -93,10 +93,14 @@ namespace GameServer
         // Treasure hunt finds: bag item and count.
         private static readonly int[][] FindPool = { new[] { 705, 1 }, new[] { 706, 1 }, new[] { 707, 1 }, new[] { 708, 1 }, new[] { 7000002, 3 } };
 
-        /// <summary>1051: starts an activity; activity 7 is the treasure hunt (ProbValue "0" state, "1" one search, "5" five).</summary>
+        /// <summary>1051: starts an activity: 4 eat buns, 10 adventure, 2 tower trial (GameCommands.Timed.cs); activity 7 is the treasure hunt (ProbValue "0" state, "1" one search, "5" five).</summary>
         private void HuoDongStart(PlayerState p, HuoDongStartRequest req, ProtoRespon r)
         {
-            if (req == null || req.IDHuoDong != 7) return;
+            if (req == null) return;
+            if (req.IDHuoDong == 4) { ChiBaoZiEat(p, r); return; }
+            if (req.IDHuoDong == 10) { Adventure(p, req.ProbValue, r); return; }
+            if (req.IDHuoDong == 2) { TowerStart(p, req.ProbValue, r); return; }
+            if (req.IDHuoDong != 7) return;
             int times = req.ProbValue == "5" ? 5 : req.ProbValue == "1" ? 1 : 0;
             if (times > 0)
             {

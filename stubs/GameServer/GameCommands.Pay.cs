@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: pay and recharge (1117 list, 1123 order, 1136 result notice, 1112 verify) — always unpaid, no gold is ever credited.
+// Stand-in for the game's servers: pay and recharge (1117 list, 1123 order, 1136 result notice, 1112 verify, 1174 today's limited offers) — always unpaid, no gold is ever credited.
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -62,5 +62,25 @@ namespace GameServer
             r.PayOrderVerifyRespon = new PayOrderVerify { IsOk = false, GoldNumsGet = 0, MsgRet = "unpaid", sCodeNo = string.Empty };
             Error(r, "The order is not paid: no gold was credited");
         }
-    }
+    
+        // Today's limited pay offers: title and the gifts that come with the pay (item id, count).
+        private static readonly Tuple<string, int[][]>[] DailyPayOffers =
+        {
+            Tuple.Create("Pay 6 today", new[] { new[] { 705, 5 }, new[] { 707, 2 } }),
+            Tuple.Create("Pay 30 today", new[] { new[] { 708, 3 }, new[] { 7000002, 10 }, new[] { 706, 5 } }),
+        };
+
+        /// <summary>1174: today's limited pay offers with their gifts; as nothing is ever paid here, every offer still shows its pay button.</summary>
+        private void DailyPayList(PlayerState p, ProtoRespon r)
+        {
+            r.DailyPayListRespon = new DailyPayList
+            {
+                ListDailyPay = DailyPayOffers.Select(o => new DailyPayListItem
+                {
+                    isShowPayButton = true, Title = o.Item1,
+                    ItemList = o.Item2.Select(g => new ItemGiftsInfo { IDBaseItem = g[0], Nums = g[1], IsBagItem = true }).ToArray(),
+                }).ToArray(),
+            };
+        }
+}
 }

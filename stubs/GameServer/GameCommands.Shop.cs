@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the hero recruit shop (1033, its slots sent with the player data) the soul-jade shop (1038 list, 1039 buy, 1037 kind 2 refresh) and the VIP shop (1178).
+// Stand-in for the game's servers: the hero recruit shop (1033, its slots sent with the player data) the soul-jade shop (1038 list, 1039 buy, 1037 kind 2 refresh) the VIP shop (1178) and the prestige exchange (1058 list, 1059 exchange).
 using System;
 using System.Linq;
 using ProtoGameRequest;
@@ -137,6 +137,38 @@ namespace GameServer
                     return new VIPShopGoodsItem { ID = x[0], IDItem = x[1], Num = x[2], Price = x[3], NeedVipLevel = x[4], NumsBuyLeft = x[5] - n };
                 }).ToArray(),
             };
+        }
+
+        // Prestige exchange goods: goods id, item, count, prestige price.
+        private static readonly int[][] ShengWangGoods = { new[] { 1, 705, 2, 30 }, new[] { 2, 707, 1, 20 }, new[] { 3, 708, 2, 80 } };
+
+        private static ShengWangGoodsListInfo ShengWangListOf(PlayerState p)
+        {
+            return new ShengWangGoodsListInfo
+            {
+                GoodsList = ShengWangGoods.Select(g => new ShengWangGoodsInfo { ID = g[0], IDItem = g[1], Nums = g[2], Price = g[3], Desc = g[3] + " prestige", IsCanBuy = p.ShengWang >= g[3] }).ToArray(),
+            };
+        }
+
+        /// <summary>1058: the exchange goods of a list; list 1 is the prestige exchange (the only one the client opens).</summary>
+        private void ShengWangShop(PlayerState p, PVPGiftsEXListRequest req, ProtoRespon r)
+        {
+            if (req == null || req.ListType != 1) { Error(r, "No such exchange list"); return; }
+            r.ShenWangGoodsListRespon = ShengWangListOf(p);
+        }
+
+        /// <summary>1059: exchanges prestige for a good (the prestige is checked).</summary>
+        private void ShengWangBuy(PlayerState p, ItemShengWangEXRequest req, ProtoRespon r)
+        {
+            int[] g = req == null || req.GoodsType != 1 ? null : ShengWangGoods.FirstOrDefault(x => x[0] == req.IDGoods);
+            if (g == null) { Error(r, "No such exchange good"); return; }
+            if (p.ShengWang < g[3]) { Error(r, "Not enough prestige: " + state.ItemName(g[1]) + " x" + g[2] + " costs " + g[3] + ", you have " + p.ShengWang); return; }
+            p.ShengWang -= g[3];
+            ServerState.AddToBag(p, g[1], g[2]);
+            Notice(r, "Exchanged " + g[3] + " prestige for " + state.ItemName(g[1]) + " x" + g[2]);
+            r.ShenWangGoodsListRespon = ShengWangListOf(p);
+            r.PlayerInfo = PlayerInfoOf(p);
+            r.BagItem = BagItemsOf(p);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace GameServer
     /// ProtoCMD and LuaFunctionCs; errors go in SysNotify with IsErrorRet (ProtoRespon.PrintSysNotify);
     /// a command with no handler gets that empty echo. Handlers live in partial files by theme:
     /// GameCommands.Login.cs, GameCommands.Social.cs, GameCommands.Gang.cs, GameCommands.Items.cs, GameCommands.Marry.cs,
-    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Pay.cs.
+    /// GameCommands.Stage.cs, GameCommands.Shop.cs, GameCommands.Activity.cs, GameCommands.Timed.cs, GameCommands.Pay.cs.
     /// To add a command: a case below and a handler method in the file of its theme.
     /// </summary>
     public sealed partial class GameCommands
@@ -127,6 +127,11 @@ namespace GameServer
                 case CommandID.HuoDongStartRequest: HuoDongStart(p, req as HuoDongStartRequest, r); break;
                 case CommandID.HuoDongSuanGuaRequest: SuanGua(p, req as HuoDongSuanGuaRequest, r); break;
                 case CommandID.RewardsInfoDetailRequest: RewardsDetail(p, req as RewardsInfoDetailRequest, r); break;
+                case CommandID.HuoDongChiBZRequest: ChiBaoZi(p, r); break;
+                case CommandID.HuoDongTowerRequest: Tower(p, r); break;
+                case CommandID.DailyPayListRequest: DailyPayList(p, r); break;
+                case CommandID.PVPGiftsEXListRequest: ShengWangShop(p, req as PVPGiftsEXListRequest, r); break;
+                case CommandID.ShengWangGoodsEXRequest: ShengWangBuy(p, req as ItemShengWangEXRequest, r); break;
                 // Notices, gift codes, achievements, arena and player details (GameCommands.Info.cs)
                 case CommandID.GameNoticeRequest: GameNotice(p, r); break;
                 case CommandID.ExchangeRewardsRequest: ExchangeCode(p, req as ExchangeRewardsRequest, r); break;
@@ -143,6 +148,8 @@ namespace GameServer
 
         /// <summary>The CleanCDRequest kind MUIRaceList sends to buy a race attempt.</summary>
         public const int RaceBuyKind = 9;
+        /// <summary>The CleanCDRequest kinds the tower trial and the adventure send to buy a reward take and an adventure.</summary>
+        public const int TowerBuyKind = 10, AdventureBuyKind = 11;
 
         /// <summary>1037 CleanCDRequest: its kind picks the timer or refresh it buys (soul-jade shelf, race attempt, stage attempts, sweep).</summary>
         private void CleanCD(PlayerState p, CleanCDRequest req, ProtoRespon r)
@@ -150,6 +157,8 @@ namespace GameServer
             if (req == null) { Error(r, "Malformed cool-down request"); return; }
             if (req.IDType == CleanCDRequest.ShopHunYu) HunYuRefresh(p, req, r);
             else if (req.IDType == RaceBuyKind) RaceBuy(p, req, r);
+            else if (req.IDType == TowerBuyKind) TowerBuy(p, r);
+            else if (req.IDType == AdventureBuyKind) AdventureBuy(p, r);
             else StageCD(p, req, r);
         }
 
@@ -170,7 +179,8 @@ namespace GameServer
             CommandID.VIPShopGoodsListRequest, CommandID.HuoDongStartRequest, CommandID.HuoDongSuanGuaRequest,
             CommandID.RewardsInfoDetailRequest, CommandID.GameNoticeRequest, CommandID.ExchangeRewardsRequest,
             CommandID.AchieveRequest, CommandID.PVPArenaList, CommandID.PVPArenaStartRequest, CommandID.RankListRequest,
-            CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart,
+            CommandID.ComplaintRequest, CommandID.PVPRaceList, CommandID.PVPRaceStart, CommandID.HuoDongChiBZRequest,
+            CommandID.HuoDongTowerRequest, CommandID.DailyPayListRequest, CommandID.PVPGiftsEXListRequest, CommandID.ShengWangGoodsEXRequest,
         };
 
         public static bool IsHandled(int cmd)

@@ -129,6 +129,9 @@ namespace GameServer
         public readonly bool[] GuaActive = new bool[8];
         public int[] GuaOffered;
         public int SuanGuaLeft = 10, SuanGuaFreeLeft = 3, SuanGuaScore;
+        public int ChiBZLeft = GameCommands.ChiBZPerDay;
+        public int AdventureLeft = GameCommands.AdventurePerDay, AdventureBuysLeft = GameCommands.AdventureBuysPerDay;
+        public int TowerLevel, TowerFightsLeft = GameCommands.TowerFightsPerDay, TowerRewardsLeft = GameCommands.TowerRewardsPerDay, TowerBuysLeft = GameCommands.TowerBuysPerDay;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public int RaceScore = ServerState.RaceStartScore, RaceTimesLeft = ServerState.RaceTimesPerDay, RaceBuysLeft = ServerState.RaceBuysPerDay;
@@ -189,6 +192,12 @@ namespace GameServer
             HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
             RaceTimesLeft = ServerState.RaceTimesPerDay;
             RaceBuysLeft = ServerState.RaceBuysPerDay;
+            ChiBZLeft = GameCommands.ChiBZPerDay;
+            AdventureLeft = GameCommands.AdventurePerDay;
+            AdventureBuysLeft = GameCommands.AdventureBuysPerDay;
+            TowerFightsLeft = GameCommands.TowerFightsPerDay;
+            TowerRewardsLeft = GameCommands.TowerRewardsPerDay;
+            TowerBuysLeft = GameCommands.TowerBuysPerDay;
         }
 
         public int SweepCdLeft
@@ -488,6 +497,7 @@ namespace GameServer
                 NailiMax = 20,
                 NumsXiLian = 10,
                 HunYu = 100,
+                ShengWang = 100,
             };
             MXiaKeInfo main = new MXiaKeInfo
             {

@@ -71,6 +71,108 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("GoToWatch");
         Assert.True(Servers.Until(() => MDBFactory.Instance.HDFuctionList != null && Player.Screen().Contains("PanelAdvanceList")));
         Assert.Equal(new[] { 1, 2, 3, 5, 6 }, MDBFactory.Instance.HDFuctionList.FuctionList.Select(f => f.IDFucntion));
+        Assert.True(Servers.UntilScreen("PanelMonthCard"));
+    }
+
+    /// <summary>J15: the tool shop buys the count typed into its count alert and refuses a count that costs more gold than the
+    /// role has; the prestige exchange takes 30 and then 20 prestige, and its good for 80 is refused by the panel.</summary>
+    [Fact]
+    public void TheToolShopBuysTheTypedCountAndThePrestigeExchangeSpendsPrestige()
+    {
+        UIFactory.Instance.ShowGamePanel("PanelShop");
+        Assert.True(Servers.UntilScreen("lableTip: 80 prestige") && Servers.UntilScreen("LableName: 背包物品708"));
+        int gold = Gold;
+        BuyCount("ToolsShop/ListBag/grid/goItem1/ButtonBuy", "2");
+        Assert.True(Servers.UntilScreen("Bought Stamina pill x2 for 40 gold"));
+        Assert.Equal(gold - 40, Gold);
+        BuyCount("ToolsShop/ListBag/grid/goItem3/ButtonBuy", "20");
+        Assert.True(Servers.UntilScreen("Not enough gold: Experience scroll x20 costs 600"));
+        Assert.Equal(gold - 40, Gold);
+
+        GameScene.Click("goItem0/StartBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.ShengWang == 70));
+        GameScene.Click("goItem1/StartBuy");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.ShengWang == 50 && Player.Screen().Contains("[ff3300]80 prestige")));
+        GameScene.Click("goItem2/StartBuy");
+        Assert.True(Servers.UntilScreen("HuoDong16"));
+        GameScene.Frames(20);
+        Assert.Equal(50, MDBFactory.Instance.PlayerInfo.ShengWang);
+    }
+
+    static void BuyCount(string button, string count)
+    {
+        GameScene.Click(button);
+        Assert.True(Servers.UntilScreen("BTOperation"));
+        Player.FindObject("inputTxt").GetComponent<UIInput>().value = count;
+        GameScene.Click("BTOperation");
+    }
+
+    /// <summary>J16: the daily-pay page shows today's first offer; its list shows both offers, each with its gifts, and an
+    /// offer's pay button opens the pay list.</summary>
+    [Fact]
+    public void TheDailyPayListsTodaysOffersWithTheirGifts()
+    {
+        UIFactory.Instance.ShowAdvanceUI("MenuList7");
+        Assert.True(Servers.UntilScreen("lableRewardsTitle: Pay 6 today"));
+        GameScene.Click("LookPayList");
+        Assert.True(Servers.UntilScreen("lableRewardsTitle: Pay 30 today"));
+        MUIPanelDailyPayList list = (MUIPanelDailyPayList)UIFactory.Instance.GetPanel("DailyPayListPanel");
+        Assert.Equal(new[] { 2, 3 }, list.listItem.listItem.Select(row => ((MDailyPayGiftItem)row).listItem.listItem.Count));
+        GameScene.Click("DailyPayListPanel/listItem/grid/goItem1/BTGet");
+        Assert.True(Servers.UntilScreen("lableGoldNums: 6480"));
+    }
+
+    /// <summary>J18: eat buns gives 30 energy a meal twice, then the page offers no third meal. The adventure counts its tries
+    /// down with a reward each, buys one back for 20 gold, and a buy with too little gold is refused.</summary>
+    [Fact]
+    public void TheEatBunsAndAdventurePagesCountTheirTries()
+    {
+        UIFactory.Instance.ShowAdvanceUI("MenuList4");
+        Assert.True(Servers.UntilScreen("StartChi (button)"));
+        int tili = MDBFactory.Instance.PlayerInfo.Tili;
+        GameScene.Click("StartChi");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Tili == tili + 30));
+        GameScene.Click("StartChi");
+        Assert.True(Servers.UntilScreen("labelTip0: Advance2"));
+        Assert.Equal(tili + 60, MDBFactory.Instance.PlayerInfo.Tili);
+        Assert.DoesNotContain("StartChi", Player.Screen());
+
+        GameScene.Click("MenuList5");
+        Assert.True(Servers.UntilScreen("LableTimes: 5/5"));
+        for (int left = 4; left >= 3; left--)
+        {
+            GameScene.Click("PanelAdventure/BTGet");
+            Assert.True(Servers.UntilScreen("LableTimes: " + left + "/5") && Servers.UntilScreen("PanelAdventureRewards"));
+            GameScene.Click("PanelAdventureRewards/ButtonClose");
+        }
+        int gold = Gold;
+        GameScene.Click("BTBuy");
+        GameScene.Click("BTUse");
+        Assert.True(Servers.UntilScreen("LableTimes: 4/5"));
+        Assert.Equal(gold - 20, Gold);
+        lock (servers.Server.State.Sync) servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID).Gold = 5;
+        GameScene.Click("BTBuy");
+        GameScene.Click("BTUse");
+        Assert.True(Servers.UntilScreen("Not enough gold: an adventure costs 20, you have 5"));
+    }
+
+    /// <summary>J18: the tower trial climbs a floor its team is strong enough for, loses on the next and, back from each battle,
+    /// shows the tower again; the rewards of the floor climbed start it from the bottom, and a second take with nothing
+    /// climbed is refused by the page.</summary>
+    [Fact]
+    public void TheTowerTrialClimbsWhileTheTeamIsStrongEnough()
+    {
+        UIFactory.Instance.ShowAdvanceUI("MenuList6");
+        Assert.True(Servers.UntilScreen("lableDialog: Floor 1:"));
+        GameScene.Click("StartBettle");
+        Assert.True(Servers.UntilScreen("Floor 1 cleared") && Servers.UntilScreen("lableDialog: Floor 2:"));
+        GameScene.Click("StartBettle");
+        Assert.True(Servers.UntilScreen("Defeated: the floor's attack power is 220"));
+        int money = MDBFactory.Instance.PlayerInfo.Money;
+        GameScene.Click("GetRewards");
+        Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Money == money + 1000 && Player.Screen().Contains("lableDialog: Floor 1:")));
+        GameScene.Click("GetRewards");
+        Assert.True(Servers.UntilScreen("HuoDong7"));
     }
 
     /// <summary>J18: from the hub's menu, the lucky player page lists this server's roles with the most heroes, and the

@@ -123,7 +123,7 @@ public class Issue8Tests : IClassFixture<Servers>
     }
 
     /// <summary>J18: eat buns gives 30 energy a meal twice, then the page offers no third meal. The adventure counts its tries
-    /// down with a reward each, buys one back for 20 gold, and a buy with too little gold is refused.</summary>
+    /// down with a reward each and buys one back for 20 gold; its all-at-once switch needs VIP 3 and turns itself off.</summary>
     [Fact]
     public void TheEatBunsAndAdventurePagesCountTheirTries()
     {
@@ -150,10 +150,9 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("BTUse");
         Assert.True(Servers.UntilScreen("LableTimes: 4/5"));
         Assert.Equal(gold - 20, Gold);
-        lock (servers.Server.State.Sync) servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID).Gold = 5;
-        GameScene.Click("BTBuy");
-        GameScene.Click("BTUse");
-        Assert.True(Servers.UntilScreen("Not enough gold: an adventure costs 20, you have 5"));
+        GameScene.Click("OneKeyGetCheckBox");
+        Assert.True(Servers.UntilScreen("VipTip0"));
+        Assert.False(Player.FindObject("OneKeyGetCheckBox").GetComponent<UIToggle>().value);
     }
 
     /// <summary>J18: the tower trial climbs a floor its team is strong enough for, loses on the next and, back from each battle,

@@ -467,8 +467,9 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// A battle is over: the open game panels take its result back, then its outcome (OnUpdateInfo
-    /// after a win, BettleLost after a loss); false when none is open.
+    /// A battle is over: the open game panels and the pages shown inside them (an activity page of
+    /// the activity list) take its result back, then its outcome (OnUpdateInfo after a win,
+    /// BettleLost after a loss); false when none is open.
     /// </summary>
     public bool BackToFromPVEBettle(bool isWin)
     {
@@ -478,9 +479,12 @@ public class UIFactory : MonoBehaviour
             MUIPanel panel = GetPanel(s);
             if (panel == null) continue;
             any = true;
-            panel.BackToFromPVEBettle();
-            if (isWin) panel.OnUpdateInfo();
-            else panel.BettleLost();
+            foreach (MUIPanel page in panel.GetComponentsInChildren<MUIPanel>())
+            {
+                page.BackToFromPVEBettle();
+                if (isWin) page.OnUpdateInfo();
+                else page.BettleLost();
+            }
         }
         return any;
     }
@@ -1085,9 +1089,18 @@ public class UIFactory : MonoBehaviour
         ShowItemInfoPanel(MDBFactory.Instance.GetItemBase(idItem));
     }
 
+    /// <summary>
+    /// The count of a tool-shop item to buy: the input alert hands the typed count to the shop's
+    /// BuyRequest.
+    /// </summary>
     public void ShowItemBuyNumsPanel(int idItem)
     {
         ShowGameAlertPanel("PanelItemBuyNums");
+        MUIAlertInputPanel panel = GetPanel("PanelItemBuyNums") as MUIAlertInputPanel;
+        MUIShopToolsList shop = UnityEngine.Object.FindObjectOfType<MUIShopToolsList>();
+        if (panel == null || shop == null) return;
+        panel.lableTitle.text = ItemBaseInfo.GetItemName(idItem);
+        panel.InputDeleg = text => shop.BuyRequest(idItem, int.Parse(text));
     }
 
     public void ShowItemUseNumsPanel(int idItem)

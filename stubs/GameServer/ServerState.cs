@@ -142,6 +142,9 @@ namespace GameServer
         public readonly bool[] GuaActive = new bool[8];
         public int[] GuaOffered;
         public int SuanGuaLeft = 10, SuanGuaFreeLeft = 3, SuanGuaScore;
+        public int ChiBZLeft = GameCommands.ChiBZPerDay;
+        public int AdventureLeft = GameCommands.AdventurePerDay, AdventureBuysLeft = GameCommands.AdventureBuysPerDay;
+        public int TowerLevel, TowerFightsLeft = GameCommands.TowerFightsPerDay, TowerRewardsLeft = GameCommands.TowerRewardsPerDay, TowerBuysLeft = GameCommands.TowerBuysPerDay;
         public int HunYuFreeRefresh = ServerState.HunYuFreePerDay, HunYuGoldRefresh = ServerState.HunYuGoldPerDay;
         public readonly Dictionary<string, string> PayOrders = new Dictionary<string, string>(); // order id -> status (never paid)
         public int RaceScore = ServerState.RaceStartScore, RaceTimesLeft = ServerState.RaceTimesPerDay, RaceBuysLeft = ServerState.RaceBuysPerDay;
@@ -207,6 +210,12 @@ namespace GameServer
             RaceTimesLeft = ServerState.RaceTimesPerDay;
             RaceBuysLeft = ServerState.RaceBuysPerDay;
             LoveTimes = 0;
+            ChiBZLeft = GameCommands.ChiBZPerDay;
+            AdventureLeft = GameCommands.AdventurePerDay;
+            AdventureBuysLeft = GameCommands.AdventureBuysPerDay;
+            TowerFightsLeft = GameCommands.TowerFightsPerDay;
+            TowerRewardsLeft = GameCommands.TowerRewardsPerDay;
+            TowerBuysLeft = GameCommands.TowerBuysPerDay;
         }
 
         public int SweepCdLeft
@@ -545,6 +554,7 @@ namespace GameServer
                 NumsXiLian = 10,
                 HunYu = 100,
                 LevelStar = StartStars,
+                ShengWang = 100,
             };
             MXiaKeInfo main = new MXiaKeInfo
             {

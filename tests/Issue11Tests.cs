@@ -77,26 +77,6 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.Single(servers.Server.State.Marry.Single(e => e.MarryType == 1).Joins);
     }
 
-    [Fact]
-    public void ACourtshipNeedsLevel20AndIsJoinedFromTheCourtshipList()
-    {
-        string host = NewPlayerInTemple();
-        GameScene.Click("0BUTTON");
-        GameScene.Click("BTzq");
-        Assert.Contains("Lv.20", Player.Screen());
-        MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
-        GameScene.Click("checks0");
-        GameScene.Click("BTok");
-        Courtship(host, "Drop");
-
-        NewPlayerInTemple();
-        GameScene.Click(Courtship(host, "GoIn"));
-        GameScene.Click("BTOK");
-        Assert.True(Servers.UntilScreen("PanelZQZD"));
-        Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
-        Assert.Equal(host, Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail.IconInfo.Name);
-    }
-
     /// <summary>
     /// A courtship published by a new player and taken by a second one (the server pairs them); the
     /// second player's client stays on, with the temple open. The host's name.
@@ -104,6 +84,9 @@ public class Issue11Tests : IClassFixture<Servers>
     string Couple()
     {
         string host = NewPlayerInTemple();
+        GameScene.Click("0BUTTON");
+        GameScene.Click("BTzq");
+        Assert.Contains("Lv.20", Player.Screen()); // a new role may not publish a courtship
         MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
@@ -127,6 +110,8 @@ public class Issue11Tests : IClassFixture<Servers>
     {
         string host = Couple();
         Assert.Equal(host, MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo.Name);
+        Assert.True(Servers.Until(() => Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail != null));
+        Assert.Equal(host, Player.FindObject("PanelZQZD").GetComponent<MUIZQZDPanel>().mHostDetail.IconInfo.Name);
         ReopenTemple();
         Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null && Player.Screen().Contains(host)));
 

@@ -138,13 +138,11 @@ public class Issue9Tests : IClassFixture<Servers>
     }
 
     /// <summary>
-    /// No code sends the gang's create and join requests, so the gang (a leader, a member, one
-    /// asking to join) is made in the stand-in's state.
+    /// No code sends the gang's create and join requests, so the gang is made in the stand-in's
+    /// state: the role made last leads it, the two named join with their titles (0: asks to join).
     /// </summary>
-    [Fact]
-    public void TheGangLeaderTakesInPromotesAndKicksAndAMemberQuitsToTheMainScreen()
+    void NewGang(string second, int secondTitle, string third, int thirdTitle)
     {
-        string[] c = Role(), b = Role(), a = Role();
         ServerState st = servers.Server.State;
         lock (st.Sync)
         {
@@ -152,9 +150,20 @@ public class Issue9Tests : IClassFixture<Servers>
             Gang g = new Gang { Id = 900 + st.Gangs.Count, ServerId = leader.ServerId, Name = "Gang" + leader.PlayerId };
             st.Gangs[g.Id] = g;
             st.JoinGang(g, leader, 1);
-            st.JoinGang(g, st.FindPlayerByName(g.ServerId, b[2]), 3);
-            g.Applicants.Add(st.FindPlayerByName(g.ServerId, c[2]).PlayerId);
+            foreach (var m in new[] { (second, secondTitle), (third, thirdTitle) })
+            {
+                PlayerState member = st.FindPlayerByName(g.ServerId, m.Item1);
+                if (m.Item2 == 0) g.Applicants.Add(member.PlayerId);
+                else st.JoinGang(g, member, m.Item2);
+            }
         }
+    }
+
+    [Fact]
+    public void TheGangLeaderTakesInPromotesAndKicksAndAMemberQuitsToTheMainScreen()
+    {
+        string[] c = Role(), b = Role(), a = Role();
+        NewGang(b[2], 3, c[2], 0);
         LoginAs(a);
         GameScene.Click("BTGangSH");
         Assert.True(Servers.UntilScreen("TxtName: " + c[2]));
@@ -188,16 +197,7 @@ public class Issue9Tests : IClassFixture<Servers>
     public void TheLeaderDemotesAndHandsOverAndTheNewLeaderDisbandsTheGang()
     {
         string[] c = Role(), b = Role(), a = Role();
-        ServerState st = servers.Server.State;
-        lock (st.Sync)
-        {
-            PlayerState leader = st.FindPlayer(UserConfig.RoleID);
-            Gang g = new Gang { Id = 900 + st.Gangs.Count, ServerId = leader.ServerId, Name = "Gang" + leader.PlayerId };
-            st.Gangs[g.Id] = g;
-            st.JoinGang(g, leader, 1);
-            st.JoinGang(g, st.FindPlayerByName(g.ServerId, b[2]), 2);
-            st.JoinGang(g, st.FindPlayerByName(g.ServerId, c[2]), 3);
-        }
+        NewGang(b[2], 2, c[2], 3);
         LoginAs(a);
         GameScene.Click("BTGangMember");
         Assert.True(Servers.UntilScreen("3/20"));

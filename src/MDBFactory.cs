@@ -123,14 +123,12 @@ public class MDBFactory : MonoBehaviour
 
     #region 新手引导
     /// <summary>
-    /// Tutorial progress: the step list being played and its current step. Nothing is played
-    /// until a step list is set (UpdateLearnInfo reads the one saved for this role).
+    /// Tutorial progress: the tutorial being played (its current step is learnIndexCurrent), the
+    /// step's panel once it reported itself and the object a panel pointed out as its target.
     /// </summary>
     public class LearnState
     {
         public LearnListInfo learnDataCurrent;
-        public LearnInfo[] listStep;
-        public int indexStep = -1;
         public GameObject goPanel;
         public GameObject goClick;
     }
@@ -141,12 +139,12 @@ public class MDBFactory : MonoBehaviour
     {
         get
         {
-            LearnState st = LearnCurrentBaseList;
-            if (st.listStep == null || st.indexStep < 0 || st.indexStep >= st.listStep.Length)
+            LearnListInfo list = LearnCurrentBaseList.learnDataCurrent;
+            if (list == null || list.LearnList == null || list.learnIndexCurrent >= list.LearnList.Length)
             {
                 return null;
             }
-            return st.listStep[st.indexStep];
+            return list.LearnList[list.learnIndexCurrent];
         }
     }
     #endregion
@@ -1015,30 +1013,64 @@ public class MDBFactory : MonoBehaviour
     //-----------------------------------------------------------------------------------------
     #region 新手引导
     /// <summary>
-    /// Reads the saved tutorial of this role after entering the game: the step list "LearnID"
-    /// names, from the learn table kept in PlayerPrefs by UserConfig.
+    /// On entering the game: a tutorial already running shows its step again; otherwise the first
+    /// tutorial of db/learn.db that UserConfig does not record as done for this role starts.
     /// </summary>
     public void UpdateLearnInfo()
     {
-        LearnState st = LearnCurrentBaseList;
-        if (st.learnDataCurrent == null)
+        if (LearnCurrentBaseList.learnDataCurrent != null)
         {
-            st.listStep = null;
-            st.indexStep = -1;
+            ShowLearnStep();
+            return;
+        }
+        ReadFileObj(DealLearnData, "db/learn.db");
+    }
+
+    private void DealLearnData(byte[] data)
+    {
+        foreach (LearnListInfo list in ReadTable<LearnListInfo>(data))
+        {
+            if (!UserConfig.IsLearnOver(list.Name, list.ID))
+            {
+                StartLearn(list);
+                return;
+            }
         }
     }
 
     /// <summary>
-    /// Starts a step list (the first step becomes the current one).
+    /// Starts a tutorial at its first step and shows it.
     /// </summary>
-    public void StartLearn(LearnListInfo listInfo, LearnInfo[] steps)
+    public void StartLearn(LearnListInfo listInfo)
     {
         LearnState st = LearnCurrentBaseList;
         st.learnDataCurrent = listInfo;
-        st.listStep = steps;
-        st.indexStep = steps != null && steps.Length > 0 ? 0 : -1;
+        listInfo.learnIndexCurrent = 0;
         st.goPanel = null;
         st.goClick = null;
+        UICamera.onClick -= OnLearnClick;
+        UICamera.onClick += OnLearnClick;
+        ShowLearnStep();
+    }
+
+    /// <summary>
+    /// Shows the current step in the tip (closed when the tutorial is over). A step that needs
+    /// the main panel waits until it opens.
+    /// </summary>
+    public void ShowLearnStep()
+    {
+        LearnInfo step = LearnCurrentBase;
+        MUIGameFramePanel frame = UIFactory.Instance.GameFramePanel;
+        if (step == null || (step.IsNeedMainPanel && (frame == null || !frame.IsMainPanelShow)))
+        {
+            UIFactory.Instance.DestoryPanel(UIFactory.PanelNewFucntionTip);
+            if (step != null)
+            {
+                UIFactory.Instance.AddEventDeleg(UIFactory.PanelGameMain, ShowLearnStep);
+            }
+            return;
+        }
+        UIFactory.Instance.ShowNewFucntionTip(LearnCurrentBaseList.learnDataCurrent.Name, step.Desc, ShowLearnStep);
     }
 
     public bool IsPanelLearn()
@@ -1047,11 +1079,12 @@ public class MDBFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// True when a tutorial step is running and this panel takes part in it.
+    /// True when goPanel is the current step's panel; the step then goes on there.
     /// </summary>
     public bool CheckPanelLearn(GameObject goPanel)
     {
-        if (LearnCurrentBase == null || goPanel == null)
+        LearnInfo step = LearnCurrentBase;
+        if (step == null || goPanel == null || goPanel.name != step.PanelName)
         {
             return false;
         }
@@ -1060,11 +1093,14 @@ public class MDBFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// Marks the object the current step wants clicked. False when no step is running.
+    /// A panel points out the object the current step wants clicked: taken when it lies in the
+    /// step's panel and bears one of the step's names (any name when the step names none).
     /// </summary>
     public bool CheckLearnClick(GameObject goClick)
     {
-        if (LearnCurrentBase == null || goClick == null)
+        LearnInfo step = LearnCurrentBase;
+        if (step == null || goClick == null || (step.ClickName != null && step.ClickName.Length > 0 && Array.IndexOf(step.ClickName, goClick.name) < 0)
+            || !CheckPanelLearn(FindLearnPanel(goClick, step.PanelName)))
         {
             return false;
         }
@@ -1073,7 +1109,7 @@ public class MDBFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// A panel of the running step opened: the step continues on it.
+    /// The step's panel has reached it: a step with nothing to click is done there.
     /// </summary>
     public bool UpdateLearnBaseNext(GameObject goPanel)
     {
@@ -1081,38 +1117,89 @@ public class MDBFactory : MonoBehaviour
         {
             return false;
         }
-        LearnMoveNext();
+        LearnInfo step = LearnCurrentBase;
+        if ((step.ClickName == null || step.ClickName.Length == 0) && LearnCurrentBaseList.goClick == null)
+        {
+            LearnMoveNext();
+            ShowLearnStep();
+        }
         return true;
     }
 
+    /// <summary>
+    /// The panel of the current step (one that reported itself) finished its part of it.
+    /// </summary>
     public void UpdateLearnNext()
     {
-        if (LearnCurrentBase == null)
+        if (LearnCurrentBase == null || LearnCurrentBaseList.goPanel == null)
         {
             return;
         }
         LearnMoveNext();
+        ShowLearnStep();
     }
 
     /// <summary>
-    /// Goes to the next step; after the last one the tutorial ends.
+    /// Goes to the next step; after the last one the tutorial is recorded as done for this role.
     /// </summary>
     public void LearnMoveNext()
     {
         LearnState st = LearnCurrentBaseList;
-        if (st.listStep == null)
+        LearnListInfo list = st.learnDataCurrent;
+        if (list == null)
         {
             return;
         }
-        st.indexStep++;
+        list.learnIndexCurrent++;
+        st.goPanel = null;
         st.goClick = null;
-        if (st.indexStep >= st.listStep.Length)
+        if (LearnCurrentBase == null)
         {
-            st.listStep = null;
             st.learnDataCurrent = null;
-            st.indexStep = -1;
-            st.goPanel = null;
+            UICamera.onClick -= OnLearnClick;
+            UserConfig.UpdateLearnSpec(list.Name, list.ID);
         }
+    }
+
+    /// <summary>
+    /// Every click: the step's target (the object its panel pointed out, else an object of one of
+    /// the step's names inside the step's panel) moves the step on.
+    /// </summary>
+    private void OnLearnClick(GameObject go)
+    {
+        LearnInfo step = LearnCurrentBase;
+        if (step == null || go == null)
+        {
+            return;
+        }
+        GameObject goClick = LearnCurrentBaseList.goClick;
+        bool isTarget = goClick != null ? go == goClick
+            : step.ClickName != null && Array.IndexOf(step.ClickName, go.name) >= 0 && FindLearnPanel(go, step.PanelName) != null;
+        if (isTarget)
+        {
+            LearnMoveNext();
+            ShowLearnStep();
+        }
+    }
+
+    /// <summary>
+    /// go or the first of its parents named sPanel.
+    /// </summary>
+    private static GameObject FindLearnPanel(GameObject go, string sPanel)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            if (t.name == sPanel)
+            {
+                return t.gameObject;
+            }
+        }
+        return null;
+    }
+
+    public void OnDestroy()
+    {
+        UICamera.onClick -= OnLearnClick;
     }
     #endregion
 

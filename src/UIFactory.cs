@@ -25,6 +25,7 @@ public class UIFactory : MonoBehaviour
     public const string PanelGoldUse = "PanelGoldUse";
     public const string PanelPaySuccel = "PanelPaySuccel";
     public const string PanelTextInfo = "PanelTextInfo";
+    public const string PanelNewFucntionTip = "PanelNewFucntionTip";
 
     public const string FloatText = "FloatTextSpawNew";
     public const string FloatItemNeedName = "FloatItemNeed";
@@ -1044,6 +1045,17 @@ public class UIFactory : MonoBehaviour
         if (panel == null) return;
         SetLabel(panel.lableTitle, sTitle);
         panel.Desc = sText;
+    }
+
+    /// <summary>
+    /// The tutorial's tip (one at a time): sFucntion and the step's text; deleg runs after the
+    /// tip is confirmed.
+    /// </summary>
+    public void ShowNewFucntionTip(string sFucntion, string sDesc, NetEvent.TipArrowDelegate deleg)
+    {
+        GameObject go = InitPanel(PanelNewFucntionTip);
+        if (go == null) return;
+        go.GetComponent<UINewFucntionTip>().ShowTip(sFucntion, string.Empty, sDesc, deleg);
     }
 
     static void SetLabel(UILabel label, string s)

@@ -41,6 +41,12 @@ public class MUIMapScreen : MonoBehaviour
         if (string.IsNullOrEmpty(sBuild) || UIFactory.Instance == null)
             return;
         UIFactory.Instance.ShowGamePanel(sBuild);
+        // The readme reads db/readme.db when its opener asks for it.
+        MUIReadmePanel readme = UIFactory.Instance.GetPanel(sBuild) as MUIReadmePanel;
+        if (readme != null)
+        {
+            readme.UpdateInfo();
+        }
     }
 
     /// <summary>

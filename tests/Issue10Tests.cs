@@ -171,8 +171,7 @@ public class Issue10Tests : IClassFixture<Servers>
 
         Open("PanelHelp");
         Assert.True(Servers.UntilScreen("HelpInfo1")); // HelpRows rows
-        Open("PanelReadme");
-        Player.FindObject("PanelReadme").GetComponent<MUIReadmePanel>().UpdateInfo();
+        GameScene.Click("PanelReadme"); // the map's building
         Assert.True(Servers.UntilScreen("Readme text 0")); // db/readme.db, entry IDReadme 0
         Open("PanelStatement");
         GameScene.Click("BTEnter");

@@ -1095,17 +1095,28 @@ public class UIFactory : MonoBehaviour
     /// </summary>
     public void ShowItemBuyNumsPanel(int idItem)
     {
-        ShowGameAlertPanel("PanelItemBuyNums");
-        MUIAlertInputPanel panel = GetPanel("PanelItemBuyNums") as MUIAlertInputPanel;
         MUIShopToolsList shop = UnityEngine.Object.FindObjectOfType<MUIShopToolsList>();
-        if (panel == null || shop == null) return;
-        panel.lableTitle.text = ItemBaseInfo.GetItemName(idItem);
-        panel.InputDeleg = text => shop.BuyRequest(idItem, int.Parse(text));
+        ShowItemNumsPanel("PanelItemBuyNums", idItem, shop == null ? null : (NetEvent.AlertInputDelegate)(text => shop.BuyRequest(idItem, int.Parse(text))));
     }
 
+    /// <summary>
+    /// The count of a bag item held twice or more to use: the input alert sends the typed count
+    /// (the server refuses more than are held) and the bag redraws from the reply.
+    /// </summary>
     public void ShowItemUseNumsPanel(int idItem)
     {
-        ShowGameAlertPanel("PanelItemUseNums");
+        MUIBagToolsList bag = UnityEngine.Object.FindObjectOfType<MUIBagToolsList>();
+        ShowItemNumsPanel("PanelItemUseNums", idItem, bag == null ? null : (NetEvent.AlertInputDelegate)(text =>
+            MSocketService.Instance.SendItemUseRequest(idItem, int.Parse(text), res => bag.UpdateItemInfo())));
+    }
+
+    void ShowItemNumsPanel(string sName, int idItem, NetEvent.AlertInputDelegate deleg)
+    {
+        ShowGameAlertPanel(sName);
+        MUIAlertInputPanel panel = GetPanel(sName) as MUIAlertInputPanel;
+        if (panel == null || deleg == null) return;
+        panel.lableTitle.text = ItemBaseInfo.GetItemName(idItem);
+        panel.InputDeleg = deleg;
     }
 
     /// <summary>

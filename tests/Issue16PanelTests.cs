@@ -1,0 +1,57 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Panels that opened empty or broke, each opened as a new role on the main screen opens it (the map's buildings, the
+/// frame's menu).
+/// </summary>
+public class Issue16PanelTests : IClassFixture<Servers>
+{
+    readonly Servers servers;
+
+    public Issue16PanelTests(Servers servers)
+    {
+        this.servers = servers;
+        GameScene.Start();
+        servers.PointGameHere();
+        Servers.NewRole();
+        Assert.True(Servers.UntilScreen("PanelGameMain"));
+    }
+
+    static string Text(string name)
+    {
+        return Player.FindObject(name).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void TheOwnInfoPanelShowsThePlayersNameIdEnergyAndTeam()
+    {
+        GameScene.Click("PanelPlayerInfoPanel");
+        Assert.Equal(UserConfig.RoleName, Text("PanelPlayerInfoPanel/lableTitle"));
+        Assert.Equal(UserConfig.RoleID.ToString(), Text("lablePlayerID"));
+        Assert.Equal("60/60", Text("TiliNums/lableNums"));
+        Assert.Equal("2/2", Text("labelTeamNums"));
+    }
+
+    /// <summary>An item held three times asks for the count: more than three is refused, three are used.</summary>
+    [Fact]
+    public void AnItemHeldMoreThanOnceIsUsedByTheTypedCount()
+    {
+        GameScene.Click("PanelBagToolsList");
+        Assert.True(Servers.UntilScreen("背包物品705"));
+        UseCount("25");
+        Assert.True(Servers.UntilScreen("Not enough Energy pill: you have 3"));
+        UseCount("3");
+        Assert.True(Servers.UntilScreen("Used Energy pill x3: energy +60"));
+        Assert.True(Servers.Until(() => !Player.Screen().Contains("背包物品705")));
+        Assert.Equal(120, MDBFactory.Instance.PlayerInfo.Tili);
+    }
+
+    static void UseCount(string count)
+    {
+        GameScene.Click("goItem0/ButtonUse");
+        Player.FindObject("PanelItemUseNums/inputTxt").GetComponent<UIInput>().value = count;
+        GameScene.Click("PanelItemUseNums/BTOperation");
+    }
+}

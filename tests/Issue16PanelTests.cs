@@ -54,4 +54,20 @@ public class Issue16PanelTests : IClassFixture<Servers>
         Player.FindObject("PanelItemUseNums/inputTxt").GetComponent<UIInput>().value = count;
         GameScene.Click("PanelItemUseNums/BTOperation");
     }
+
+    /// <summary>The frame's bag menu: the divine equipment entry waits for level 30; the gift list shows the starting gift box
+    /// and its training button opens hero training.</summary>
+    [Fact]
+    public void TheFramesBagMenuOpensTheGiftList()
+    {
+        GameScene.Click("PanelGameFrame/BTBag");
+        GameScene.Click("BTAdvanceEquip");
+        Assert.True(Servers.UntilScreen("Lv.30"));
+        Assert.Null(UIFactory.Instance.GetPanel("PanelFashion"));
+        GameScene.Click("BTBagLipin");
+        Assert.True(Servers.UntilScreen("礼品物品801"));
+        Assert.Null(UIFactory.Instance.GetPanel("PanelBagMenuList"));
+        GameScene.Click("StartTrain");
+        Assert.NotNull(UIFactory.Instance.GetPanel("PanelXiaKePeiYang"));
+    }
 }

@@ -70,4 +70,39 @@ public class Issue16PanelTests : IClassFixture<Servers>
         GameScene.Click("StartTrain");
         Assert.NotNull(UIFactory.Instance.GetPanel("PanelXiaKePeiYang"));
     }
+
+    [Fact]
+    public void TheRaceStartsAgainstTheFirstRowRightAfterOpening()
+    {
+        GameScene.Click("PanelRaceList");
+        Assert.True(Servers.UntilScreen("Challenger 1"));
+        GameScene.Click("StartArenaNew");
+        Assert.True(Servers.UntilScreen("to Challenger 1: score"));
+    }
+
+    /// <summary>The sale list keeps the two heroes out of the team after it has been open a while.</summary>
+    [Fact]
+    public void TheHeroSaleListKeepsOnlyTheHeroesOutOfTheTeam()
+    {
+        GameScene.Click("PanelRoleList");
+        Assert.True(Servers.UntilScreen("XiaKeCount: 4/50"));
+        GameScene.Click("BTSell");
+        GameScene.Frames(30);
+        MUIList list = ((MUIObjectCheckBoxPanel)UIFactory.Instance.GetPanel("PanelObjectCheckBox")).listSellXiaKe;
+        Assert.Equal(new[] { 102, 103 }, list.listItem.Select(row => ((MMyRoleItem)row).xiaKeInfo.IDXiake));
+    }
+
+    /// <summary>The collection book's equipment and treasure tabs show their pages, each listing its kind.</summary>
+    [Fact]
+    public void TheCollectionBookShowsItsEquipmentAndTreasurePages()
+    {
+        GameScene.Click("PanelImageLook");
+        GameScene.Click("TabEquip");
+        GameScene.Click("TabWQ");
+        Assert.True(Servers.UntilScreen("MyTxtRole: 1/5"));
+        GameScene.Click("TabBaoWu");
+        GameScene.Click("TabSQ");
+        Assert.True(Servers.UntilScreen("MyTxtRole: 2/20"));
+        Assert.Null(Player.FindObject("WQ")); // the equipment part is hidden
+    }
 }

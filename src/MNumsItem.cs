@@ -29,8 +29,18 @@ public class MNumsItem : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The player's figure that UpdateInfo reads from the store (a field of MPlayerInfo, e.g. the
+    /// prestige balance ShengWang); empty: the number last set.
+    /// </summary>
+    public string PlayerInfoField = string.Empty;
+
     public void UpdateInfo()
     {
+        if (!string.IsNullOrEmpty(PlayerInfoField) && MDBFactory.Instance.PlayerInfo != null)
+        {
+            iNums = (int)typeof(ProtoGameRespon.MPlayerInfo).GetField(PlayerInfoField).GetValue(MDBFactory.Instance.PlayerInfo);
+        }
         if (lableNums != null)
         {
             lableNums.text = sTitle + iNums;

@@ -105,4 +105,14 @@ public class Issue16PanelTests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("MyTxtRole: 2/20"));
         Assert.Null(Player.FindObject("WQ")); // the equipment part is hidden
     }
+
+    [Fact]
+    public void ThePrestigeExchangeShowsThePlayersPrestige()
+    {
+        GameScene.Click("PanelShop");
+        UILabel balance = Player.FindObject("NumsShengWang/lableNums").GetComponent<UILabel>();
+        Assert.True(Servers.Until(() => balance.text == "100"));
+        GameScene.Click("goItem0/StartBuy");
+        Assert.True(Servers.Until(() => balance.text == "70"));
+    }
 }

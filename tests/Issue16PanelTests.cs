@@ -115,4 +115,26 @@ public class Issue16PanelTests : IClassFixture<Servers>
         GameScene.Click("goItem0/StartBuy");
         Assert.True(Servers.Until(() => balance.text == "70"));
     }
+
+    /// <summary>The map's rankings: the power and level pages list this server's players (not another server's) in order;
+    /// the level page's button opens the chapter list.</summary>
+    [Fact]
+    public void TheRankingsListThisServersPlayersByPowerAndLevel()
+    {
+        GameServer.PlayerState high, away;
+        lock (servers.Server.State.Sync)
+        {
+            high = servers.Server.State.CreateRole(servers.Server.State.CreateAccount(Servers.NewName(), "x", true, "test"), 1, Servers.NewName(), 0, 0, 0, 0);
+            high.MainHero.Level = 9;
+            away = servers.Server.State.CreateRole(servers.Server.State.CreateAccount(Servers.NewName(), "x", true, "test"), 2, Servers.NewName(), 0, 0, 0, 0);
+        }
+        GameScene.Click("PanelRankListAll");
+        Assert.True(Servers.UntilScreen("lableTitle: Power") && Servers.UntilScreen(high.Name));
+        GameScene.Click("2RankLevel");
+        Assert.True(Servers.Until(() => Player.FindObject("Level/listPlayer/grid/goItem0/lablePlayerName") != null));
+        Assert.Equal(high.Name, Text("Level/listPlayer/grid/goItem0/lablePlayerName"));
+        Assert.DoesNotContain(away.Name, Player.Screen());
+        GameScene.Click("BTGoLevelUp");
+        Assert.NotNull(UIFactory.Instance.GetPanel("PanelChaptList"));
+    }
 }

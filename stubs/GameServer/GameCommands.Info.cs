@@ -128,19 +128,28 @@ namespace GameServer
                 { 16, ("All servers: race", "Race score", o => o.RaceScore) },
             };
 
-        /// <summary>1060: the first Nums places of ranking 1, the arena ladder, or of a full-server ranking, with the player's own place.</summary>
+        /// <summary>The rankings of the player's own server (the rankings frame's pages): 2 power, 3 level.</summary>
+        private static readonly Dictionary<int, (string Title, string ScoreTitle, Func<PlayerState, int> Score)> ServerRanks =
+            new Dictionary<int, (string, string, Func<PlayerState, int>)>
+            {
+                { 2, ("Power", "Power", o => o.AtkNums) },
+                { 3, ("Level", "Level", o => o.Level) },
+            };
+
+        /// <summary>1060: the first Nums places of ranking 1, the arena ladder, or of a full-server or own-server ranking, with the player's own place.</summary>
         private void RankList(PlayerState p, RankListRequest req, ProtoRespon r)
         {
-            if (req != null && FullServerRanks.TryGetValue(req.IDRank, out var rank))
+            bool full = req != null && FullServerRanks.ContainsKey(req.IDRank);
+            if (req != null && (FullServerRanks.TryGetValue(req.IDRank, out var rank) || ServerRanks.TryGetValue(req.IDRank, out rank)))
             {
-                List<PlayerState> all = state.Players.Values.OrderByDescending(rank.Score).ThenBy(o => o.PlayerId).ToList();
+                List<PlayerState> all = state.Players.Values.Where(o => full || o.ServerId == p.ServerId).OrderByDescending(rank.Score).ThenBy(o => o.PlayerId).ToList();
                 r.RankListRespon = new RankListInfo
                 {
                     Title = rank.Title, ScoreTitle = rank.ScoreTitle, IndexMy = all.IndexOf(p) + 1, ScoreMy = rank.Score(p),
                     PlayerList = all.Take(Math.Max(req.Nums, 1)).Select((o, i) => new PVPArenaPlayerInfo
                     {
                         PlayerID = o.PlayerId, PlayerName = o.Name, IndexMy = i + 1, LevelPlayer = o.Level, VipLevel = o.VipLevel, Score = rank.Score(o),
-                        NameGang = o.GangName, SeverName = state.FindServer(o.ServerId)?.Name, IconInfo = IconOf(o),
+                        NameGang = o.GangName, SeverName = full ? state.FindServer(o.ServerId)?.Name : null, IconInfo = IconOf(o),
                     }).ToArray(),
                 };
                 return;

@@ -1103,9 +1103,22 @@ public class UIFactory : MonoBehaviour
         panel.InputDeleg = text => shop.BuyRequest(idItem, int.Parse(text));
     }
 
+    /// <summary>
+    /// The count of a bag item to use: the input alert sends the use request (1057) for the typed
+    /// count, and the bag shows the items left.
+    /// </summary>
     public void ShowItemUseNumsPanel(int idItem)
     {
         ShowGameAlertPanel("PanelItemUseNums");
+        MUIAlertInputPanel panel = GetPanel("PanelItemUseNums") as MUIAlertInputPanel;
+        MUIBagToolsList bag = UnityEngine.Object.FindObjectOfType<MUIBagToolsList>();
+        if (panel == null || bag == null) return;
+        panel.lableTitle.text = ItemBaseInfo.GetItemName(idItem);
+        panel.InputDeleg = text => MSocketService.Instance.SendItemUseRequest(idItem, int.Parse(text), res =>
+        {
+            bag.UpdateBag();
+            HiddenWaitBar();
+        });
     }
 
     /// <summary>

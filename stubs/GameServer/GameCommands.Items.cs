@@ -71,7 +71,7 @@ namespace GameServer
                 case ItemEffect.Tili: p.Tili += def.Amount * nums; what = "energy +" + def.Amount * nums; break;
                 case ItemEffect.Naili: p.Naili += def.Amount * nums; what = "stamina +" + def.Amount * nums; break;
                 case ItemEffect.Money: p.Money += def.Amount * nums; what = "silver +" + def.Amount * nums; break;
-                case ItemEffect.ExpXiaKe: p.ExpXiaKe += def.Amount * nums; what = "hero experience +" + def.Amount * nums; break;
+                case ItemEffect.ExpXiaKe: GainExp(p, def.Amount * nums, r); what = "hero experience +" + def.Amount * nums; break;
                 case ItemEffect.OpenBox:
                     foreach (var c in def.Contents) ServerState.AddToBag(p, c.Key, c.Value * nums);
                     what = string.Join(", ", def.Contents.Select(c => state.ItemName(c.Key) + " x" + c.Value * nums));

@@ -87,7 +87,7 @@ namespace GameServer
                 p.Tili -= ServerState.StageTili * nums;
                 st.TimesLeft -= nums;
                 p.Money += StageMoney(req.LevelID, req.LevelDiff) * nums;
-                p.ExpXiaKe += StageExp(req.LevelID, req.LevelDiff) * nums;
+                GainExp(p, StageExp(req.LevelID, req.LevelDiff) * nums, r);
                 st.Diff = Math.Max(st.Diff, req.LevelDiff + 1);
                 if (req.IsQuickFinish) p.SweepCdUntil = DateTime.UtcNow.AddSeconds(ServerState.SweepCdSeconds);
                 Notice(r, (req.IsQuickFinish ? "Swept x" + nums : "Won") + ": silver +" + StageMoney(req.LevelID, req.LevelDiff) * nums + ", hero experience +" + StageExp(req.LevelID, req.LevelDiff) * nums);

@@ -54,7 +54,7 @@ namespace GameServer
                     last.MoneyReward = 500 * last.Multiple;
                     last.ExpReward = 100 * last.Multiple;
                     p.Money += last.MoneyReward;
-                    p.ExpXiaKe += last.ExpReward;
+                    GainExp(p, last.ExpReward, r);
                     last.DescReward = "A traveller shares his purse: silver +" + last.MoneyReward + ", hero experience +" + last.ExpReward;
                 }
                 else
@@ -114,7 +114,7 @@ namespace GameServer
                 if (p.TowerRewardsLeft <= 0) { Error(r, "No reward takes left today"); return; }
                 HuoDongTowerInfo before = TowerOf(p);
                 p.Money += before.MoneyRewards;
-                p.ExpXiaKe += before.ExpRewards;
+                GainExp(p, before.ExpRewards, r);
                 p.TowerRewardsLeft--;
                 p.TowerLevel = 0;
                 Notice(r, "Tower rewards: silver +" + before.MoneyRewards + ", hero experience +" + before.ExpRewards);

@@ -240,6 +240,14 @@ namespace GameServer
 
         #region reply builders
 
+        /// <summary>Experience won (PlayerState.GainExp); the reply carries the heroes, whose main one may have gone up levels, and the team's power.</summary>
+        private static void GainExp(PlayerState p, int exp, ProtoRespon r)
+        {
+            p.GainExp(exp);
+            r.BagXiake = new MBagXiaKe { BagMaxXiake = p.BagMaxXiake, XiaKeList = p.Heroes.ToArray() };
+            r.PosList = PosListOf(p);
+        }
+
         public static MPlayerInfo PlayerInfoOf(PlayerState p)
         {
             return new MPlayerInfo

@@ -186,6 +186,26 @@ namespace GameServer
             get { return Heroes.Where(h => h.PosID > 0).Sum(h => h.AtkNumsShow); }
         }
 
+        /// <summary>
+        /// Experience won (stages, the tower, adventures, scrolls): counted as hero experience and given to the main hero,
+        /// who goes up a level each time its experience reaches ExpMax, the rest carried over (ServerState.ExpMaxOf).
+        /// </summary>
+        public void GainExp(int exp)
+        {
+            ExpXiaKe += exp;
+            MXiaKeInfo h = MainHero;
+            if (h == null) return;
+            h.Exp += exp;
+            while (h.Exp >= h.ExpMax && h.Level < ServerState.LevelMax)
+            {
+                h.Exp -= h.ExpMax;
+                h.Level++;
+                h.ExpMax = ServerState.ExpMaxOf(h.Level);
+                h.AtkNumsShow += ServerState.PowerPerLevel;
+            }
+            if (h.Level >= ServerState.LevelMax) h.Exp = Math.Min(h.Exp, h.ExpMax);
+        }
+
         public long NewUuid()
         {
             return PlayerId * 100000 + NextUuid++;
@@ -293,6 +313,10 @@ namespace GameServer
         public static readonly int[] GangMemberMax = { 20, 25, 30, 35, 40 }; // by gang level, as db/gang.db
         // The meridians (db/jingmai.db): points 1..JingMaiPoints, point n costs n stars and JingMaiMoney * n silver.
         public const int JingMaiPoints = 8, JingMaiMoney = 1000, StartStars = 3;
+        // Hero levels: up to LevelMax (db/lvup.db's LevelMaxPlayer); level n wants ExpMaxOf(n) experience for the next
+        // (100 at level 1) and each level adds PowerPerLevel to the hero's attack power.
+        public const int LevelMax = 100, PowerPerLevel = 10;
+        public static int ExpMaxOf(int level) { return 80 + 20 * level; }
 
         public readonly object Sync = new object();
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.Ordinal);

@@ -44,11 +44,11 @@ namespace GameServer
             };
         }
 
-        /// <summary>1138: the details of PlayerID (0: the player's own): level, power, gang, online, marriage, and the photo and
-        /// voice clip the static files hold.</summary>
+        /// <summary>1138: the details of player PlayerID: level, power, gang, online, marriage, and the photo and voice clip the
+        /// static files hold. An arena guard (PlayerID 0) is no player and has none.</summary>
         private void MarryDetail(PlayerState p, MarryPlayerDetailRequest req, ProtoRespon r)
         {
-            PlayerState who = req == null || req.PlayerID == 0 ? p : state.FindPlayer(req.PlayerID);
+            PlayerState who = req == null ? null : state.FindPlayer(req.PlayerID);
             if (who == null || who.ServerId != p.ServerId) { Error(r, "No such player on this server"); return; }
             r.PlayerDetailRespon = DetailOf(who);
             int photo = state.PhotoVersion(who.PlayerId);

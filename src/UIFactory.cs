@@ -1214,32 +1214,44 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// The couple fight last asked for; the battle runtime (Game) reads it.
-    /// </summary>
-    public long FightCoupleID;
-    public long[] FightPlayerIDs;
-    public string[] FightPlayerNames;
-
-    /// <summary>
-    /// Couple fight between two players; the battle is started by the battle runtime.
+    /// Challenges the couple of playerID1 and playerID2 (the couples list): the marriage fight.
     /// </summary>
     public void StartFight(long coupleID, string sInfo, int fightType, long playerID1, string name1, long playerID2, string name2)
     {
-        FightCoupleID = coupleID;
-        FightPlayerIDs = new long[] { playerID1, playerID2 };
-        FightPlayerNames = new string[] { name1, name2 };
-        MDebug.Log("StartFight " + fightType + ":" + name1 + " vs " + name2);
+        SendMarryFight(playerID1, playerID2, name1 + " & " + name2);
     }
 
     /// <summary>
-    /// Fight to take a partner (QiangQin).
+    /// Fights playerID for the side of couple xiaLvID the player sets out to take (QiangQin).
     /// </summary>
     public void StartFightZXL(long xiaLvID, long playerID, string name)
     {
-        FightCoupleID = xiaLvID;
-        FightPlayerIDs = new long[] { playerID };
-        FightPlayerNames = new string[] { name };
-        MDebug.Log("StartFightZXL " + xiaLvID + ":" + name);
+        SendMarryFight(xiaLvID, playerID, name);
+    }
+
+    /// <summary>
+    /// The marriage fight (1147): the server decides it, and its result is played as a battle that
+    /// goes back to the open panels.
+    /// </summary>
+    private void SendMarryFight(long hostPlayerID, long otherPlayerID, string sTarget)
+    {
+        MarryEnterFightRequest req = new MarryEnterFightRequest();
+        req.HostPlayerID = hostPlayerID;
+        req.OtherPlayerID = otherPlayerID;
+        req.ProtoCMD = CommandID.MarryEnterFightRequest;
+        MSocketService.Instance.SendProBuf(req, pInfo =>
+        {
+            HiddenWaitBar();
+            PveStageResult[] result = pInfo.ProtoRespon.PveResultInfo;
+            if (result == null || result.Length == 0) return;
+            MStageBettleInfo bettleInfo = new MStageBettleInfo();
+            bettleInfo.ResultServer = result[0];
+            bettleInfo.BattleDataInfo = result[0].BattleDataInfo;
+            bettleInfo.IsWin = result[0].IsWin;
+            bettleInfo.TargetPlayerName = sTarget;
+            MDBFactory.Instance.StageBettleInfo = bettleInfo;
+            MDBFactory.Instance.InitBettle(MDBFactory.Instance.StartBettle, sTarget, string.Empty);
+        });
     }
 
     #endregion

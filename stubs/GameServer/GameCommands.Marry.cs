@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the matchmaker temple (1138 details, 1139 lists and couples, 1140 publish, 1141 enter, 1144 join and
-// the pairing, 1146 withdraw), bride snatching (1139 lists 4-6, 1186-1188), the love house (1148, 1149, 1150, 1199 the letter) and the wedding date (1163, 1164, 1165).
+// the pairing, 1146 withdraw), bride snatching (1139 lists 4-6, 1186-1188) and the marriage fights (1147), the love house (1148, 1149,
+// 1150, 1199 the letter) and the wedding date (1163, 1164, 1165).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +14,9 @@ namespace GameServer
         public const int MarryXiangQin = 1, MarryZhaoQin = 2, MarryCouples = 3;
         // The bride-snatching lists (MarryListType): couples to snatch from, one couple's contest, the snatchers of one's own couple.
         public const int SnatchCouples = 4, SnatchContest = 5, SnatchMine = 6;
+        // Marriage fights (1147): couple challenges a day, the part of a couple's heart stones a won challenge takes, the cool-down after
+        // a lost snatch fight and the gold that clears it (1186).
+        public const int RobTimesPerDay = 3, RobStonesPart = 5, SnatchCdSeconds = 600, SnatchCdPrice = 20;
 
         public MerryPlayerDetail DetailOf(PlayerState p)
         {
@@ -79,7 +83,7 @@ namespace GameServer
 
         /// <summary>
         /// 1139 MarryType 3: the couples of the server (each once, by the lower id), Name matching either
-        /// side, IsShowCanFight leaving out the player's own; most fate first, Num from index.
+        /// side, IsShowCanFight leaving out the player's own; most fate first, Num from index; the player's challenges left today.
         /// </summary>
         private void CoupleList(PlayerState p, XiangQinListRequest req, string search, ProtoRespon r)
         {
@@ -87,7 +91,7 @@ namespace GameServer
                 .Where(c => !req.IsShowCanFight || !c.Contains(p)).OrderByDescending(c => c[0].Fate).ToList();
             r.coupleInfoListRespon = new coupleInfoList
             {
-                ListNum = couples.Count,
+                ListNum = couples.Count, TimesLeft = p.RobTimesLeft,
                 InfoList = couples.Skip(Math.Max(0, req.index)).Take(req.Num > 0 ? req.Num : 10).Select(c => new coupleInfoItem
                 {
                     CoupleID = (int)c[0].PlayerId, HeadInfo = new[] { IconOf(c[0]), IconOf(c[1]) }, FateValue = c[0].Fate, LoveStoneNumber = c[0].LoveStones,
@@ -123,8 +127,8 @@ namespace GameServer
 
         /// <summary>
         /// 1139 MarryType 5 (and the replies of 1188, 1186): the contest for the side of couple coupleId that its snatchers set
-        /// out to take: the partner who holds that side, with the couple's fate, and the other snatchers of it. No request in the
-        /// client reports a snatch fight's result (UIFactory.StartFightZXL), so no round is played and no cool-down runs.
+        /// out to take: the partner who holds that side, with the couple's fate, and the other snatchers of it; the player's
+        /// cool-down after a lost fight (1147).
         /// </summary>
         private void ContestList(PlayerState p, long coupleId, ProtoRespon r)
         {
@@ -134,7 +138,7 @@ namespace GameServer
             PlayerState holder = couple[0].PlayerId == target ? couple[1] : couple[0];
             List<LootInfo> rows = new List<LootInfo> { new LootInfo { XiaLvIcon = IconOf(holder), FateValue = holder.Fate } };
             rows.AddRange(state.Players.Values.Where(o => o != p && o.SnatchCouple == coupleId && o.SnatchTarget == target).Select(o => new LootInfo { XiaLvIcon = IconOf(o) }));
-            r.LootInfoListRespon = new LootInfoList { ListInfo = rows.ToArray(), ListNum = rows.Count };
+            r.LootInfoListRespon = new LootInfoList { ListInfo = rows.ToArray(), ListNum = rows.Count, CDTime = p.SnatchCdLeft };
         }
 
         /// <summary>1188: the player (without a partner) sets out to snatch side PlayerID of couple XiaLvID; one couple at a time.</summary>
@@ -157,10 +161,86 @@ namespace GameServer
             SnatchList(p, SnatchCouples, 0, 10, null, r);
         }
 
-        /// <summary>1186: clears the snatch's cool-down, which runs only after a fight (see ContestList): none to clear.</summary>
+        /// <summary>1186: clears the snatch's cool-down after a lost fight for SnatchCdPrice gold; the reply is the contest.</summary>
         private void ClearSnatchCD(PlayerState p, ProtoRespon r)
         {
-            Error(r, p.SnatchCouple == 0 ? "You are not snatching from anyone" : "There is no cool-down to clear");
+            if (p.SnatchCouple == 0) { Error(r, "You are not snatching from anyone"); return; }
+            if (p.SnatchCdLeft <= 0) { Error(r, "There is no cool-down to clear"); return; }
+            if (p.Gold < SnatchCdPrice) { Error(r, "Not enough gold: clearing the cool-down costs " + SnatchCdPrice + ", you have " + p.Gold); return; }
+            p.Gold -= SnatchCdPrice;
+            p.SnatchCdUntil = DateTime.MinValue;
+            r.PlayerInfo = PlayerInfoOf(p);
+            ContestList(p, p.SnatchCouple, r);
+        }
+
+        /// <summary>
+        /// 1147: a marriage fight, won when the player's team power reaches the other side's, as the other fights. A player
+        /// snatching from couple HostPlayerID fights OtherPlayerID, who holds the side he set out to take or is snatching it too;
+        /// any other request challenges the couple of HostPlayerID and OtherPlayerID. The reply is the battle's result.
+        /// </summary>
+        private void MarryFight(PlayerState p, MarryEnterFightRequest req, ProtoRespon r)
+        {
+            if (req == null) { Error(r, "Malformed fight request"); return; }
+            if (p.SnatchCouple != 0 && p.SnatchCouple == req.HostPlayerID) SnatchFight(p, req.OtherPlayerID, r);
+            else CoupleFight(p, req.HostPlayerID, req.OtherPlayerID, r);
+        }
+
+        /// <summary>
+        /// A snatch fight, not while the cool-down runs. Won against the holder: the old couple ends, its snatchers drop out and the
+        /// player and the side he took are the couple; won against another snatcher: that one drops out; lost: the cool-down runs.
+        /// </summary>
+        private void SnatchFight(PlayerState p, long otherId, ProtoRespon r)
+        {
+            PlayerState[] couple = Couples(p.ServerId).FirstOrDefault(c => c[0].PlayerId == p.SnatchCouple);
+            if (couple == null) { Error(r, "This couple is no more"); return; }
+            if (p.SnatchCdLeft > 0) { Error(r, "Your snatching cools down for " + p.SnatchCdLeft + " s"); return; }
+            PlayerState target = couple[0].PlayerId == p.SnatchTarget ? couple[0] : couple[1], holder = couple[0] == target ? couple[1] : couple[0];
+            PlayerState other = state.FindPlayer(otherId);
+            bool rival = other != null && other != p && other.SnatchCouple == p.SnatchCouple && other.SnatchTarget == p.SnatchTarget;
+            if (other != holder && !rival) { Error(r, "He is not in this contest"); return; }
+            bool win = p.AtkNums >= other.AtkNums;
+            if (!win) p.SnatchCdUntil = DateTime.UtcNow.AddSeconds(SnatchCdSeconds);
+            else if (rival) other.SnatchCouple = other.SnatchTarget = 0;
+            else
+            {
+                EndCouple(target, holder);
+                foreach (PlayerState o in state.Players.Values.Where(o => o.SnatchCouple == couple[0].PlayerId)) o.SnatchCouple = o.SnatchTarget = 0;
+                target.XiaLvId = p.PlayerId;
+                p.XiaLvId = target.PlayerId;
+            }
+            Notice(r, (win ? "Won against " : "Lost to ") + other.Name + " (" + p.AtkNums + " vs " + other.AtkNums + ")" + (win && !rival ? ": " + target.Name + " is your partner now" : ""));
+            r.PveResultInfo = new[] { new PveStageResult { IsWin = win } };
+        }
+
+        /// <summary>
+        /// A challenge of another couple (RobTimesPerDay a day), which fights with the stronger of its two teams; won, the player's
+        /// side (he and his partner) takes a RobStonesPart-th of the couple's heart stones.
+        /// </summary>
+        private void CoupleFight(PlayerState p, long hostId, long otherId, ProtoRespon r)
+        {
+            PlayerState[] couple = Couples(p.ServerId).FirstOrDefault(c => c[0].PlayerId == Math.Min(hostId, otherId) && c[1].PlayerId == Math.Max(hostId, otherId));
+            if (couple == null) { Error(r, "This couple is no more"); return; }
+            if (couple.Contains(p)) { Error(r, "You cannot challenge your own couple"); return; }
+            if (p.RobTimesLeft <= 0) { Error(r, "No challenges left today"); return; }
+            p.RobTimesLeft--;
+            int power = Math.Max(couple[0].AtkNums, couple[1].AtkNums);
+            bool win = p.AtkNums >= power;
+            int stones = win ? couple[0].LoveStones / RobStonesPart : 0;
+            foreach (PlayerState side in couple) side.LoveStones -= stones;
+            foreach (PlayerState side in new[] { p, state.FindPlayer(p.XiaLvId) }.Where(x => x != null)) side.LoveStones += stones;
+            Notice(r, (win ? "Won against " : "Lost to ") + couple[0].Name + " and " + couple[1].Name + " (" + p.AtkNums + " vs " + power + ")" + (win ? ": heart stones +" + stones : ""));
+            r.PveResultInfo = new[] { new PveStageResult { IsWin = win } };
+        }
+
+        /// <summary>Ends a couple on both sides: partner, fate, heart stones, ring, wedding date.</summary>
+        private static void EndCouple(params PlayerState[] sides)
+        {
+            foreach (PlayerState side in sides)
+            {
+                side.XiaLvId = 0;
+                side.Fate = side.LoveStones = side.WeddingDate = 0;
+                side.RingLevel = 1;
+            }
         }
 
         /// <summary>1140: publishes the player's entry (type 1 needs a declaration); one of each type, none with a partner.</summary>
@@ -280,12 +360,7 @@ namespace GameServer
             int letter = (int)ProtoItemEnum.ITEMBASIC.XIUSHU;
             if (ServerState.CountInBag(p, letter) < 1) { Error(r, "You have no " + state.ItemName(letter)); return; }
             ServerState.TakeFromBag(p, letter, 1);
-            foreach (PlayerState side in new[] { p, partner })
-            {
-                side.XiaLvId = 0;
-                side.Fate = side.LoveStones = side.WeddingDate = 0;
-                side.RingLevel = 1;
-            }
+            EndCouple(p, partner);
             r.BagItem = BagItemsOf(p);
             r.PlayerDetailRespon = DetailOf(p);
         }

@@ -110,6 +110,7 @@ namespace GameServer
                 case CommandID.ChooseFightRequest: ChooseSnatch(p, req as ChooseFightRequest, r); break;
                 case CommandID.GiveUpRequest: GiveUpSnatch(p, r); break;
                 case CommandID.ClearCDRequest: ClearSnatchCD(p, r); break;
+                case CommandID.MarryEnterFightRequest: MarryFight(p, req as MarryEnterFightRequest, r); break;
                 case (int)ProtoGameCMD.CMD.ChatFreeSend: ChatSend(s, p, req as ChatSendRequest, r); break; // the joiner's private line to the host
                 // PVE stages (GameCommands.Stage.cs)
                 case CommandID.ChaptList: ChaptList(p, r); break;
@@ -192,6 +193,7 @@ namespace GameServer
             CommandID.EnterLoveHouseRequest, CommandID.ClickLoveButtonRequest, CommandID.UpgradeRingRequest,
             CommandID.WeddingListRequest, CommandID.ChooseWeddingListRequest, CommandID.ChooseWeddingRequest,
             (int)ProtoGameCMD.CMD.CleanMarryTimeRequest, CommandID.ChooseFightRequest, CommandID.GiveUpRequest, CommandID.ClearCDRequest,
+            CommandID.MarryEnterFightRequest,
             (int)ProtoGameCMD.CMD.ChatFreeSend, CommandID.PayListInfoRequest, CommandID.ClientRechargeRequest,
             CommandID.PayOrderVerifyRequest, CommandID.ChaptList, CommandID.PVEStageList, CommandID.GetPVEResult,
             CommandID.CleanCD, CommandID.BagMaxAddRequest, CommandID.EquipSell, CommandID.XiaKeSell,

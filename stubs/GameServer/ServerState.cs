@@ -163,8 +163,11 @@ namespace GameServer
         public long XiaLvId;
         public int XiaLvLevel, Charm, Fate, LoveStones, LoveTimes, RingLevel = 1, WeddingDate;
         public bool IsMerry;
-        // Bride snatching (1188): the couple (its id: the lower player id) and the side of it the player sets out to snatch; 0: none.
+        // Bride snatching (1188): the couple (its id: the lower player id) and the side of it the player sets out to snatch; 0: none;
+        // the cool-down after a lost snatch fight. Couple challenges (1147) left today.
         public long SnatchCouple, SnatchTarget;
+        public DateTime SnatchCdUntil;
+        public int RobTimesLeft = GameCommands.RobTimesPerDay;
 
         public MXiaKeInfo MainHero
         {
@@ -236,11 +239,17 @@ namespace GameServer
             TowerFightsLeft = GameCommands.TowerFightsPerDay;
             TowerRewardsLeft = GameCommands.TowerRewardsPerDay;
             TowerBuysLeft = GameCommands.TowerBuysPerDay;
+            RobTimesLeft = GameCommands.RobTimesPerDay;
         }
 
         public int SweepCdLeft
         {
             get { return Math.Max(0, (int)Math.Ceiling((SweepCdUntil - DateTime.UtcNow).TotalSeconds)); }
+        }
+
+        public int SnatchCdLeft
+        {
+            get { return Math.Max(0, (int)Math.Ceiling((SnatchCdUntil - DateTime.UtcNow).TotalSeconds)); }
         }
     }
 

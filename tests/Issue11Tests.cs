@@ -18,20 +18,26 @@ public class Issue11Tests : IClassFixture<Servers>
         servers.PointGameHere();
     }
 
-    /// <summary>A new player on a fresh client, with the temple opened by the main screen's 11BTXQ.</summary>
-    string NewPlayerInTemple()
+    string NewPlayerInTemple(int level = 1)
+    {
+        return NewPlayerInTemple(servers, level);
+    }
+
+    /// <summary>A new player on a fresh client, raised to level by play, with the temple opened by the main screen's 11BTXQ.</summary>
+    internal static string NewPlayerInTemple(Servers servers, int level = 1)
     {
         GameScene.Start();
         servers.PointGameHere();
         Servers.NewRole();
         Assert.True(Servers.UntilScreen("11BTXQ"));
+        Servers.LevelTo(level);
         GameScene.Click("11BTXQ");
         Assert.True(Servers.UntilScreen("PanelMatchmakerTemple"));
         return UserConfig.RoleName;
     }
 
     /// <summary>The path of button on the row of list whose element matches (other tests' entries stay listed).</summary>
-    static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
+    internal static string RowOf<T>(string list, System.Func<T, bool> match, string button) where T : class
     {
         string found = null;
         Assert.True(Servers.Until(() => (found = Player.FindObject(list).GetComponentsInChildren<MBTListItem>()
@@ -77,28 +83,31 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.Single(servers.Server.State.Marry.Single(e => e.MarryType == 1).Joins);
     }
 
-    /// <summary>
-    /// A courtship published by a new player and taken by a second one (the server pairs them); the
-    /// second player's client stays on, with the temple open. The host's name.
-    /// </summary>
     string Couple()
     {
-        string host = NewPlayerInTemple();
+        return Couple(servers, 20);
+    }
+
+    /// <summary>
+    /// A courtship published by a new player of hostLevel (20 or more) and taken by a second one (the server pairs them); the
+    /// second player's client stays on, with the temple open. The host's name.
+    /// </summary>
+    internal static string Couple(Servers servers, int hostLevel)
+    {
+        string host = NewPlayerInTemple(servers, hostLevel);
         GameScene.Click("0BUTTON");
         GameScene.Click("BTzq");
-        Assert.Contains("Lv.20", Player.Screen()); // a new role may not publish a courtship
-        MUIMarryType2Panel.ShowUI(2, false); // what BTzq does at level 20
         GameScene.Click("checks0");
         GameScene.Click("BTok");
         Courtship(host, "Drop");
-        NewPlayerInTemple();
+        NewPlayerInTemple(servers);
         GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvID > 0));
         return host;
     }
 
-    static void ReopenTemple()
+    internal static void ReopenTemple()
     {
         UIFactory.Instance.DestoryPanel("PanelMatchmakerTemple");
         GameScene.Click("11BTXQ");
@@ -116,6 +125,9 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.True(Servers.Until(() => Player.FindObject("ListXiaLv/grid/goItem0") != null && Player.Screen().Contains(host)));
 
         NewPlayerInTemple(); // a third player comes too late
+        GameScene.Click("0BUTTON");
+        GameScene.Click("BTzq");
+        Assert.Contains("Lv.20", Player.Screen()); // a new role may not publish a courtship
         GameScene.Click(Courtship(host, "GoIn"));
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("This courtship is already taken"));
@@ -192,8 +204,9 @@ public class Issue11Tests : IClassFixture<Servers>
         string fight = RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1");
         GameScene.Click(fight);
         Assert.Contains("Lv.25", Player.Screen());
-        ProtoGameRespon.LootXiaLvInfo couple = (ProtoGameRespon.LootXiaLvInfo)Player.FindObject(fight).GetComponent<MBTListItem>().ObjInfo;
-        MUIChooseXiaLvPanel.ShowUI(couple.XiaLvIcon, couple.XiaLvID, couple.PlayerID); // what BtFight1 does at level 25
+        Servers.LevelTo(25);
+        ReopenTemple();
+        GameScene.Click(RowOf<ProtoGameRespon.LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1"));
         GameScene.Click("BTChoose0"); // the host's side: the partner holds it
         RowOf<ProtoGameRespon.LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == partner, "BtFight2");
         GameScene.Click("BtCD");

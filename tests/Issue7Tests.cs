@@ -164,11 +164,11 @@ public class Issue7Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("LabAtrribut: 25"));
         GameScene.Click("goItem2/BEquipSophisticationButton");
         Assert.True(Servers.UntilScreen("Lv.19"));
+        Servers.LevelTo(19);
         GameServer.PlayerState p = servers.Server.State.Players.Values.Single(x => x.PlayerId == UserConfig.RoleID);
         lock (servers.Server.State.Sync)
         {
-            p.MainHero.Level = 19;
-            p.Equips[2].Level = 5;
+            p.Equips[2].Level = 5; // strengthening has no screen to do it
         }
         MSocketService.Instance.Close();
         ProtoGameRespon.MPlayerInfo before = MDBFactory.Instance.PlayerInfo;

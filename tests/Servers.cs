@@ -55,6 +55,33 @@ public class Servers : IDisposable
     }
 
     /// <summary>
+    /// Raises the player's hero to level by play: experience scrolls bought one at a time in the
+    /// bag and used there (a stack of two asks the count); the bag closes after.
+    /// </summary>
+    public static void LevelTo(int level)
+    {
+        GameScene.Click("PanelBagToolsList");
+        while (MDBFactory.PlayerLevel < level)
+        {
+            int have = MDBFactory.Instance.GetItemNumsBag(708);
+            Assert.True(Until(() => ScrollRow() != null));
+            GameScene.Click(ScrollRow() + "/ButtonBuy");
+            Assert.True(Until(() => MDBFactory.Instance.GetItemNumsBag(708) == have + 1));
+            GameScene.Click(ScrollRow() + "/ButtonUse");
+            Player.FindObject("inputTxt").GetComponent<UIInput>().value = "1";
+            GameScene.Click("BTOperation");
+            Assert.True(Until(() => MDBFactory.Instance.GetItemNumsBag(708) == have));
+        }
+        UIFactory.Instance.DestoryPanel("PanelBagToolsList");
+    }
+
+    static string ScrollRow()
+    {
+        MBagItem row = System.Linq.Enumerable.FirstOrDefault(Player.FindObject("PanelBagToolsList").GetComponentsInChildren<MBagItem>(), r => r.itemInfo != null && r.itemInfo.IDItem == 708);
+        return row == null ? null : "PanelBagToolsList/ListBag/grid/" + row.name;
+    }
+
+    /// <summary>
     /// A new guest account through the login panel, as the guest button does it.
     /// </summary>
     public static void GuestAccount()

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Base of every UI panel. Awake and Start wire the clicks of the panel's plain buttons to OnClick, which
-/// hands them to HandleClick; a button named "ButtonClose" closes the panel.
+/// hands them to HandleClick; a button named "ButtonClose" runs HandleCloseButton instead.
 /// </summary>
 public class MUIPanel : MNetBehaviour
 {
@@ -72,6 +72,13 @@ public class MUIPanel : MNetBehaviour
     /// </summary>
     public virtual void OnClick(GameObject go)
     {
+        // ButtonClose runs the panel's own close (HandleCloseButton overrides included) and is
+        // not a plain click for HandleClick.
+        if (UIFactory.IsClick(go, "ButtonClose"))
+        {
+            HandleCloseButton();
+            return;
+        }
         HandleClick(go);
     }
 

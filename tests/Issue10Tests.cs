@@ -153,7 +153,7 @@ public class Issue10Tests : IClassFixture<Servers>
         UIFactory.Instance.StartAnimation(() => ended = true);
         MUIStartAnimationPanel intro = Player.FindObject("PanelStartAnimation").GetComponent<MUIStartAnimationPanel>();
         Assert.True(Servers.Until(() => intro.Stage == "Txt"));
-        GameScene.Click("PanelStartAnimation/ButtonClose");
+        GameScene.Click("PanelStartAnimation/ButtonNext");
         Assert.Equal("TxtDelay", intro.Stage);
         Assert.Equal("     " + Txt.GetString(intro.MyDesList[0]), intro.MyLableList[0].text);
 

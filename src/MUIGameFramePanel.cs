@@ -44,6 +44,14 @@ public class MUIGameFramePanel : MUIPanel
     }
 
     /// <summary>
+    /// Closing the frame (from a page that ends on it) brings the player back to the main screen.
+    /// </summary>
+    public override void HandleCloseButton()
+    {
+        UIFactory.Instance.EnterMainUI();
+    }
+
+    /// <summary>
     /// Hides the red-dot hints of the menu.
     /// </summary>
     public void HiddenPoint()

@@ -390,6 +390,11 @@ public class MDBFactory : MonoBehaviour
         {
             GameStatus = pr.GameStatusPushRespon;
         }
+        // The frame shows the player's new figures (after a buy, a use, a battle...).
+        if (pr.PlayerInfo != null && UIFactory.Instance != null && UIFactory.Instance.GameFramePanel != null)
+        {
+            UIFactory.Instance.GameFramePanel.UpdatePlayerInfo();
+        }
     }
 
     /// <summary>

@@ -9,6 +9,16 @@ public class MUIGameFramePanel : MUIPanel
     public MUIGameMenuList MenuList;
 
     /// <summary>
+    /// The player's name and figures shown on the frame.
+    /// </summary>
+    public UILabel lableTitle;
+    public MNumsItem LevelNums;
+    public MNumsItem LevelVipNums;
+    public MNumsItem GoldNums;
+    public MNumsItem MoneyNums;
+    public MNumsItem TiliNums;
+
+    /// <summary>
     /// The gang menu is shown instead of the main menu.
     /// </summary>
     public bool IsGangMenu;
@@ -41,6 +51,29 @@ public class MUIGameFramePanel : MUIPanel
         IsGangMenu = false;
         UIFactory.Instance.HiddenLoading();
         UIFactory.Instance.EnterMainUI();
+    }
+
+    public override void OnEnable()
+    {
+        UpdatePlayerInfo();
+    }
+
+    /// <summary>
+    /// Shows the player's name, level, VIP, gold, silver and energy as the store holds them.
+    /// </summary>
+    public override void UpdatePlayerInfo()
+    {
+        ProtoGameRespon.MPlayerInfo pInfo = MDBFactory.Instance != null ? MDBFactory.Instance.PlayerInfo : null;
+        if (pInfo == null)
+        {
+            return;
+        }
+        lableTitle.text = UserConfig.RoleName;
+        LevelNums.Nums = MDBFactory.PlayerLevel;
+        LevelVipNums.Nums = pInfo.VipLevel;
+        GoldNums.Nums = pInfo.Gold;
+        MoneyNums.Nums = pInfo.Money;
+        TiliNums.lableNums.text = pInfo.Tili + "/" + pInfo.TiliMax;
     }
 
     /// <summary>

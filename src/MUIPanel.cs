@@ -3,8 +3,9 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// Base of every UI panel. Awake and Start wire the clicks of the panel's plain buttons to OnClick, which
-/// hands them to HandleClick; a button named "ButtonClose" runs HandleCloseButton instead.
+/// Base of every UI panel. Awake and Start wire the clicks of the panel's plain buttons to OnClick (the
+/// first click does, where the panel's own Awake and Start hide these), which hands them to
+/// HandleClick; a button named "ButtonClose" runs HandleCloseButton instead.
 /// </summary>
 public class MUIPanel : MNetBehaviour
 {
@@ -24,6 +25,26 @@ public class MUIPanel : MNetBehaviour
     public bool IsFramePanel;
 
     private bool isDestoryed;
+
+    private bool isBound;
+
+    static MUIPanel()
+    {
+        // A panel whose own lifecycle methods hide Awake and Start is bound at its first click,
+        // which then reaches it too.
+        UICamera.onClick += go =>
+        {
+            MUIPanel panel = NGUITools.FindInParents<MUIPanel>(go);
+            if (panel != null && !panel.isBound)
+            {
+                panel.BindClickEvents();
+                if (panel.TakesClick(go))
+                {
+                    panel.OnClick(go);
+                }
+            }
+        };
+    }
 
     public virtual void Awake()
     {
@@ -199,25 +220,22 @@ public class MUIPanel : MNetBehaviour
     /// </summary>
     private void BindClickEvents()
     {
+        isBound = true;
         foreach (Transform t in GetComponentsInChildren<Transform>(true))
         {
-            GameObject child = t.gameObject;
-            if (child == gameObject)
+            if (TakesClick(t.gameObject))
             {
-                continue;
+                UIEventListener listener = UIEventListener.Get(t.gameObject);
+                listener.onClick -= OnClick;
+                listener.onClick += OnClick;
             }
-            if (child.GetComponent<UIButton>() == null && child.GetComponent<Collider>() == null)
-            {
-                continue;
-            }
-            if (NGUITools.FindInParents<MUIPanel>(child) != this || HandlesOwnClick(child))
-            {
-                continue;
-            }
-            UIEventListener listener = UIEventListener.Get(child);
-            listener.onClick -= OnClick;
-            listener.onClick += OnClick;
         }
+    }
+
+    private bool TakesClick(GameObject child)
+    {
+        return child != gameObject && (child.GetComponent<UIButton>() != null || child.GetComponent<Collider>() != null)
+            && NGUITools.FindInParents<MUIPanel>(child) == this && !HandlesOwnClick(child);
     }
 
     private static bool HandlesOwnClick(GameObject go)

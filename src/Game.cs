@@ -147,7 +147,7 @@ public class Game : MonoBehaviour
 
     /// <summary>
     /// A role object "Role-&lt;id&gt;" carrying an Avatar of the role's sex (from the hero table;
-    /// male when the table does not know the id).
+    /// male when the table does not know the id) and a RoleController with its (blank) shadow.
     /// </summary>
     private GameObject BuildRole(long id, float borderSize, string sPanel, int layer)
     {
@@ -157,6 +157,7 @@ public class Game : MonoBehaviour
         avatar.panelName = sPanel ?? string.Empty;
         avatar.borderLineSize = borderSize;
         avatar.roleSex = GetRoleSex(id);
+        goRole.AddComponent<RoleController>().shadowObj = NGUITools.AddChild(goRole);
         return goRole;
     }
 

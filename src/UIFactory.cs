@@ -1109,7 +1109,8 @@ public class UIFactory : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the recruited heroes; the panel's continue button runs continueRecruit.
+    /// Shows the recruited heroes one after another, with the price of recruiting again by the same
+    /// buy type; the panel's continue button runs continueRecruit.
     /// </summary>
     public void ShowXiakeView(int[] idXiaKe, GameEvent.ContinueRecruit continueRecruit, int idBuyType)
     {
@@ -1119,7 +1120,20 @@ public class UIFactory : MonoBehaviour
         if (panel != null)
         {
             panel.continueRecruit = continueRecruit;
+            panel.UpdatePrice(idBuyType);
+            ShowXiakeInTurn(panel, idXiaKe, 0);
         }
+    }
+
+    /// <summary>
+    /// Shows hero i of the list; the panel's next button shows the one after it (the last has none).
+    /// </summary>
+    void ShowXiakeInTurn(MUIRoleViewPanel panel, int[] idXiaKe, int i)
+    {
+        if (idXiaKe == null || i >= idXiaKe.Length) return;
+        panel.ResetScene();
+        MNGUITools.SetActive(panel.buttonNext, i < idXiaKe.Length - 1);
+        panel.Play(idXiaKe[i], () => ShowXiakeInTurn(panel, idXiaKe, i + 1), true);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace GameServer
         // Recruit slots: type (BuyType), recruit token item, gold price, heroes drawn; type 4 is the ten-draw of PriceSpec gold.
         private static readonly int[][] RecruitSlots = { new[] { 1, 7000011, 50, 1 }, new[] { 2, 7000012, 150, 1 }, new[] { 3, 7000013, 280, 1 } };
         private const int RecruitSpecPrice = 2600, RecruitSpecDraws = 10;
-        private static readonly int[] RecruitPool = { 1000101, 1000102, 1000103, 1000104 };
+        private static readonly int[] RecruitPool = { 104, 105, 106, 107 };
 
         public static XiaKeShopList RecruitShopOf(PlayerState p)
         {

@@ -154,12 +154,20 @@ public class UIToggle : UIWidgetContainer
     public Validate validator;
 
     [SerializeField] protected bool mIsActive;
+    [NonSerialized] bool mStarted;
 
     protected virtual void Awake()
     {
         if (!list.Contains(this)) list.Add(this);
         if (startsActive) mIsActive = true;
         ShowState();
+    }
+
+    /// <summary>As NGUI: a value set before Start is only kept; Start fires onChange once with it.</summary>
+    protected virtual void Start()
+    {
+        mStarted = true;
+        Notify();
     }
 
     protected virtual void OnDestroy() { list.Remove(this); }
@@ -192,6 +200,7 @@ public class UIToggle : UIWidgetContainer
     public void Set(bool state)
     {
         if (validator != null && !validator(state)) return;
+        if (!mStarted) { mIsActive = startsActive = state; ShowState(); return; }
         if (state == mIsActive) return;
 
         if (!state && group != 0 && !optionCanBeNone)
@@ -208,11 +217,15 @@ public class UIToggle : UIWidgetContainer
         if (state && group != 0)
             foreach (UIToggle t in list.ToArray())
                 if (t != null && t != this && t.group == group && t.mIsActive) t.Set(false);
+        Notify();
+    }
 
+    void Notify()
+    {
         UIToggle prev = current;
         current = this;
         try { EventDelegate.Execute(onChange); } finally { current = prev; }
-        if (this != null) gameObject.SendMessage("OnActivate", state, SendMessageOptions.DontRequireReceiver);
+        if (this != null) gameObject.SendMessage("OnActivate", mIsActive, SendMessageOptions.DontRequireReceiver);
     }
 
     void ShowState()

@@ -167,7 +167,7 @@ public class Issue11Tests : IClassFixture<Servers>
         Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 1));
         GameScene.Click("PanelSongHua/mList/grid/goItem0/BTSend");
         Assert.True(Servers.Until(() => MDBFactory.Instance.GetItemNumsBag((int)ProtoItemEnum.ITEMBASIC.SONGHUA1) == 0));
-        UIFactory.Instance.DestoryPanel("PanelSongHua");
+        GameScene.Click("PanelSongHua/ButtonClose");
         Assert.True(Servers.UntilScreen("PanelPlayerDetail41")); // the detail asked again
 
         UIFactory.Instance.DestoryPanel("PanelPlayerDetail");

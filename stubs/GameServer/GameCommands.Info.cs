@@ -197,7 +197,7 @@ namespace GameServer
                 {
                     PlayerID = e.Player != null ? e.Player.PlayerId : 0, PlayerName = e.Name, IndexMy = i + 1, Score = e.Score, IsNpc = e.Player == null,
                     LevelPlayer = e.Player != null ? e.Player.Level : 1, ProbWinStr = "Power " + e.Power,
-                    IDXiaKeList = e.Player != null ? e.Player.Heroes.Where(h => h.PosID > 0).Select(h => h.IDXiake).ToArray() : new[] { 1000101 },
+                    IDXiaKeList = e.Player != null ? e.Player.Heroes.Where(h => h.PosID > 0).Select(h => h.IDXiake).ToArray() : new[] { 101 },
                     IconInfo = e.Player != null ? IconOf(e.Player) : new HeadIconInfo { Name = e.Name, Level = 1 },
                 }).Where(x => x.PlayerName != p.Name).ToArray(),
             };

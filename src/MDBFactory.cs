@@ -269,6 +269,7 @@ public class MDBFactory : MonoBehaviour
         if (pr.BagXiake != null)
         {
             BagXiake = pr.BagXiake;
+            RoleListStageTemp = 1;
         }
         if (pr.XiaLingList != null)
         {
@@ -392,6 +393,17 @@ public class MDBFactory : MonoBehaviour
         if (pr.PlayerInfo != null && UIFactory.Instance != null && UIFactory.Instance.GameFramePanel != null)
         {
             UIFactory.Instance.GameFramePanel.UpdatePlayerInfo();
+        }
+        // An open equipment or hero list shows the bag as the reply left it (after a sale, a piece taken off...).
+        MEquipTab equipTab = pr.BagEquip != null ? FindObjectOfType<MEquipTab>() : null;
+        if (equipTab != null)
+        {
+            equipTab.OnEnable();
+        }
+        MMyXiaKeTab xiaKeTab = pr.BagXiake != null ? FindObjectOfType<MMyXiaKeTab>() : null;
+        if (xiaKeTab != null)
+        {
+            xiaKeTab.OnEnable();
         }
     }
 

@@ -29,6 +29,7 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("goItem1/ButtonUse"); // the silver pouch (707): silver +5000, gone from the bag
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Money == 25000));
         Assert.True(Servers.UntilScreen("lableBagNums: 4"));
+        Assert.Contains("LableName: Soul-jade ticket", Player.Screen()); // not the name of the row the pouch left
         GameScene.Click("goItem0/ButtonBuy"); // one more energy pill (705) for 20 gold
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Gold == 280));
         GameScene.Click("goItem2/ButtonUse"); // the soul-jade shop ticket (7000012) wants level 16
@@ -51,6 +52,8 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("listSellEquip/grid/goItem1");
         GameScene.Click("BTSell");
         Assert.True(Servers.Until(() => MDBFactory.Instance.BagEquip.BagNum() == 2 && MDBFactory.Instance.PlayerInfo.Money == 20800));
+        Assert.True(Servers.UntilScreen("EquipCount: 2/105")); // the open list drops the sold rows
+        Assert.Null(Player.FindObject("EquipList/grid/goItem2"));
     }
 
     [Fact]
@@ -73,6 +76,8 @@ public class Issue7Tests : IClassFixture<Servers>
         GameScene.Click("listSellXiaKe/grid/goItem1");
         GameScene.Click("PanelObjectCheckBox/BTSell");
         Assert.True(Servers.Until(() => MDBFactory.Instance.BagXiake.XiaKeList.Length == 2 && MDBFactory.Instance.PlayerInfo.Money == 23000));
+        Assert.True(Servers.UntilScreen("XiaKeCount: 2/80")); // the open list drops the sold heroes
+        Assert.Null(Player.FindObject("listMyXiaKe/grid/goItem2"));
     }
 
     [Fact]
@@ -151,6 +156,7 @@ public class Issue7Tests : IClassFixture<Servers>
         Assert.False(MDBFactory.Instance.BagEquip.EquipList[0].IsUseed);
         Assert.Equal(12, MDBFactory.Instance.BagEquip.ListSuiPian[0].Nums); // the new bag keeps the fragments
         Assert.Null(UIFactory.Instance.GetPanel("PanelEquipInfo"));
+        Assert.True(Servers.Until(() => Player.Screen().Split("LabHreoName: TeamPos1").Length == 2)); // the open list: only the helmet is worn
         GameScene.Click("goItem2/EquipInfoB");
         Assert.True(Servers.UntilScreen("LeveLabel: 1/10"));
         GameScene.Click("Demount");

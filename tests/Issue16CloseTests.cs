@@ -108,6 +108,7 @@ public class Issue16CloseTests : IClassFixture<Servers>
 
         UIFactory.Instance.ShowXiakeView(new[] { 104, 105 }, null, 4); // a ten-draw's heroes, one after another
         Assert.True(Servers.UntilScreen("roleName: " + MDBFactory.Instance.GetXiakeInfo(104).NameQualityShow));
+        Assert.Equal("2600", Player.FindObject("goGold/lableNums").GetComponent<UILabel>().text); // the ten-draw's price
         GameScene.Click("ButtonRoleViewNext");
         Assert.Contains("roleName: " + MDBFactory.Instance.GetXiakeInfo(105).NameQualityShow, Player.Screen());
         Assert.Null(Player.FindObject("ButtonRoleViewNext"));

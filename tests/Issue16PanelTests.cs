@@ -32,6 +32,7 @@ public class Issue16PanelTests : IClassFixture<Servers>
         Assert.Equal(UserConfig.RoleID.ToString(), Text("lablePlayerID"));
         Assert.Equal("60/60", Text("TiliNums/lableNums"));
         Assert.Equal("2/2", Text("labelTeamNums"));
+        Assert.Equal("100", Text("BarExp/lableNums")); // experience to the next level, below the level cap
     }
 
     /// <summary>An item held three times asks for the count: more than three is refused, three are used.</summary>

@@ -22,6 +22,10 @@ public class MUIItemBase : MonoBehaviour
             if (value == null)
             {
                 Icon = null;
+                if (LableName != null)
+                {
+                    LableName.text = string.Empty;
+                }
                 return;
             }
             UIFactory.SetIconTex(PanelName, value.IconID, textureIcon);

@@ -140,7 +140,6 @@ public class AssCfgTool
             // Only the contents go: XmlElement.RemoveAll drops child nodes and attributes, and the
             // element stays in place.
             aXN.RemoveAll();
-            return;
         }
         if (aXN.NextSibling != null)
         {
@@ -530,7 +529,7 @@ public class AssCfgTool
         // example, "7" is written back as "8".
         int v = int.Parse(v1);
         v++;
-        string vPath = aRootPath ;
+        string vPath = aRootPath + "assetbundle_resources";
         Util.WriteTxtFile(vPath, "ver.dat", string.Empty,v.ToString());
     }
 

@@ -29,10 +29,12 @@ public class CmTest1 : MonoBehaviour {
 			i++;
 		}
 		MDebug.Log("Nums:"+(i+j));
-		MeshFilter filter =this.gameObject.AddComponent<MeshFilter>();
+		MeshFilter filter =this.gameObject.GetComponent<MeshFilter>();
+		if (filter == null) filter =this.gameObject.AddComponent<MeshFilter>();
 		filter.mesh = new Mesh();
 		filter.mesh.CombineMeshes(combine);
-		MeshRenderer render =this.gameObject.AddComponent<MeshRenderer>();
+		MeshRenderer render =this.gameObject.GetComponent<MeshRenderer>();
+		if (render == null) render =this.gameObject.AddComponent<MeshRenderer>();
 		render.material= mater;
 		// Reactivate this object in case it was among the sources hidden above.
 		transform.gameObject.active=true;

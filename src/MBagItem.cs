@@ -65,7 +65,10 @@ public class MBagItem : MListItem
 			}
 			else
 			{
-				MNGUITools.DeActiveObject(lableBuyNums.gameObject);
+				if (lableBuyNums != null)
+				{
+					MNGUITools.DeActiveObject(lableBuyNums.gameObject);
+				}
 				MNGUITools.DeActiveObject(goButtonBuy);
 			}
 		}

@@ -26,11 +26,14 @@ public class MDownLoadThread
     }
 
     /// <summary>
-    /// The list is shared with the worker thread without a lock.
+    /// The list is shared with the worker thread under a lock on the list.
     /// </summary>
     public void AddDownRequest(MDownloadInfo dInfo)
     {
-        listDownInfo.Add(dInfo);
+        lock (listDownInfo)
+        {
+            listDownInfo.Add(dInfo);
+        }
     }
 
     public void StartService()
@@ -46,12 +49,23 @@ public class MDownLoadThread
         {
             try
             {
-                if (listDownInfo.Count > 0)
+                MDownloadInfo info = null;
+                lock (listDownInfo)
                 {
-                    DoDownLoad(listDownInfo[0]);
+                    if (listDownInfo.Count > 0)
+                    {
+                        info = listDownInfo[0];
+                    }
+                }
+                if (info != null)
+                {
+                    DoDownLoad(info);
                     // The entry is removed only after its download finishes, so a request is never
                     // dropped while it is still in progress.
-                    listDownInfo.RemoveAt(0);
+                    lock (listDownInfo)
+                    {
+                        listDownInfo.RemoveAt(0);
+                    }
                 }
 
                 Thread.Sleep(10);
@@ -114,11 +128,11 @@ public class MDownLoadThread
             long leftLength = response.ContentLength;
             MemoryStream received = new MemoryStream();
             byte[] buffer = new byte[8192];
-            // Reads up to Content-Length in 8192-byte chunks; an unknown length (-1) or zero
-            // yields empty data, and an early end of stream keeps what arrived.
-            while (leftLength > 0)
+            // Reads up to Content-Length in 8192-byte chunks; an unknown length (-1) reads to the
+            // end of stream, zero yields empty data, and an early end of stream keeps what arrived.
+            while (leftLength != 0)
             {
-                int len = stream.Read(buffer, 0, (int)Math.Min((long)buffer.Length, leftLength));
+                int len = stream.Read(buffer, 0, leftLength < 0 ? buffer.Length : (int)Math.Min((long)buffer.Length, leftLength));
                 if (len == 0)
                 {
                     break;

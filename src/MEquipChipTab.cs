@@ -69,7 +69,7 @@ public class MEquipChipTab : MUIEquipPanelPar
 	
 	public void OnClickItem (GameObject go, MEquipSuiPian _equipSuiPian, Vector3 particalInitPos)
 	{
-		if (Util.LuaToTakeOver (MEquipChipTab.ModuleName + ".WaitUpdate", this.gameObject, go, _equipSuiPian, particalInitPos)) {
+		if (Util.LuaToTakeOver (MEquipChipTab.ModuleName + ".OnClickItem", this.gameObject, go, _equipSuiPian, particalInitPos)) {
 			return;
 		}
 		// Kept so the combine request below and SendProInfo after the response can reach the
@@ -102,7 +102,7 @@ public class MEquipChipTab : MUIEquipPanelPar
 	
 	public void SendProInfo ()
 	{
-		if (Util.LuaToTakeOver (MEquipChipTab.ModuleName + ".WaitUpdate", this.gameObject)) {
+		if (Util.LuaToTakeOver (MEquipChipTab.ModuleName + ".SendProInfo", this.gameObject)) {
 			return;
 		}
 		UIFactory.Instance.ShowItemInfoPanel (this.mSuiPianComPound.EquipInfo, Txt.GetString ("EquipButton2"));

@@ -46,7 +46,10 @@ public class MFile : MonoBehaviour
         return null;
     }
 
-    private string filepath =
+    private string filepath;
+    void Start()
+    {
+        filepath =
 #if UNITY_EDITOR
         "file://" + Application.streamingAssetsPath + "/";
 #elif UNITY_ANDROID
@@ -54,8 +57,6 @@ public class MFile : MonoBehaviour
 #else
                 "file:///" + Application.dataPath + "/Raw/";
 #endif
-    void Start()
-    {
     }
 
     public static string StreamPath

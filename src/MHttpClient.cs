@@ -100,6 +100,14 @@ public class MHttpClient : MNetBehaviour
 				mInfo.NotifyDeal();
 				asHttpDeal.RemoveAt(0);
 			}
+			else if(mInfo == null)
+			{
+				asHttpDeal.RemoveAt(0);
+			}
+			else
+			{
+				break;
+			}
 		}
 	}
     public void SendRequest(MHttpInfo mInfo)

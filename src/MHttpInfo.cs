@@ -452,11 +452,11 @@ public class MHttpInfo
                 byte[] tebytes = Encoding.UTF8.GetBytes(tempval);
                 if (IsFirst)
                 {
-                    sb.Append("\"" + it.Key.ToString() + "\":\"" + tempval + "\"");
+                    sb.Append("\"" + EscapeJson(it.Key.ToString()) + "\":\"" + EscapeJson(tempval) + "\"");
                 }
                 else
                 {
-                    sb.Append(",\"" + it.Key.ToString() + "\":\"" + tempval + "\"");
+                    sb.Append(",\"" + EscapeJson(it.Key.ToString()) + "\":\"" + EscapeJson(tempval) + "\"");
                 }
 
                 IsFirst = false;
@@ -485,11 +485,11 @@ public class MHttpInfo
 				
 				if (tebytes.Length > tempval.Length)
 				{
-					replace.Append (",\"" + it.Key.ToString() + "\":\"" + it.Value.ToString() + "\"");
+					replace.Append (",\"" + EscapeJson (it.Key.ToString()) + "\":\"" + EscapeJson (tempval) + "\"");
 				}
 				else
 				{
-					sb.Append ("\"" + it.Key.ToString () + "\":\"" + it.Value.ToString () + "\",");
+					sb.Append ("\"" + EscapeJson (it.Key.ToString ()) + "\":\"" + EscapeJson (tempval) + "\",");
 				}
 			}
 			sb.Append ("}");
@@ -498,6 +498,11 @@ public class MHttpInfo
 		}
 	}
 	
+	private static string EscapeJson (string v)
+	{
+		return v.Replace ("\\", "\\\\").Replace ("\"", "\\\"");
+	}
+
 	/// <summary>
 	/// Encodes the code.
 	/// </summary>

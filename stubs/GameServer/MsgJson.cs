@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: reads the client's `msg={json}` bodies leniently (no escaping, no URL-encoding).
+// Stand-in for the game's servers: reads the client's `msg={json}` bodies (JSON-escaped, not URL-encoded).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -6,10 +6,10 @@ using System.Text.Json;
 namespace GameServer
 {
     /// <summary>
-    /// The client builds `msg={"k":"v",...}` by plain concatenation (MHttpInfo.JSonString): values are
-    /// neither JSON-escaped nor URL-encoded, so a value may hold '"', '\', '+' or '%'. The body is read
-    /// as is: a leading "msg=" is dropped and the flat object is split on the `","` / `"}` boundaries
-    /// that follow each value. Properly escaped JSON is tried when that scan finds nothing.
+    /// The client builds `msg={"k":"v",...}` by concatenation (MHttpInfo.JSonString): quotes and
+    /// backslashes are JSON-escaped, nothing is URL-encoded, so a value may hold '+' or '%'. A leading
+    /// "msg=" is dropped and the object is read as JSON; a body that is not valid JSON is split on the
+    /// `","` / `"}` boundaries that follow each value.
     /// </summary>
     public static class MsgJson
     {
@@ -23,8 +23,8 @@ namespace GameServer
             int close = s.LastIndexOf('}');
             if (open < 0 || close <= open) return map;
             string inner = s.Substring(open + 1, close - open - 1);
-            ScanFlat(inner, map);
-            if (map.Count == 0 && inner.Trim().Length > 0) ParseStrict(s.Substring(open, close - open + 1), map);
+            ParseStrict(s.Substring(open, close - open + 1), map);
+            if (map.Count == 0) ScanFlat(inner, map);
             return map;
         }
 

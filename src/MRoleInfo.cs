@@ -204,11 +204,11 @@ public class MRoleInfo : MBaseItem
     {
         get
         {
-            // Main player's attack plus each non-null partner's.
+            // Main player's attack plus each other non-null partner's.
             int atk = RoleCurrent.AttackNums;
             foreach (MRoleInfo m in listPaners)
             {
-                if (m != null)
+                if (m != null && !m.IsMainPlayer)
                 {
                     atk += m.AttackNums;
                 }

@@ -482,7 +482,10 @@ public class MSysUpdate : MUIPanel
             SendGetUpdateIPNew();
         }
         else
+        {
             MDebug.LogError(br.GetJsonStr("message"));
+            UIFactory.Instance.AlertConfirmInfoLK(Txt.GetString("NetError0"), Txt.GetString("NetError7") + ":" + bRequestStatus + "-Error:" + br.GetJsonStr("message"), Txt.GetString("IsOKBTOK"), Txt.GetString("IsOKBTClose"), SendGetRegisterIdNew, IsQuitApp);
+        }
 
 	}
 

@@ -85,7 +85,7 @@ public class MUIAchiviePanel : MUIPanel {
 	/// </summary>
 	void TableUpdateCompleted(){
 		listAchiveTitle.ListPosReset();
-		if(!achivieTitleCurrent.IsOpen){
+		if(achivieTitleCurrent != null && !achivieTitleCurrent.IsOpen){
 			achivieTitleCurrent.OpenList(ListOpenComplted);
 		}
 	}

@@ -102,6 +102,7 @@ public class MUIChiBaoZiPanel : MUICenterPanel
     {
         MNGUITools.ActiveObject(goRoot);
         hdInfo = pInfo.ProtoRespon.HDChiBaoZi;
+        bool chiReply = isChi;
         // Cleared before use so a later info refresh does not float the stamina gain again.
         if (isChi)
         {
@@ -152,9 +153,11 @@ public class MUIChiBaoZiPanel : MUICenterPanel
 
         UIFactory.Instance.HiddenWaitBar();
 
-        // Runs on every reply, info refreshes included, so the effect plays each time the panel
-        // refreshes.
-        StartChi();
+        // Runs only on the reply to the start click, so info refreshes do not play the effect.
+        if (chiReply)
+        {
+            StartChi();
+        }
 
     }
 

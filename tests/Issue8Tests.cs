@@ -129,9 +129,11 @@ public class Issue8Tests : IClassFixture<Servers>
     {
         UIFactory.Instance.ShowAdvanceUI("MenuList4");
         Assert.True(Servers.UntilScreen("StartChi (button)"));
+        Assert.Null(Player.FindObject("PanelChiBaoZi").GetComponentInChildren<DY_DelayAndDestroy>()); // the opening info plays no effect
         int tili = MDBFactory.Instance.PlayerInfo.Tili;
         GameScene.Click("StartChi");
         Assert.True(Servers.Until(() => MDBFactory.Instance.PlayerInfo.Tili == tili + 30));
+        Assert.NotNull(Player.FindObject("PanelChiBaoZi").GetComponentInChildren<DY_DelayAndDestroy>());
         GameScene.Click("StartChi");
         Assert.True(Servers.UntilScreen("labelTip0: Advance2"));
         Assert.Equal(tili + 60, MDBFactory.Instance.PlayerInfo.Tili);

@@ -175,9 +175,9 @@ public class MUILoveKisPanel : MUIPanel
 				{
 					return 1;
 				}
-				// A value above the last row's threshold gives the row count as the level, which
+				// A value at or above the last row's threshold gives the row count as the level, which
 				// assumes levels run 1..Length.
-				if (this.cpInfo.FateValue > this.MXiaLvLevelList.XiaLvLevel[this.MXiaLvLevelList.XiaLvLevel.Length - 1].FateValue)
+				if (this.cpInfo.FateValue >= this.MXiaLvLevelList.XiaLvLevel[this.MXiaLvLevelList.XiaLvLevel.Length - 1].FateValue)
 				{
 					return this.MXiaLvLevelList.XiaLvLevel.Length;
 				}

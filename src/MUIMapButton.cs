@@ -95,7 +95,8 @@ public class MUIMapButton : MonoBehaviour
                 MNGUITools.ActiveObject(Quan);
                 break;
             case 3:
-                MNGUITools.ActiveObject(AtkEffect.gameObject);
+                if (AtkEffect != null)
+                    MNGUITools.ActiveObject(AtkEffect.gameObject);
                 break;
         }
 

@@ -93,6 +93,11 @@ public class MUIRaceList : MUIPanel
         // pInfoCurrent is set only in OnSelectedRole, so an opponent must have been selected
         // before a challenge starts.
         PVPArenaPlayerInfo player = pInfoCurrent;
+        if (player == null)
+        {
+            UIFactory.Instance.EnableAllClick = true;
+            return;
+        }
         PVPRaceStartRequest Request = new PVPRaceStartRequest();
         Request.TargetPlayer = player.PlayerName;
         // The name is kept for the battle info, because the result packet is read in a later

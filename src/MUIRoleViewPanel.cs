@@ -112,7 +112,10 @@ public class MUIRoleViewPanel : MUIPanel
 		else if (UIFactory.IsClick(go, "ButtonRoleViewNext"))
 		{
 			MDebug.Log("ButtonRoleViewNext");
-			nextRole();
+			if (nextRole != null)
+			{
+				nextRole();
+			}
 		}
 		else if (UIFactory.IsClick(go, "XiakeSpeak"))
 		{

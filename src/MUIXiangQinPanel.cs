@@ -80,7 +80,7 @@ public class MUIXiangQinPanel : MUIPanel
 		else if( UIFactory.IsClick( go, "ButtonMore" ) )
 		{
 			isClickMore = true;
-			currIndex+= oneMorePage;
+			currIndex = XiangQinTempList.Count;
 			SendUpdateListMessage();
 		}
 		}
@@ -173,6 +173,7 @@ public class MUIXiangQinPanel : MUIPanel
 	public override void  OnShow ()
 	{
 		if( Util.LuaToTakeOver( ModuleName + ".OnShow", gameObject ) ) return;
+		currIndex = 0;
 		SendUpdateListMessage();
 		base.OnShow();
 	}

@@ -163,14 +163,15 @@ public class MUserService : MNetBehaviour {
             IsReConnect = false;
             ReConnect();
             break;
-		// This case does not call IDle; ReConnect moves the state to ReConnectConfirm or IDle,
-		// except when the state is still SocketError and IsReConnect is true, which leaves this
-		// case to repeat every frame.
+		// ReConnect moves the state to ReConnectConfirm or IDle; if it leaves the state at
+		// SocketError (IsReConnect is true), the case goes IDle so it runs only once.
 		case Status.SocketError:
 			Debug.Log("SocketError232323222222222222....");
 			Debug.Log(expSocket.Message);
 			UIFactory.Instance.OnNetError();
 			Instance.ReConnect();
+			if(statusService == Status.SocketError)
+				IDle();
 			//重连
 			break;
 		//--退出登录
@@ -613,8 +614,8 @@ public class MUserService : MNetBehaviour {
 			UserConfig.NickName= userSdkChannel;
 		}
 		UserConfig.NickName= userSdkChannel;
-		// Here the check reads the stored UserConfig.UserName rather than the user just returned.
-		if(UserConfig.UserName.Equals("0") || UserConfig.UserName.Equals("0"))
+		// Here the check reads the user just returned by the backend.
+		if(user.Equals("0") || user.Equals("0"))
 		{
 			StartSdkLogin();
 			return;

@@ -42,6 +42,7 @@ public class MXiaLvListItem : MListItem
 		{
 			MNGUITools.SetActive(itemInfo, true);
 			MNGUITools.SetActive(itemMore, false);
+			MNGUITools.SetActive(goButton.gameObject, true);
 			
 			if(MDBFactory.Instance.IsMe(info.HeadInfo[0].PlayerID) 
 				|| MDBFactory.Instance.IsMe(info.HeadInfo[1].PlayerID))
@@ -65,6 +66,11 @@ public class MXiaLvListItem : MListItem
 				// Disabled through a short Invoke, so it takes effect after this method and
 				// base.SetItemObj return.
 				Invoke("setButtonstatus", 0.01f);
+			}
+			else
+			{
+				CancelInvoke("setButtonstatus");
+				goButton.IsDisable = false;
 			}
 		}
 		

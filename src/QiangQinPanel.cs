@@ -406,8 +406,9 @@ public class QiangQinPanel : MUIPanel
         {
             if (isFight)
             {
-                // Uses the partner id from the last clicked row, not currentXiaLvID.
-                ShowList2(lootXiaLvInfo.XiaLvID);
+                // Uses the partner id of the list 2 that was last shown.
+                isFight = false;
+                ShowList2(currentXiaLvID);
             }
             else
             {
@@ -457,7 +458,7 @@ public class QiangQinPanel : MUIPanel
                 {
                     MSocketService.Instance.SendProBuf(yatq, DealStart);
                 }
-                // isFight is cleared only on this path; the fight path leaves it set.
+                // isFight is cleared on both paths.
                 isFight = false;
             }
         }
@@ -532,12 +533,11 @@ public class QiangQinPanel : MUIPanel
     public void SendUpdateList1Message()
     {
         if (Util.LuaToTakeOver(ModuleName + ".SendUpdateList1Message", new System.Object[] { gameObject })) return;
-        // The list type here is always DealQinDaoShi1, even when DealYYCRespon loaded
-        // DealQinDaoShi3.
+        // The list type follows the same rule as DealYYCRespon.
         XiangQinListRequest yatq = new XiangQinListRequest()
         {
             index = currIndex1,
-            MarryType = (int)MarryListType.DealQinDaoShi1,
+            MarryType = (MDBFactory.Instance.mMerryPlayerDetail != null && (MDBFactory.Instance.mMerryPlayerDetail.XiaLvID > 0L || MDBFactory.Instance.mMerryPlayerDetail.IsMerry)) ? (int)MarryListType.DealQinDaoShi3 : (int)MarryListType.DealQinDaoShi1,
             Num = oneMorePage1,
             Name = currSearchString1,
             ProtoCMD = (int)RequestCmd.XiangQinListRequest

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 using Facebook;
@@ -19,6 +20,7 @@ public class SdkConectorFB : MonoBehaviour {
 	
 	private string lastResponse;
 	private bool toAutoLogin=false;//是否自动登陆
+	private bool initDone=false;
 
 	public static void Init ()
 	{
@@ -81,7 +83,7 @@ public class SdkConectorFB : MonoBehaviour {
 			lastResponse = "Success Response:" + result.Text;
 			Debug.Log("FB:CallbackFeed" + lastResponse);
 			JsonData jd = JsonMapper.ToObject(result.Text);
-			string post_id = (string)jd["id"];
+			string post_id = ((IDictionary)jd).Contains("id") ? (string)jd["id"] : null;
 
 			if(post_id != null && post_id != "")
 			{
@@ -122,6 +124,7 @@ public class SdkConectorFB : MonoBehaviour {
 	private void OnInitComplete()
 	{
 		Debug.Log("FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
+		initDone = true;
 		FB.ActivateApp();
 		if (toAutoLogin) {
 			UIFactory.Instance.HiddenWaitBar();
@@ -155,7 +158,7 @@ public class SdkConectorFB : MonoBehaviour {
 	public void AutoStartSdkLogin() {
 		if (FB.IsLoggedIn) {
 			ToAutoStartSdkLogin ();
-		} else {
+		} else if (!initDone) {
 			UIFactory.Instance.ShowWaitBar ();
 			toAutoLogin = true;
 		}

@@ -49,6 +49,7 @@ public class SdkHeroObserver : MonoBehaviour {
 			GameEvent.LoginInfo m_loginInfo = new GameEvent.LoginInfo();
 			m_loginInfo.uin=m_uin;
 			m_loginInfo.sessionId=accessToken;
+			PublicSdkManager.Instance.sdkLoginSuccess(SelmelinUI.BVersion, m_loginInfo);
 		}
 	}
 	

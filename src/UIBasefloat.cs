@@ -20,7 +20,7 @@ public class UIBaseFloat : MonoBehaviour
             uPanel = FactoryNGUI.FloatRoot;
         }
         NGUITools.SetActive(gameObject, true);
-        InitRender(gameObject);
+        InitRender(target != null ? target : gameObject);
     }
 
     public void InitRender(GameObject go)

@@ -30,6 +30,7 @@ public class UIFloatSprite : UIBaseFloat
         pos.z = 0;
         Vector3 transformPos = transform.position;
         transformPos.Set(pos.x, transform.position.y, pos.z);
+        transform.position = transformPos;
     }
 
     public void SpawnAt(GameObject target,Transform parent)

@@ -28,7 +28,7 @@ public class UISelected : MonoBehaviour
                 {
                     foreach (GameObject item in changeReciver)
                     {
-                        if (item.active)
+                        if (!item.active)
                         {
                             NGUITools.SetActive(item, true);
                         }

@@ -302,9 +302,28 @@ public class UserConfig
     public static bool IsLearnOver(string sProfebs, int idLearn)
     {
         string str = sProfebs + "_" + idLearn;
-        if (!string.IsNullOrEmpty(LearnSpec) && LearnSpec.IndexOf(str) >= 0)
+        if (HasLearnEntry(str))
         {
             return true;
+        }
+        return false;
+    }
+
+    private static bool HasLearnEntry(string str)
+    {
+        if (string.IsNullOrEmpty(LearnSpec))
+        {
+            return false;
+        }
+        int idx = LearnSpec.IndexOf(str);
+        while (idx >= 0)
+        {
+            int end = idx + str.Length;
+            if (end >= LearnSpec.Length || !char.IsDigit(LearnSpec[end]))
+            {
+                return true;
+            }
+            idx = LearnSpec.IndexOf(str, idx + 1);
         }
         return false;
     }
@@ -320,7 +339,7 @@ public class UserConfig
         {
             LearnSpec = str;
         }
-        else if (LearnSpec.IndexOf(str) < 0)
+        else if (!HasLearnEntry(str))
         {
             LearnSpec += str;
         }

@@ -43,4 +43,14 @@ public class Issue18Tests : IClassFixture<Servers>
         GameScene.Frames(60);
         Assert.DoesNotContain("PanelNewFucntionTip", Player.Screen());
     }
+
+    [Fact]
+    public void AStepLearnedIsNotTakenForAnotherWhoseIdItBeginsWith()
+    {
+        UserConfig.CleanLearnSpec();
+        UserConfig.UpdateLearnSpec("Learn", 12);
+        Assert.False(UserConfig.IsLearnOver("Learn", 1));
+        UserConfig.UpdateLearnSpec("Learn", 1);
+        Assert.True(UserConfig.IsLearnOver("Learn", 1) && UserConfig.IsLearnOver("Learn", 12));
+    }
 }

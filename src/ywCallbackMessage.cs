@@ -31,7 +31,7 @@ public class ywCallbackMessage : MonoBehaviour
     {
         // Needs both callbackType and code; with LitJson a missing key or a non-integer code
         // throws before the switch is reached.
-        DebugLog("ywCallbackMessage - OnPywSdkCallback message: jsonstr=" + jsonstr);
+        DebugLog("ywCallbackMessage - OnPywSdkCallback message received");
         JsonData data = JsonMapper.ToObject(jsonstr);
         string callbackType = (string)data["callbackType"];
         int code = (int)data["code"];

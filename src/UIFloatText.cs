@@ -42,6 +42,7 @@ public class UIFloatText : UIBaseFloat
         pos.z = 0;
         Vector3 transformPos = transform.position;
         transformPos.Set(pos.x, transform.position.y, pos.z);
+        transform.position = transformPos;
     }
 
     public void SpawnAt(GameObject target,Transform parent)

@@ -5,11 +5,11 @@ using Xunit;
 /// Panels closed by their ButtonClose, the game frame's close and player figures, the recruited
 /// heroes' reveal and the settings toggles, each on a new role.
 /// </summary>
-public class Issue16CloseTests : IClassFixture<Servers>
+public class PanelCloseTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue16CloseTests(Servers servers)
+    public PanelCloseTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

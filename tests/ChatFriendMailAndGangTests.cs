@@ -6,11 +6,11 @@ using Xunit;
 /// Chat, friends, mail and gang, opened from the game frame's menu and played by two or three
 /// roles of one server, one after another on the same client.
 /// </summary>
-public class Issue9Tests : IClassFixture<Servers>
+public class ChatFriendMailAndGangTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue9Tests(Servers servers)
+    public ChatFriendMailAndGangTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

@@ -5,11 +5,11 @@ using Xunit;
 /// <summary>
 /// The new-player tutorial of db/learn.db: open the bag, use an item, confirm.
 /// </summary>
-public class Issue18Tests : IClassFixture<Servers>
+public class TutorialTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue18Tests(Servers servers)
+    public TutorialTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

@@ -2,16 +2,16 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// The marriage system (J27) with two players on one stand-in server: the matchmaker temple opened
+/// The marriage system with two players on one stand-in server: the matchmaker temple opened
 /// from the main screen, an entry published by one player and joined by the other; a courtship
 /// taken by its first joiner makes a couple, and the couple's love house, wedding date, letters
 /// and snatching follow from it.
 /// </summary>
-public class Issue11Tests : IClassFixture<Servers>
+public class MarriageTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue11Tests(Servers servers)
+    public MarriageTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

@@ -7,11 +7,11 @@ using Xunit;
 /// Achievements, arena, full-server rankings, player details, notices and help, gift codes and settings, each opened as
 /// a main-map building opens it (UIFactory.ShowGamePanel) on a new role; the intro as a new character's start opens it.
 /// </summary>
-public class Issue10Tests : IClassFixture<Servers>
+public class AchievementArenaAndInfoTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue10Tests(Servers servers)
+    public AchievementArenaAndInfoTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

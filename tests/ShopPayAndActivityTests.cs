@@ -2,13 +2,13 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Shops, pay and activities (issue 8), each from a new role through the panels' own buttons.
+/// Shops, pay and activities, each from a new role through the panels' own buttons.
 /// </summary>
-public class Issue8Tests : IClassFixture<Servers>
+public class ShopPayAndActivityTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue8Tests(Servers servers)
+    public ShopPayAndActivityTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();
@@ -18,7 +18,7 @@ public class Issue8Tests : IClassFixture<Servers>
 
     static int Gold { get { return MDBFactory.Instance.PlayerInfo.Gold; } }
 
-    /// <summary>J15: two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.
+    /// <summary>Two single recruits for gold add two heroes and show them; the ten-draw with too little gold is refused.
     /// The VIP shop sells for gold and refuses a good above the VIP level. The soul-jade shop sells two goods for soul jade and refuses one that is sold out.</summary>
     [Fact]
     public void TheShopsRecruitHeroesAndSellForSoulJadeWithinGoldAndStock()
@@ -53,7 +53,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("is sold out"));
     }
 
-    /// <summary>J16/J17: the pay list shows the offers; a recharge opens an order that BuyNow never pays: no gold, order unpaid.
+    /// <summary>The pay list shows the offers; a recharge opens an order that BuyNow never pays: no gold, order unpaid.
     /// Its "watch" button opens the activities hub on the month card, which lists the role's activity functions (1128).</summary>
     [Fact]
     public void ARechargeStaysUnpaidAndTheHubListsTheActivities()
@@ -74,7 +74,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("PanelMonthCard"));
     }
 
-    /// <summary>J15: the tool shop buys the count typed into its count alert and refuses a count that costs more gold than the
+    /// <summary>The tool shop buys the count typed into its count alert and refuses a count that costs more gold than the
     /// role has; the prestige exchange takes 30 and then 20 prestige, and its good for 80 is refused by the panel.</summary>
     [Fact]
     public void TheToolShopBuysTheTypedCountAndThePrestigeExchangeSpendsPrestige()
@@ -107,7 +107,7 @@ public class Issue8Tests : IClassFixture<Servers>
         GameScene.Click("BTOperation");
     }
 
-    /// <summary>J16: the daily-pay page shows today's first offer; its list shows both offers, each with its gifts, and an
+    /// <summary>The daily-pay page shows today's first offer; its list shows both offers, each with its gifts, and an
     /// offer's pay button opens the pay list.</summary>
     [Fact]
     public void TheDailyPayListsTodaysOffersWithTheirGifts()
@@ -122,7 +122,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("lableGoldNums: 6480"));
     }
 
-    /// <summary>J18: eat buns gives 30 energy a meal twice, then the page offers no third meal. The adventure counts its tries
+    /// <summary>Eat buns gives 30 energy a meal twice, then the page offers no third meal. The adventure counts its tries
     /// down with a reward each and buys one back for 20 gold; its all-at-once switch needs VIP 3 and turns itself off.</summary>
     [Fact]
     public void TheEatBunsAndAdventurePagesCountTheirTries()
@@ -157,7 +157,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.False(Player.FindObject("OneKeyGetCheckBox").GetComponent<UIToggle>().value);
     }
 
-    /// <summary>J18: the tower trial climbs a floor its team is strong enough for, loses on the next and, back from each battle,
+    /// <summary>The tower trial climbs a floor its team is strong enough for, loses on the next and, back from each battle,
     /// shows the tower again; the rewards of the floor climbed start it from the bottom, and a second take with nothing
     /// climbed is refused by the page.</summary>
     [Fact]
@@ -176,7 +176,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("HuoDong7"));
     }
 
-    /// <summary>J18: from the hub's menu, the lucky player page lists this server's roles with the most heroes, and the
+    /// <summary>From the hub's menu, the lucky player page lists this server's roles with the most heroes, and the
     /// cornucopia takes 50 then 100 gold and gives more back; its third level needs VIP 1 and is refused by the panel.</summary>
     [Fact]
     public void TheHubPagesListTheLuckyPlayersAndRunTheCornucopia()
@@ -204,7 +204,7 @@ public class Issue8Tests : IClassFixture<Servers>
         Assert.True(Servers.UntilScreen("NullFunction"));
     }
 
-    /// <summary>J18: the treasure hunt searches once free, once for 20 gold, then five times for 100 gold, and the panel
+    /// <summary>The treasure hunt searches once free, once for 20 gold, then five times for 100 gold, and the panel
     /// refuses five more with four tries left; the fortune takes two offered trigrams (10 points each for new ones) and shows its rewards.</summary>
     [Fact]
     public void TheTreasureHuntAndTheFortuneCountTheirTries()

@@ -8,11 +8,11 @@ using Xunit;
 /// refined and made from fragments, the heroes' rows and screens, heroes made from souls, the
 /// meridians, the hero pavilion and the collection book, the fashion chest and the team formation.
 /// </summary>
-public class Issue7Tests : IClassFixture<Servers>
+public class BagEquipmentAndHeroTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue7Tests(Servers servers)
+    public BagEquipmentAndHeroTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

@@ -7,11 +7,11 @@ using Xunit;
 /// Levels by play (experience scrolls), a recruit in the hero list, an arena guard's details, and the
 /// couple and snatching fights (1147) with players of those levels on one stand-in server.
 /// </summary>
-public class Issue17Tests : IClassFixture<Servers>
+public class LevelAndFightTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue17Tests(Servers servers)
+    public LevelAndFightTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();
@@ -71,23 +71,23 @@ public class Issue17Tests : IClassFixture<Servers>
     [Fact]
     public void ACoupleChallengeIsLostByANewPlayerAndWonAtLevel25()
     {
-        string host = Issue11Tests.Couple(servers, 20);
+        string host = MarriageTests.Couple(servers, 20);
         GameScene.Click("PanelLoveHouse");
         Assert.True(Servers.UntilScreen("0/100"));
         GameScene.Click("ButtonDown1");
         GameScene.Click("BTOK");
         Assert.True(Servers.UntilScreen("50/100"));
 
-        Issue11Tests.NewPlayerInTemple(servers);
-        GameScene.Click(Issue11Tests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host, "ButtonMiddle"));
+        MarriageTests.NewPlayerInTemple(servers);
+        GameScene.Click(MarriageTests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host, "ButtonMiddle"));
         Assert.True(Servers.UntilScreen("Lost to " + host));
         Assert.True(Servers.Until(() => MDBFactory.Instance.RobHeartStoneLiftTime == 2));
         Servers.LevelTo(25);
-        Issue11Tests.ReopenTemple();
-        GameScene.Click(Issue11Tests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host, "ButtonMiddle"));
+        MarriageTests.ReopenTemple();
+        GameScene.Click(MarriageTests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host, "ButtonMiddle"));
         Assert.True(Servers.UntilScreen("Won against " + host));
         Assert.True(Servers.Until(() => MDBFactory.Instance.RobHeartStoneLiftTime == 1));
-        Issue11Tests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host && c.LoveStoneNumber == 20, "ButtonMiddle");
+        MarriageTests.RowOf<coupleInfoItem>("ListXiaLv", c => c.HeadInfo[0].Name == host && c.LoveStoneNumber == 20, "ButtonMiddle");
     }
 
     /// <summary>
@@ -98,14 +98,14 @@ public class Issue17Tests : IClassFixture<Servers>
     [Fact]
     public void ASnatchFightIsLostToAStrongerHolderAndWonAgainstAWeakerOne()
     {
-        string host = Issue11Tests.Couple(servers, 26), partner = UserConfig.RoleName;
-        Issue11Tests.NewPlayerInTemple(servers, 25);
-        GameScene.Click(Issue11Tests.RowOf<LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1"));
+        string host = MarriageTests.Couple(servers, 26), partner = UserConfig.RoleName;
+        MarriageTests.NewPlayerInTemple(servers, 25);
+        GameScene.Click(MarriageTests.RowOf<LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1"));
         GameScene.Click("BTChoose1"); // the partner's side: the host holds it
-        GameScene.Click(Issue11Tests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == host, "BtFight2"));
+        GameScene.Click(MarriageTests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == host, "BtFight2"));
         Assert.True(Servers.UntilScreen("Lost to " + host));
         Assert.True(Servers.Until(() => QiangQinPanel.Instance.lootInfoList.CDTime > 0));
-        GameScene.Click(Issue11Tests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == host, "BtFight2"));
+        GameScene.Click(MarriageTests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == host, "BtFight2"));
         Assert.True(Servers.UntilScreen("ZhengXiaLv12"));
         int gold = MDBFactory.Instance.PlayerInfo.Gold;
         GameScene.Click("BtCD");
@@ -114,9 +114,9 @@ public class Issue17Tests : IClassFixture<Servers>
 
         GameScene.Click("BtGiveUp");
         GameScene.Click("BTOK");
-        GameScene.Click(Issue11Tests.RowOf<LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1"));
+        GameScene.Click(MarriageTests.RowOf<LootXiaLvInfo>("qQList", c => c.XiaLvIcon[0].Name == host, "BtFight1"));
         GameScene.Click("BTChoose0"); // the host's side: the partner holds it
-        GameScene.Click(Issue11Tests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == partner, "BtFight2"));
+        GameScene.Click(MarriageTests.RowOf<LootInfo>("qQInfoList", l => l.XiaLvIcon.Name == partner, "BtFight2"));
         Assert.True(Servers.UntilScreen(host + " is your partner now"));
         Assert.True(Servers.Until(() => MDBFactory.Instance.mMerryPlayerDetail.XiaLvIconInfo?.Name == host));
     }

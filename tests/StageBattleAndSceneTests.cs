@@ -7,11 +7,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class Issue12Tests : IClassFixture<Servers>
+public class StageBattleAndSceneTests : IClassFixture<Servers>
 {
     readonly Servers servers;
 
-    public Issue12Tests(Servers servers)
+    public StageBattleAndSceneTests(Servers servers)
     {
         this.servers = servers;
         GameScene.Start();

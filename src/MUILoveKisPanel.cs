@@ -212,13 +212,11 @@ public class MUILoveKisPanel : MUIPanel
 		}
 		String text = String.Empty;
 		base.HandleClick(go);
-		bool flag = UIFactory.IsClick(go, "ButtonMiddle");
-		if (flag)
+		if (UIFactory.IsClick(go, "ButtonMiddle"))
 		{
 			MUIMarryXiaLvLevelPanel.ShowUI(this.MXiaLvLevelList);
 		}
-		flag = UIFactory.IsClick(go, "ButtonDown1");
-		if (flag)
+		if (UIFactory.IsClick(go, "ButtonDown1"))
 		{
 			// Every kiss button is blocked once the used kiss count has reached the limit; only
 			// exact equality is tested.
@@ -254,8 +252,7 @@ public class MUILoveKisPanel : MUIPanel
 				UIFactory.Instance.AlertConfirmInfo(Txt.GetString("MUIPayListPanel14"), text, Txt.GetString("IsOKBTOK"), Txt.GetString("IsOKBTClose"), new NetEvent.AlertConfirmDelegate(this.SendLoveType1), null);
 			}
 		}
-		flag = UIFactory.IsClick(go, "ButtonDown2");
-		if (flag)
+		if (UIFactory.IsClick(go, "ButtonDown2"))
 		{
 			if (this.cpInfo.CurrLoveTime == this.cpInfo.LoveTimeLimit)
 			{
@@ -286,8 +283,7 @@ public class MUILoveKisPanel : MUIPanel
 				UIFactory.Instance.AlertConfirmInfo(Txt.GetString("MUIPayListPanel14"), text, Txt.GetString("IsOKBTOK"), Txt.GetString("IsOKBTClose"), new NetEvent.AlertConfirmDelegate(this.SendLoveType2), null);
 			}
 		}
-		flag = UIFactory.IsClick(go, "ButtonDown3");
-		if (flag)
+		if (UIFactory.IsClick(go, "ButtonDown3"))
 		{
 			if (this.cpInfo.CurrLoveTime == this.cpInfo.LoveTimeLimit)
 			{
@@ -318,8 +314,7 @@ public class MUILoveKisPanel : MUIPanel
 				UIFactory.Instance.AlertConfirmInfo(Txt.GetString("MUIPayListPanel14"), text, Txt.GetString("IsOKBTOK"), Txt.GetString("IsOKBTClose"), new NetEvent.AlertConfirmDelegate(this.SendLoveType3), null);
 			}
 		}
-		flag = UIFactory.IsClick(go, "ButtonMake");
-		if (flag)
+		if (UIFactory.IsClick(go, "ButtonMake"))
 		{
 			MUIHJSJPanel.ShowUI(this.MXinWuLevelList, this.cpInfo.LoveRingLevel);
 		}

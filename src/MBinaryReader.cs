@@ -83,13 +83,13 @@ public class MBinaryReader : BinaryReader
     }
 
     //返回接口请求结果
-    private sbyte flag = -1;
+    private sbyte resultFlag = -1;
 
     public bool IsErrorKey
     {
         get
         {
-            return flag == 3;
+            return resultFlag == 3;
         }
     }
 
@@ -101,9 +101,9 @@ public class MBinaryReader : BinaryReader
         }
         // The result byte is consumed only on the first call, so later calls reuse it and do not
         // advance the stream.
-        if (flag == -1)
-            flag = (sbyte)this.ReadByte();
-        return flag == 1;
+        if (resultFlag == -1)
+            resultFlag = (sbyte)this.ReadByte();
+        return resultFlag == 1;
     }
 
     Dictionary<string, object> jsonObjects;

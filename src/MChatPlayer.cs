@@ -61,14 +61,14 @@ public class MChatPlayer : MUIButton {
 		if(sMsg.Length > MUIChatPanel.soundMsgFlag.Length && sMsg.Substring(0,MUIChatPanel.soundMsgFlag.Length) == MUIChatPanel.soundMsgFlag)
 		{
 			// 语音信息
-			string[] flag = sMsg.Split('_');
+			string[] soundParts = sMsg.Split('_');
 			lableMsg.text = string.Empty;
 			// A voice payload needs four parts split on '_': flag, version, player ID, length.
-			if (flag.Length == 4)																// 解析语音数据
+			if (soundParts.Length == 4)																// 解析语音数据
 			{
-				soundVersion = flag[1];
-				soundPlayerID = flag[2];
-				soundLength = flag[3];
+				soundVersion = soundParts[1];
+				soundPlayerID = soundParts[2];
+				soundLength = soundParts[3];
 				
 				MNGUITools.ActiveObject(playSoundLabelTime);
 				MNGUITools.ActiveObject(playSoundBtBg);

@@ -20,9 +20,9 @@ public class MUIMarryType2Panel : MUIPanel
 	public override void Start()
 	{
 		base.Start();
-		bool flag = MDBFactory.Instance.IsPanelLearn();
-		MNGUITools.SetActive(this.goCloseButton, !flag);
-		if (flag)
+		bool isPanelLearn = MDBFactory.Instance.IsPanelLearn();
+		MNGUITools.SetActive(this.goCloseButton, !isPanelLearn);
+		if (isPanelLearn)
 		{
 			MDBFactory.Instance.UpdateLearnBaseNext(base.gameObject);
 		}

@@ -76,7 +76,7 @@ public class MBTGetTaskDayRewards : MUIButton
         {
             return;
         }
-        MHttpInfo http = MHttpInfo.GetGameHttpInfo(taskDay, (short)1046);
+        MHttpInfo http = MHttpInfo.GetGameHttpInfo(taskDay, 1046);
         http.AddField("index", tierCurrent);
         http.SendRequest();
     }

@@ -16,7 +16,7 @@ public class MEquipSellButton : MEquipButton
 	void Start ()
 	{
 		isAllSelete = this.mToggle.value;
-		this.boxPanel = (object)this.PanelParent as MUIObjectCheckBoxPanel;
+		this.boxPanel = this.PanelParent as MUIObjectCheckBoxPanel;
 	}
 	
 	void Update ()

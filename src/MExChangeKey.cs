@@ -64,7 +64,7 @@ public class MExChangeKey : MNetBehaviour
 			return;
 		}
 		
-		MHttpInfo info = MHttpInfo.GetGameHttpInfo (this, (short)1064);
+		MHttpInfo info = MHttpInfo.GetGameHttpInfo (this, 1064);
 
 		info.AddField("keyExChange", valueKeys);
 

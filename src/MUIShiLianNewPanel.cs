@@ -473,7 +473,7 @@ public class MUIShiLianNewPanel:MUIPanel
 			// transforms.
 			mMZhuanShan.enabled = false;
 			UIFactory.Instance.EnableAllClick = false;
-			TweenRotation.Begin (ObjBG, 2f, new Vector3((float)270,ObjBG.transform.localRotation.eulerAngles.y-50,(float)0));
+			TweenRotation.Begin (ObjBG, 2f, new Vector3(270,ObjBG.transform.localRotation.eulerAngles.y-50,0));
 			// Floor parity picks the start time in PaShan4: even starts at 2s, odd at 6s. Sample
 			// pins the pose at that time before playing.
 			if (aa % 2 == 0) {
@@ -513,7 +513,7 @@ public class MUIShiLianNewPanel:MUIPanel
 			}
 			// The full climb turns the background twice as far (100 degrees over 4s) as the
 			// first-entry climb.
-			TweenRotation.Begin (ObjBG, 4f, new Vector3((float)270,ObjBG.transform.localRotation.eulerAngles.y-100,(float)0));
+			TweenRotation.Begin (ObjBG, 4f, new Vector3(270,ObjBG.transform.localRotation.eulerAngles.y-100,0));
 			if (aa % 2 == 0) {
 				ObjAll.transform.localPosition=new Vector3(ObjAll.transform.localPosition.x,150,ObjAll.transform.localPosition.z);
 				ObjAll.transform.localRotation = Quaternion.Euler(new Vector3(0, -50, 0));

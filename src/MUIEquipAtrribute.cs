@@ -392,7 +392,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
         {
             // Counts set pieces that are really worn in this item's slot. Thresholds 2, 3 and 4
             // decide which bonus rows are lit.
-            int num = 0;
+            int wornPieces = 0;
             MNGUITools.SetActive(FulldObj, true);
             MNGUITools.SetActive(BGSprite, true);
             FullIdName.text = _equipInfo.ItemInfo.FullName;
@@ -421,7 +421,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                     EWeaponTextureBK[0].spriteName = "bg-ql0-" + _equipInfo.ItemInfo.Quality;
                                     MNGUITools.SetNormalColor(EWeaponTexture.GetComponent<UIWidget>());
                                     MNGUITools.SetNormalColor(EWeaponTextureBK[0].GetComponent<UIWidget>());
-                                    num++;
+                                    wornPieces++;
                                 }
                                 else
                                 {
@@ -459,7 +459,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                     ECapTextureBK[0].spriteName = "bg-ql0-" + _equipInfo.ItemInfo.Quality;
                                     MNGUITools.SetNormalColor(ECapTexture.GetComponent<UIWidget>());
                                     MNGUITools.SetNormalColor(ECapTextureBK[0].GetComponent<UIWidget>());
-                                    num++;
+                                    wornPieces++;
                                 }
                                 else
                                 {
@@ -496,7 +496,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                     EClothTextureBK[0].spriteName = "bg-ql0-" + _equipInfo.ItemInfo.Quality;
                                     MNGUITools.SetNormalColor(EClothTexture.GetComponent<UIWidget>());
                                     MNGUITools.SetNormalColor(EClothTextureBK[0].GetComponent<UIWidget>());
-                                    num++;
+                                    wornPieces++;
                                 }
                                 else
                                 {
@@ -533,7 +533,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                     ENeckTextureBK[0].spriteName = "bg-ql0-" + _equipInfo.ItemInfo.Quality;
                                     MNGUITools.SetNormalColor(ENeckTexture.GetComponent<UIWidget>());
                                     MNGUITools.SetNormalColor(ENeckTextureBK[0].GetComponent<UIWidget>());
-                                    num++;
+                                    wornPieces++;
                                 }
                                 else
                                 {
@@ -560,21 +560,21 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                         break;
                 }
             }
-            // The labels for 2, 3 and 4 pieces light up cumulatively. For example, num 3 lights
+            // The labels for 2, 3 and 4 pieces light up cumulatively. For example, wornPieces 3 lights
             // the 2 and 3 labels and grays the 4 label.
-            if (num >= 4)
+            if (wornPieces >= 4)
             {
                 TEtwoLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel13"), true);
                 TEthreeLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel14"), true);
                 TEfourLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel15"), true);
             }
-            else if (num >= 3)
+            else if (wornPieces >= 3)
             {
                 TEtwoLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel13"), true);
                 TEthreeLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel14"), true);
                 TEfourLabel.text = Txt.GetColorTxt(Txt.GetString("EquipLabel15"), Txt.ColorGray);
             }
-            else if (num >= 2)
+            else if (wornPieces >= 2)
             {
                 TEtwoLabel.text = MLableType.SetOpenColor(Txt.GetString("EquipLabel13"), true);
                 TEthreeLabel.text = Txt.GetColorTxt(Txt.GetString("EquipLabel14"), Txt.ColorGray);
@@ -594,9 +594,9 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                 // Slots for HP, attack and the two defences stay empty when that stat is 0 or
                 // below, so only positive bonuses are shown.
                 string[] s = new string[] { string.Empty ,string.Empty , string.Empty , string.Empty };
-                // num2 packs the shown stats into the first label slots. For example, if only
+                // labelIndex packs the shown stats into the first label slots. For example, if only
                 // attack and one defence are present, they fill labels 0 and 1.
-                int num2 = 0;
+                int labelIndex = 0;
                 switch (j)
                 {
                     case 0:
@@ -639,16 +639,16 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                     // The 2-piece row is lit from 2 worn pieces, the 3-piece row
                                     // from 3 and the 4-piece row from 4. Otherwise the row is
                                     // grayed.
-                                    if(num >= 2){
-                                        TiTwoLabel[num2].text = MLableType.SetOpenColor(strList[0],true);
-                                        ETwoLabel[num2].text = MLableType.SetOpenColor("+"+strList[1],true);
+                                    if(wornPieces >= 2){
+                                        TiTwoLabel[labelIndex].text = MLableType.SetOpenColor(strList[0],true);
+                                        ETwoLabel[labelIndex].text = MLableType.SetOpenColor("+"+strList[1],true);
                                     }
                                     else
                                     {
-                                        TiTwoLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                        ETwoLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
+                                        TiTwoLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                        ETwoLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
                                     }
-                                    num2++;
+                                    labelIndex++;
                                 }
                             }
                         }
@@ -688,17 +688,17 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                 string[] strList = s[z].Split('+');
                                 if (strList != null && strList.Length >= 2)
                                 {
-                                    if (num >= 3)
+                                    if (wornPieces >= 3)
                                     {
-                                        TiThreeLabel[num2].text = MLableType.SetOpenColor(strList[0],true);
-                                        EThreeLabel[num2].text = MLableType.SetOpenColor("+" + strList[1],true);
+                                        TiThreeLabel[labelIndex].text = MLableType.SetOpenColor(strList[0],true);
+                                        EThreeLabel[labelIndex].text = MLableType.SetOpenColor("+" + strList[1],true);
                                     }
                                     else
                                     {
-                                        TiThreeLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                        EThreeLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
+                                        TiThreeLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                        EThreeLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
                                     }
-                                    num2++;
+                                    labelIndex++;
                                 }
                             }
                         }
@@ -738,18 +738,18 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                 string[] strList = s[z].Split('+');
                                 if (strList != null && strList.Length >= 2)
                                 {
-                                    if (num >= 4)
+                                    if (wornPieces >= 4)
                                     {
 
-                                        TiFourLabel[num2].text = MLableType.SetOpenColor(strList[0],true);
-                                        EFourLabel[num2].text = MLableType.SetOpenColor("+" + strList[1],true);
+                                        TiFourLabel[labelIndex].text = MLableType.SetOpenColor(strList[0],true);
+                                        EFourLabel[labelIndex].text = MLableType.SetOpenColor("+" + strList[1],true);
                                     }
                                     else
                                     {
-                                        TiFourLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                        EFourLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
+                                        TiFourLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                        EFourLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray); 
                                     }
-                                    num2++;
+                                    labelIndex++;
                                 }
                             }
                         }
@@ -961,7 +961,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
             for (int j = 0; j < MDBFactory.Instance.GetEquipFullInfo(equipInfo.FullId).EquipList.Count; j++)
             {
                 string[] s = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
-                int num2 = 0;
+                int labelIndex = 0;
                 switch (j)
                 {
                     case 0:
@@ -1000,9 +1000,9 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                 string[] strList = s[z].Split('+');
                                 if (strList != null && strList.Length >= 2)
                                 {
-                                    TiTwoLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                    ETwoLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
-                                    num2++;
+                                    TiTwoLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                    ETwoLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
+                                    labelIndex++;
                                 }
                             }
                         }
@@ -1042,9 +1042,9 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                 string[] strList = s[z].Split('+');
                                 if (strList != null && strList.Length >= 2)
                                 {
-                                    TiThreeLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                    EThreeLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
-                                    num2++;
+                                    TiThreeLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                    EThreeLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
+                                    labelIndex++;
                                 }
                             }
                         }
@@ -1084,10 +1084,10 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
                                 string[] strList = s[z].Split('+');
                                 if (strList != null && strList.Length >= 2)
                                 {
-                                    TiFourLabel[num2].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
-                                    EFourLabel[num2].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
+                                    TiFourLabel[labelIndex].text = Txt.GetColorTxt(strList[0], Txt.ColorGray);
+                                    EFourLabel[labelIndex].text = Txt.GetColorTxt("+" + strList[1], Txt.ColorGray);
 
-                                    num2++;
+                                    labelIndex++;
                                 }
                             }
                         }

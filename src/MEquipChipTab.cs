@@ -86,7 +86,7 @@ public class MEquipChipTab : MUIEquipPanelPar
 			UIFactory.Instance.EnableAllClick = false;
 			EquipMakeRequest request = new EquipMakeRequest ();
 			request.IDEquip = this.mSuiPianComPound.ItemInfo.EquipId;
-			request.ProtoCMD = 1023;
+			request.ProtoCMD = CommandID.EquipMake;
 			MSocketService.Instance.SendProBuf (request, new NetEvent.DealProtoRespon (this.DealComRespon));
 		} else if (UIFactory.IsClick (go, "CheckDrop")) {//掉落产看途径
 			UIFactory.Instance.ShowItemGetInfo (_equipSuiPian.SuiPianID);

@@ -42,7 +42,7 @@ public class MHeroTabPanel : MUIPanel
         HeroPavilionListRequest MyCmd = new HeroPavilionListRequest();
         MyCmd.Type = myType;
         MyCmd.HeroPavID = HeroPavID;
-        MyCmd.ProtoCMD = 1173;
+        MyCmd.ProtoCMD = CommandID.HeroPavilionListRequest;
         MSocketService.Instance.SendProBuf(MyCmd, new NetEvent.DealProtoRespon(DealStart));
     }
     public void DealStart(MPacketRespon mpr)

@@ -54,7 +54,7 @@ public class MUIAchiviePanel : MUIPanel {
 			
 			// Command 1125 serves both listing (ActionType 0) and claiming (ActionType 1), and
 			// both replies go to DealListRespon.
-			achiRequest.ProtoCMD = 1125;
+			achiRequest.ProtoCMD = ProtoGameRequest.CommandID.AchieveRequest;
 			
 			MSocketService.Instance.SendProBuf(achiRequest,DealListRespon);
 		}else{
@@ -123,7 +123,7 @@ public class MUIAchiviePanel : MUIPanel {
 		achiRequest.TypeMainID = 0;
 		achiRequest.ID = 0;
 		
-		achiRequest.ProtoCMD = 1125;
+		achiRequest.ProtoCMD = ProtoGameRequest.CommandID.AchieveRequest;
 		
 		MSocketService.Instance.SendProBuf(achiRequest,DealListRespon);
 	}

@@ -34,7 +34,7 @@ public class MUIArenaList : MUIPanel
 		pRequest.TargetPlayer = pInfo.PlayerName;
 		// Stored because the battle setup needs the target name after the response arrives.
 		PlayerTarget = pInfo.PlayerName;
-		pRequest.ProtoCMD = 1041;
+		pRequest.ProtoCMD = CommandID.PVPArenaStartRequest;
 		MSocketService.Instance.SendProBuf(pRequest,new NetEvent.DealProtoRespon(DealPVPArenaRespon));
 	}
 	

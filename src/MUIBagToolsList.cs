@@ -132,7 +132,7 @@ public class MUIBagToolsList : MUIPanel
         ibrRequest = new ItemBuyRequest();
         ibrRequest.Nums     = nums;
         ibrRequest.IDItem   = idItem;
-        ibrRequest.ProtoCMD = 1032;
+        ibrRequest.ProtoCMD = CommandID.BuyItem;
         MSocketService.Instance.SendProBuf(ibrRequest, DealBuyItem);
     }
     /// <summary>

@@ -247,7 +247,7 @@ public class MUIEquipAtrribute : MUIEquipPanelPar
             mTeamPosUpdateRequir.ActUpdate = 2;//更新类型	位选值	是?	int32	
             mTeamPosUpdateRequir.AddEquip = mEquipInfo;//装备列表	（强化，装备，脱，洗练）	是?	累计	
             // 1017 is the protocol number of the team slot update. The reply goes to DealGetXiake.
-            mTeamPosUpdateRequir.ProtoCMD = 1017;//协议号
+            mTeamPosUpdateRequir.ProtoCMD = CommandID.TeamUpdate;//协议号
             MSocketService.Instance.SendProBuf(mTeamPosUpdateRequir, DealGetXiake);    
 
         }

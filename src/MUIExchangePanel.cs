@@ -13,7 +13,7 @@ public class MUIExchangePanel : MUIPanel
                 return;
 
             ProtoGameRequest.ExchangeRewardsRequest pquery = new ProtoGameRequest.ExchangeRewardsRequest();
-            pquery.ProtoCMD = 1109;
+            pquery.ProtoCMD = ProtoGameRequest.CommandID.ExchangeRewardsRequest;
             pquery.RewardsCode = inputTxt.text;
             MSocketService.Instance.SendProBuf(pquery, DealRespon);
         }

@@ -192,7 +192,7 @@ public class MUIGangMemberTab : MUIPanel
         tempPB.ActionID = 2;
         tempPB.PlayerID = this.TempMGangMemberItem.MyGangMemberInfo.PlayerID;
         tempPB.PlayerName = this.TempMGangMemberItem.MyGangMemberInfo.Name;
-        tempPB.ProtoCMD = 1089;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberOprationRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 
@@ -217,7 +217,7 @@ public class MUIGangMemberTab : MUIPanel
         tempPB.ActionID = 5;
         tempPB.PlayerID = this.TempMGangMemberItem.MyGangMemberInfo.PlayerID;
         tempPB.PlayerName = this.TempMGangMemberItem.MyGangMemberInfo.Name;
-        tempPB.ProtoCMD = 1089;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberOprationRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 
@@ -241,7 +241,7 @@ public class MUIGangMemberTab : MUIPanel
         tempPB.ActionID = 3;
         tempPB.PlayerID = this.TempMGangMemberItem.MyGangMemberInfo.PlayerID;
         tempPB.PlayerName = this.TempMGangMemberItem.MyGangMemberInfo.Name;
-        tempPB.ProtoCMD = 1089;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberOprationRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 
@@ -266,7 +266,7 @@ public class MUIGangMemberTab : MUIPanel
         tempPB.ActionID = 1;
         tempPB.PlayerID = this.TempMGangMemberItem.MyGangMemberInfo.PlayerID;
         tempPB.PlayerName = this.TempMGangMemberItem.MyGangMemberInfo.Name;
-        tempPB.ProtoCMD = 1089;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberOprationRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 
@@ -293,7 +293,7 @@ public class MUIGangMemberTab : MUIPanel
         tempPB.ActionID = 4;
         tempPB.PlayerID = this.TempMGangMemberItem.MyGangMemberInfo.PlayerID;
         tempPB.PlayerName = this.TempMGangMemberItem.MyGangMemberInfo.Name;
-        tempPB.ProtoCMD = 1089;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberOprationRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 
@@ -317,7 +317,7 @@ public class MUIGangMemberTab : MUIPanel
         this.HSstagr = 6;
         ProtoGameRequest.GangEditRequest tempPB = new ProtoGameRequest.GangEditRequest();
         tempPB.ActionID = 2;
-        tempPB.ProtoCMD = 1088;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangEditRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSJ));
     }
 

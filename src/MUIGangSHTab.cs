@@ -69,7 +69,7 @@ public class MUIGangSHTab : MUIPanel
             // ActionID is left unset here, unlike in the single-row requests.
             ProtoGameRequest.GangMemberWaitOperationRequest tempPB = new ProtoGameRequest.GangMemberWaitOperationRequest();
             tempPB.PlayerID = 0;
-            tempPB.ProtoCMD = 1090;
+            tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberWaitOprationRequest;
             MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealAllSQ));
         }
     }
@@ -92,7 +92,7 @@ public class MUIGangSHTab : MUIPanel
                 ProtoGameRequest.GangMemberWaitOperationRequest tempPB = new ProtoGameRequest.GangMemberWaitOperationRequest();
                 tempPB.ActionID = 1;
                 tempPB.PlayerID = aaMGangSHItem.MyGangMemberWaitInfo.PlayerID;
-                tempPB.ProtoCMD = 1090;
+                tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberWaitOprationRequest;
                 // Error responses also go to DealSQ, so the row is removed even when the server
                 // refuses.
                 MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSQ), new NetEvent.DealProtoErrorRespon(this.DealSQ));
@@ -109,7 +109,7 @@ public class MUIGangSHTab : MUIPanel
             ProtoGameRequest.GangMemberWaitOperationRequest tempPB = new ProtoGameRequest.GangMemberWaitOperationRequest();
             tempPB.ActionID = 2;
             tempPB.PlayerID = aaMGangSHItem.MyGangMemberWaitInfo.PlayerID;
-            tempPB.ProtoCMD = 1090;
+            tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangMemberWaitOprationRequest;
             MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealSQ));
         }
     }

@@ -69,7 +69,7 @@ public class MUILastInfoPanel : MUIPanel
         ProtoGameRequest.GangPVPRankListRequest tempPB = new ProtoGameRequest.GangPVPRankListRequest();
         tempPB.BuildID = MDBFactory.Instance.BuildIDTemp;
         tempPB.RankType = MDBFactory.Instance.RankTypeTemp;
-        tempPB.ProtoCMD = 1102;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangPVPRankListRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealStart));
     }
 

@@ -56,7 +56,7 @@ public class MUILookBaoMingPanel : MUIPanel
         // BuildIDTemp is read at enable time, so it must name the wanted building before the panel
         // is shown.
         tempPB.BuildID = MDBFactory.Instance.BuildIDTemp;
-        tempPB.ProtoCMD = 1101;
+        tempPB.ProtoCMD = ProtoGameRequest.CommandID.GangPVPSignListRequest;
         MSocketService.Instance.SendProBuf(tempPB, new NetEvent.DealProtoRespon(this.DealStart));
 
     }

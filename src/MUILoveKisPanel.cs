@@ -333,7 +333,7 @@ public class MUILoveKisPanel : MUIPanel
 		this.clickLoveButtonRequest.LoveType = 1;
 		this.clickLoveButtonRequest.PlayerID = this.cpInfo.OtherHeadInfo.PlayerID;
 		this.clickLoveButtonRequest.PlayerName = this.cpInfo.OtherHeadInfo.Name;
-		this.clickLoveButtonRequest.ProtoCMD = 1149;
+		this.clickLoveButtonRequest.ProtoCMD = ProtoGameRequest.CommandID.ClickLoveButtonRequest;
 		MSocketService.Instance.SendProBuf(this.clickLoveButtonRequest, new NetEvent.DealProtoRespon(this.KissRespon));
 		SdkConectorDataEye.TrackOnEvent(Txt.GetString("Statistics6"));
 	}
@@ -365,7 +365,7 @@ public class MUILoveKisPanel : MUIPanel
 		this.clickLoveButtonRequest.LoveType = 2;
 		this.clickLoveButtonRequest.PlayerID = this.cpInfo.OtherHeadInfo.PlayerID;
 		this.clickLoveButtonRequest.PlayerName = this.cpInfo.OtherHeadInfo.Name;
-		this.clickLoveButtonRequest.ProtoCMD = 1149;
+		this.clickLoveButtonRequest.ProtoCMD = ProtoGameRequest.CommandID.ClickLoveButtonRequest;
 		MSocketService.Instance.SendProBuf(this.clickLoveButtonRequest, new NetEvent.DealProtoRespon(this.KissRespon));
 		SdkConectorDataEye.TrackOnEvent(Txt.GetString("Statistics7"));
 	}
@@ -382,7 +382,7 @@ public class MUILoveKisPanel : MUIPanel
 		this.clickLoveButtonRequest.LoveType = 3;
 		this.clickLoveButtonRequest.PlayerID = this.cpInfo.OtherHeadInfo.PlayerID;
 		this.clickLoveButtonRequest.PlayerName = this.cpInfo.OtherHeadInfo.Name;
-		this.clickLoveButtonRequest.ProtoCMD = 1149;
+		this.clickLoveButtonRequest.ProtoCMD = ProtoGameRequest.CommandID.ClickLoveButtonRequest;
 		MSocketService.Instance.SendProBuf(this.clickLoveButtonRequest, new NetEvent.DealProtoRespon(this.KissRespon));
 		SdkConectorDataEye.TrackOnEvent(Txt.GetString("Statistics8"));
 	}

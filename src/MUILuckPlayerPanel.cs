@@ -42,7 +42,7 @@ public class MUILuckPlayerPanel:MUICenterPanel
 	{
 		ProtoGameRequest.HDLuckyPlayerRequest gameRequest = new ProtoGameRequest.HDLuckyPlayerRequest();
 		gameRequest.IDPlayerList=IDPlayerList;
-		gameRequest.ProtoCMD=1110;
+		gameRequest.ProtoCMD=ProtoGameRequest.CommandID.HDLuckyPlayerRequest;
 		MSocketService.Instance.SendProBuf(gameRequest,DealRespon);
 	}
 

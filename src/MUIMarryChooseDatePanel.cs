@@ -70,7 +70,7 @@ public class MUIMarryChooseDatePanel : MUIPanel
 				ProtoGameRequest.ChooseWeddingRequest chooseWeddingRequest = new ProtoGameRequest.ChooseWeddingRequest();
 				chooseWeddingRequest.WeddingType = MUIMarryChooseDatePanel.weddingType;
 				chooseWeddingRequest.ID = this.chooseWeddingItem.ID;
-				chooseWeddingRequest.ProtoCMD = 1165;
+				chooseWeddingRequest.ProtoCMD = ProtoGameRequest.CommandID.ChooseWeddingRequest;
 				MSocketService.Instance.SendProBuf(chooseWeddingRequest, new NetEvent.DealProtoRespon(this.ConfirmRespon));
 			}
 			else if (this.chooseWeddingItem.State == 2)

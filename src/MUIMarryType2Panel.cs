@@ -88,7 +88,7 @@ public class MUIMarryType2Panel : MUIPanel
 			marryRequest.SexType = this.marrySex;
 			marryRequest.MarryType = 2;
 			marryRequest.useMarryList = MUIMarryType2Panel.isUseZqb;
-			marryRequest.ProtoCMD = 1140;
+			marryRequest.ProtoCMD = ProtoGameRequest.CommandID.MarryRequest;
 			MSocketService.Instance.SendProBuf(marryRequest, new NetEvent.DealProtoRespon(this.MarryRespon));
 		}
 	}

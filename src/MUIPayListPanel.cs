@@ -59,7 +59,7 @@ public class MUIPayListPanel : MUIPanel
         PayListInfoRequest pInfo = new PayListInfoRequest();
         pInfo.FromWindowID = FromWindowType;
         pInfo.payType = MDBFactory.Instance.GetPayType();
-        pInfo.ProtoCMD = 1117;
+        pInfo.ProtoCMD = CommandID.PayListInfoRequest;
 
         MSocketService.Instance.SendProBuf(pInfo, DealRespon, true);
         UIFactory.Instance.ShowWaitAlwaysBar();
@@ -180,7 +180,7 @@ public class MUIPayListPanel : MUIPanel
         pSend.encryptionJson = Util.DESEncrypt(Newtonsoft.Json.JsonConvert.SerializeObject(data), Util.DECKey);
 
 
-        pSend.ProtoCMD = 1123;
+        pSend.ProtoCMD = CommandID.ClientRechargeRequest;
         MSocketService.Instance.SendProBuf(pSend, DealResponBuy);
     }
 
@@ -388,7 +388,7 @@ public class MUIPayListPanel : MUIPanel
         pRequest.encryptionJson = Util.DESEncrypt(Newtonsoft.Json.JsonConvert.SerializeObject(data), Util.DECKey);
 
 
-        pRequest.ProtoCMD = 1112;
+        pRequest.ProtoCMD = CommandID.PayOrderVerifyRequest;
         
         UIFactory.Instance.EnableAllClick = true;
         Debug.Log("Button---canClick");

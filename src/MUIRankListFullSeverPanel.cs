@@ -73,21 +73,21 @@ public class MUIRankListFullSeverPanel : MUIPanel
         else if (msi.name == "1RankJL")
         {
             RewardsInfoDetailRequest pInfo = new RewardsInfoDetailRequest();
-            pInfo.ProtoCMD = 1069;
+            pInfo.ProtoCMD = CommandID.RewardsInfoDetailRequest;
             pInfo.TypeID = 5;
             MSocketService.Instance.SendProBuf(pInfo,DealRespon);
         }
         else if (msi.name == "2RankJL")
         {
             RewardsInfoDetailRequest pInfo = new RewardsInfoDetailRequest();
-            pInfo.ProtoCMD = 1069;
+            pInfo.ProtoCMD = CommandID.RewardsInfoDetailRequest;
             pInfo.TypeID = 6;
             MSocketService.Instance.SendProBuf(pInfo, DealRespon);
         }
         else if (msi.name == "3RankJL")
         {
             RewardsInfoDetailRequest pInfo = new RewardsInfoDetailRequest();
-            pInfo.ProtoCMD = 1069;
+            pInfo.ProtoCMD = CommandID.RewardsInfoDetailRequest;
             pInfo.TypeID = 7;
             MSocketService.Instance.SendProBuf(pInfo, DealRespon);
         }

@@ -39,7 +39,7 @@ public class MUIShopHunYuPanel : MUICenterPanel
             MBTListItem mbtList = go.GetComponent<MBTListItem>();
             mtiSelect           = mbtList.ObjInfo as MItemHunYuInfo;
             ProtoGameRequest.HunYuBuyRequest req = new ProtoGameRequest.HunYuBuyRequest();
-            req.ProtoCMD        = 1039;
+            req.ProtoCMD        = ProtoGameRequest.CommandID.HunYuShopBuy;
             req.IDGoods         = mtiSelect.GoodsID;
             req.IndexGoods      = mtiSelect.Index;
             MSocketService.Instance.SendProBuf(req, DealBuy);

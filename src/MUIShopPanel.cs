@@ -54,7 +54,7 @@ public class MUIShopPanel : MUIPanel
         idBuyType       = idType;
         XiakeBuyRequest req = new XiakeBuyRequest();
         req.BuyType   = idType;
-        req.ProtoCMD  = 1033;
+        req.ProtoCMD  = CommandID.BuyXiake;
         MSocketService.Instance.SendProBuf(req, DealBuyXiaKe);
     }
     public void BuyContinue()
@@ -116,7 +116,7 @@ public class MUIShopPanel : MUIPanel
     {
         GetXiakeRequest req = new GetXiakeRequest();
         req.TypeRequest = 0;
-        req.ProtoCMD    = 1006;
+        req.ProtoCMD    = CommandID.GetXiaKe;
         MSocketService.Instance.SendProBuf(req, DealGetXiake);
     }
     void DealGetXiake(MPacketRespon mpr)

@@ -28,12 +28,12 @@ public class MUIShopPanelTest : MUIPanel
         // anything is sent.
         req.IDItem      = int.Parse(inputId.value);
         req.NumsItem    = int.Parse(inputNums.value);
-        req.ProtoCMD    = 1007;
+        req.ProtoCMD    = CommandID.GetItem;
         // Type 1111 sends a tutorial-step request built from the id text instead of an item grant.
         if (ItemType==1111)
         {
             GameLearnRequest gl = new GameLearnRequest();
-            gl.ProtoCMD = 1081;      
+            gl.ProtoCMD = CommandID.GameLearnRequest;      
             gl.StatusCurrent    = inputId.value + "_0";
             MDebug.Log("glr.StatusCurrent:" + gl.StatusCurrent + "))))))))))))))))))))))))))))))))))");
             MSocketService.Instance.SendProBuf(gl, DealGetXiake);
@@ -48,13 +48,13 @@ public class MUIShopPanelTest : MUIPanel
         EquipStrongRequest req = new EquipStrongRequest();
         req.StrongNums      = 1;
         req.TargetStrong    = null;
-        req.ProtoCMD        = 1020;
+        req.ProtoCMD        = CommandID.EquipStrong;
         MSocketService.Instance.SendProBuf(req, DealStrongRespon);
         GetItemRequest reqm = new GetItemRequest();
         reqm.TypeItem       = ItemType;
         reqm.IDItem         = int.Parse(inputId.value);
         reqm.NumsItem       = int.Parse(inputNums.value);
-        reqm.ProtoCMD       = 1007;
+        reqm.ProtoCMD       = CommandID.GetItem;
         MSocketService.Instance.SendProBuf(reqm, DealGetXiake);
     }
     void DealStrongRespon(MPacketRespon mpr)
@@ -66,7 +66,7 @@ public class MUIShopPanelTest : MUIPanel
     {
         GetXiakeRequest req = new GetXiakeRequest();
         req.TypeRequest = 0;
-        req.ProtoCMD    = 1006;
+        req.ProtoCMD    = CommandID.GetXiaKe;
         MSocketService.Instance.SendProBuf(req, DealGetXiake);
     }
     void DealGetXiake(MPacketRespon mpr)

@@ -44,7 +44,7 @@ public class MUIShopToolsList : MUIPanel
         ibrRequest = new ItemBuyRequest();
         ibrRequest.Nums     = nums;
         ibrRequest.IDItem   = idItem;
-        ibrRequest.ProtoCMD = 1032;
+        ibrRequest.ProtoCMD = CommandID.BuyItem;
         MSocketService.Instance.SendProBuf(ibrRequest, DealBuyItem);
     }
     public override void OnShow()

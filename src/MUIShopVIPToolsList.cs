@@ -39,7 +39,7 @@ public class MUIShopVIPToolsList : MUIPanel
         }
         VIPShopGoodsListRequest vipShoppingListReq = new VIPShopGoodsListRequest();
         vipShoppingListReq.ItemId = nID;
-        vipShoppingListReq.ProtoCMD = 1178;
+        vipShoppingListReq.ProtoCMD = CommandID.VIPShopGoodsListRequest;
         MSocketService.Instance.SendProBuf(vipShoppingListReq, DealRequestList);
 	}
     public override void HandleClick(GameObject go)

@@ -193,7 +193,7 @@ public class MUISuanGuaPanel:MUICenterPanel
 		ProtoGameRequest.HuoDongSuanGuaRequest gameRequest = new ProtoGameRequest.HuoDongSuanGuaRequest();
 		gameRequest.IDSeleted=idSelcted;
 
-		gameRequest.ProtoCMD=1055;
+		gameRequest.ProtoCMD=ProtoGameRequest.CommandID.HuoDongSuanGuaRequest;
 		MSocketService.Instance.SendProBuf(gameRequest,DealRespon);
 	}
 	

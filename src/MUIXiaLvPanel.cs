@@ -115,7 +115,7 @@ public class MUIXiaLvPanel : MUIPanel
 		
 		
 		
-		pInfo.ProtoCMD	= 1139;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.XiangQinListRequest;
 		if(isClickMore)
 		{
 			// Cleared before sending, so only this one request appends.

@@ -92,7 +92,7 @@ public class MUIXiangQinPanel : MUIPanel
 		pInfo.MarryType =1;
 		pInfo.PlayerID=iglCurrent.HeadInfo.PlayerID;
 
-		pInfo.ProtoCMD	= 1146;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.QuitMarryRequest;
 		MSocketService.Instance.SendProBuf (pInfo ,DealDrop);
 	}
 
@@ -123,7 +123,7 @@ public class MUIXiangQinPanel : MUIPanel
 		pInfo.SortType = mSortType;
 		pInfo.Num = oneMorePage;
 		
-		pInfo.ProtoCMD	= 1139;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.XiangQinListRequest;
 		if(isClickMore)
 		{
 			isClickMore = false;
@@ -327,7 +327,7 @@ public class MUIXiangQinPanel : MUIPanel
 		pInfo.SortType = mSortType;
 		pInfo.Num = iOneMorePage;
 		
-		pInfo.ProtoCMD	= 1139;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.XiangQinListRequest;
 		if(isClickMore)
 		{
 			// A "more" request asks for one page only.

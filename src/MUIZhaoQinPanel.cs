@@ -77,7 +77,7 @@ public class MUIZhaoQinPanel : MUIPanel
 			pInfo.MarryType =2;
 			pInfo.PlayerID=iglCurrent.HeadInfo.PlayerID;
 			
-			pInfo.ProtoCMD	= 1146;
+			pInfo.ProtoCMD	= ProtoGameRequest.CommandID.QuitMarryRequest;
 			MSocketService.Instance.SendProBuf (pInfo ,DealDrop);
 		}
 		else if( UIFactory.IsClick( go, "Refresh" ) )
@@ -232,7 +232,7 @@ public class MUIZhaoQinPanel : MUIPanel
 		ProtoGameRequest.PartakeMarryRequest pInfo=new ProtoGameRequest.PartakeMarryRequest();
 		pInfo.PlayerID= iglCurrent.HeadInfo.PlayerID;
 		pInfo.MarryType= 2;
-		pInfo.ProtoCMD	= 1144;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.PartakeMarryRequest;
 		MSocketService.Instance.SendProBuf (pInfo ,DealPartakeMarry);
 	}
 	
@@ -269,7 +269,7 @@ public class MUIZhaoQinPanel : MUIPanel
 		pInfo.Num = oneMorePage;
 		pInfo.Name = currSearchString;
 		
-		pInfo.ProtoCMD	= 1139;
+		pInfo.ProtoCMD	= ProtoGameRequest.CommandID.XiangQinListRequest;
 		if(isClickMore)
 		{
 			isClickMore = false;
@@ -354,7 +354,7 @@ public class MUIZhaoQinPanel : MUIPanel
 			pInfo.Num = t_iOneMorePage;
 			pInfo.Name = currSearchString;
 		
-			pInfo.ProtoCMD = 1139;
+			pInfo.ProtoCMD = ProtoGameRequest.CommandID.XiangQinListRequest;
 			if (isClickMore) {
 				// A "more" request asks for one page only.
 				pInfo.Num = oneMorePage;

@@ -281,7 +281,7 @@ public class MUserService : MNetBehaviour {
 		proto.playerName= UserConfig.RoleName;
 		proto.serverId = UserConfig.ServerID;
 		// 1001 is the socket login command; the reply always goes to DealFirstRespon.
-		proto.ProtoCMD = 1001;
+		proto.ProtoCMD = ProtoGameRequest.CommandID.SocktConnect;
 		MSocketService.Instance.SendProBuf(proto,DealFirstRespon);
 	}
     //强制重连
@@ -392,7 +392,7 @@ public class MUserService : MNetBehaviour {
 		// sent.
 		proto.payType = MDBFactory.Instance.GetPayType();
 		// 1005 is the player data request, used both for first entry and for reconnect.
-		proto.ProtoCMD = 1005;
+		proto.ProtoCMD = ProtoGameRequest.CommandID.PlayerLogin;
         MDebug.Log("RequestPlayerData-----------------------------------------");
         MSocketService.Instance.SendProBuf(proto, dealRespon,false);
 

@@ -287,7 +287,7 @@ namespace ProtoGameRequest
             // ProtoCMD is assigned here rather than in a field initializer, so only requests built
             // through CreatRequest carry this code. An instance created with new
             // RewardListGetRequest() keeps whatever default ProtoRequest gives it.
-            request.ProtoCMD = 1036;
+            request.ProtoCMD = CommandID.RewardsListGet;
             return request;
         }
     }

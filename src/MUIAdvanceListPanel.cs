@@ -71,7 +71,7 @@ public class MUIAdvanceListPanel : MUIPanel {
     {
 		MNGUITools.DeActiveObject(GridMenuList.gameObject);
 
-        MSocketService.Instance.SendCMCRequest(1128,DealRespon);
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.HDFucntionListRequest,DealRespon);
         NGUITools.SetLayer(goBG, 14);
         base.Start();
     }

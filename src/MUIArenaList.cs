@@ -72,7 +72,7 @@ public class MUIArenaList : MUIPanel
 
     private void RequstList(){
 
-        MSocketService.Instance.SendCMCRequest(1040,new NetEvent.DealProtoRespon(DealRespon));
+        MSocketService.Instance.SendCMCRequest(CommandID.PVPArenaList,new NetEvent.DealProtoRespon(DealRespon));
     }
 
     private void DealRespon(MPacketRespon pInfo)

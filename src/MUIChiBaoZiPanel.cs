@@ -95,7 +95,7 @@ public class MUIChiBaoZiPanel : MUICenterPanel
 
     private void RequestInfo()
     {
-        MSocketService.Instance.SendCMCRequest(1053, DealRespon);
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.HuoDongChiBZRequest, DealRespon);
     }
     private ProtoGameRespon.HDChiBZInfo hdInfo;
     private void DealRespon(MPacketRespon pInfo)

@@ -64,7 +64,7 @@ public class MUICornucopiaPanel : MUICenterPanel
                     UIFactory.Instance.FloatTipError(tip, false);
                     return;
                 }
-                MSocketService.Instance.SendCMCRequest(1184, DealRespon);
+                MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.CornucopiaGetRequest, DealRespon);
             }
         }
     }
@@ -157,7 +157,7 @@ public class MUICornucopiaPanel : MUICenterPanel
             return;
         }
         // 1183 loads the state; the claim click sends 1184 to the same handler.
-        MSocketService.Instance.SendCMCRequest(1183, DealRespon);
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.CornucopiaOpenRequest, DealRespon);
         MNGUITools.DeActiveObject(ObjLighting);
     }
 

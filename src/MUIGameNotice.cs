@@ -64,7 +64,7 @@ public class MUIGameNotice : MUIPanel
     public override void Start()
     {
         base.Start();
-        MSocketService.Instance.SendCMCRequest(1077, DealRespon);
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.GameNoticeRequest, DealRespon);
         MNGUITools.DeActiveObject(goRoot);
     }
 

@@ -30,7 +30,7 @@ public class MUIGangMemberTab : MUIPanel
         }
         MDebug.Log("GangID" + MDBFactory.Instance.PlayerInfo.GangID.ToString());
         // The response goes to DealStart, which also hides the wait bar.
-        MSocketService.Instance.SendCMCRequest(1083, new NetEvent.DealProtoRespon(this.DealStart));
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.GangMemberListRequest, new NetEvent.DealProtoRespon(this.DealStart));
     }
 
     private void DealStart(MPacketRespon mpr)

@@ -20,7 +20,7 @@ public class MUIGangSHTab : MUIPanel
         {
             return;
         }
-        MSocketService.Instance.SendCMCRequest(1087, new NetEvent.DealProtoRespon(this.DealStart));
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.GangMemberWaitRequest, new NetEvent.DealProtoRespon(this.DealStart));
     }
 
     private void DealStart(MPacketRespon mpr)

@@ -58,7 +58,7 @@ public class MUIJingMaiPanel : MUIPanel
         if (UIFactory.IsClick(go, "StartLevelUp"))
         {
             UIFactory.Instance.EnableAllClick = false;
-            MSocketService.Instance.SendCMCRequest(1054, DealRespon);
+            MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.LevelUpJingMaiRequest, DealRespon);
         }
 
     }

@@ -111,7 +111,7 @@ public class MUILoveKisPanel : MUIPanel
 		this.MXinWuLevelList = MFile.ReadAsObject<ProtoItem.XinWuLevelList>(data);
 		// Sent only after both tables are read, so LoveHouseRespon never runs against a missing
 		// table on this path.
-		MSocketService.Instance.SendCMCRequest(1148, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
+		MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.EnterLoveHouseRequest, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
 	}
 	
 	public void LoveHouseRespon(MPacketRespon pInfo)
@@ -143,7 +143,7 @@ public class MUILoveKisPanel : MUIPanel
 		}
 		// Refetches the whole couple state with request 1148 rather than updating the ring fields
 		// locally.
-		MSocketService.Instance.SendCMCRequest(1148, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
+		MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.EnterLoveHouseRequest, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
 	}
 	
 	/// <summary>
@@ -350,7 +350,7 @@ public class MUILoveKisPanel : MUIPanel
 		}
 		// After a kiss the full couple state is fetched again, so the counts and affinity shown
 		// come from the server.
-		MSocketService.Instance.SendCMCRequest(1148, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
+		MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.EnterLoveHouseRequest, new NetEvent.DealProtoRespon(this.LoveHouseRespon));
 	}
 	
 	public void SendLoveType2()

@@ -33,7 +33,7 @@ public class MUIMarryChooseDatePanel : MUIPanel
 		{
 			return;
 		}
-		MSocketService.Instance.SendCMCRequest(1164, new NetEvent.DealProtoRespon(this.ChooseWeddingDateRespon));
+		MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.ChooseWeddingListRequest, new NetEvent.DealProtoRespon(this.ChooseWeddingDateRespon));
 	}
 	
 	public void ChooseWeddingDateRespon(MPacketRespon pInfo)

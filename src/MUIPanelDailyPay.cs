@@ -52,7 +52,7 @@ public class MUIPanelDailyPay : MUIPanel
         }
         public void sendMessage(){
            if(CallLuaMethod("sendMessage",gameObject)!=null) return;
-            MSocketService.Instance.SendCMCRequest(1174, DailyPayRespon);
+            MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.DailyPayListRequest, DailyPayRespon);
         }
 
         public override void UpdatePlayerInfo()

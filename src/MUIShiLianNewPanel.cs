@@ -127,7 +127,7 @@ public class MUIShiLianNewPanel:MUIPanel
 			if (Util.LuaToTakeOver (ModuleName + ".RequestHuoDongList", new object[]{ gameObject }))
 				return;
 
-			MSocketService.Instance.SendCMCRequest (1050, DealRequestList);
+			MSocketService.Instance.SendCMCRequest (CommandID.HuoDongTowerRequest, DealRequestList);
 		}
 		
 		public override void BackToFromPVEBettle ()

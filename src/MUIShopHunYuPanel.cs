@@ -77,7 +77,7 @@ public class MUIShopHunYuPanel : MUICenterPanel
     void RequestShopInfo()
     {
         MDebug.Log("RequestShopInfo:");
-        MSocketService.Instance.SendCMCRequest(1038, DealShopList);   
+        MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.HunYuShop, DealShopList);   
     }
     void DealShopList(MPacketRespon pInfo)
     {

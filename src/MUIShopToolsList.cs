@@ -16,7 +16,7 @@ public class MUIShopToolsList : MUIPanel
     public static ItemBuyRequest  ibrRequest;
     public void OnEnable()
     {
-        MSocketService.Instance.SendCMCRequest(1131, DealRequestList);
+        MSocketService.Instance.SendCMCRequest(CommandID.ShopGoodsListRequest, DealRequestList);
     }
     public override void HandleClick(GameObject go)
     {

@@ -87,7 +87,7 @@ public class SdkConectorFB : MonoBehaviour {
 
 			if(post_id != null && post_id != "")
 			{
-				MSocketService.Instance.SendCMCRequest(1196,DealRespon);
+				MSocketService.Instance.SendCMCRequest(ProtoGameRequest.CommandID.EXTENSION_GIFT,DealRespon);
 			}
 		}
 		else if (result.Texture != null) {

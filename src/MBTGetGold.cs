@@ -17,7 +17,7 @@ public class MBTGetGold : MNetBehaviour
 
 	void OnClick()
 	{
-		MHttpInfo info = MHttpInfo.GetGameHttpInfo(this, 1042);
+		MHttpInfo info = MHttpInfo.GetGameHttpInfo(this, MProtocal.PayGetGold);
 		info.AddField("voucher", iScore);
 		info.SendRequest(true);
 	}

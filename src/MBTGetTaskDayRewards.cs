@@ -76,7 +76,7 @@ public class MBTGetTaskDayRewards : MUIButton
         {
             return;
         }
-        MHttpInfo http = MHttpInfo.GetGameHttpInfo(taskDay, 1046);
+        MHttpInfo http = MHttpInfo.GetGameHttpInfo(taskDay, MProtocal.TaskDay);
         http.AddField("index", tierCurrent);
         http.SendRequest();
     }

@@ -26,7 +26,7 @@ public class MExChange : MNetBehaviour
 		
 		nums = System.Convert.ToInt32(nums).ToString();
 		
-		MHttpInfo info = MHttpInfo.GetGameHttpInfo(this, 1038);
+		MHttpInfo info = MHttpInfo.GetGameHttpInfo(this, MProtocal.PayExChange);
 		info.AddField("gold", nums);
 		info.SendRequest(true);
 	}

@@ -64,7 +64,7 @@ public class MExChangeKey : MNetBehaviour
 			return;
 		}
 		
-		MHttpInfo info = MHttpInfo.GetGameHttpInfo (this, 1064);
+		MHttpInfo info = MHttpInfo.GetGameHttpInfo (this, MProtocal.GetLiBaoFromKey);
 
 		info.AddField("keyExChange", valueKeys);
 

@@ -25,7 +25,7 @@ public class UICheckIn : MNetBehaviour
         // The action is kept for the reply. Action 2 passes true to UpdateGold, and action 1 shows
         // CheckTip0.
         bAction = (byte)action;
-        MHttpInfo http = MHttpInfo.GetGameHttpInfo(this, 1054);
+        MHttpInfo http = MHttpInfo.GetGameHttpInfo(this, MProtocal.CheckIn);
         http.AddField("index", index);
         http.AddField("action", action);
         http.SendRequest();

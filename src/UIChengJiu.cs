@@ -16,7 +16,7 @@ public class UIChengJiu : MNetBehaviour
 
     public void Request(int index)
     {
-        MHttpInfo http = MHttpInfo.GetGameHttpInfo(this, 1055);
+        MHttpInfo http = MHttpInfo.GetGameHttpInfo(this, MProtocal.ChengJiu);
         http.AddField("a_id", index);
         // The page size sent is fixed at 6.
         http.AddField("showNum", 6);

@@ -13,7 +13,7 @@ public class UITaskDay : MNetBehaviour
 
     void Request()
     {
-        MHttpInfo.SendGameHttpInfo(this, 1046, true);
+        MHttpInfo.SendGameHttpInfo(this, MProtocal.TaskDay, true);
     }
 
     void OnEnable()

@@ -405,9 +405,9 @@ public class MUIShiLianNewPanel:MUIPanel
 			if (Util.LuaToTakeOver (ModuleName + ".RunDelay", new object[]{ gameObject }))
 				return;
 
-			Avatar aa = this.aObjTemp.GetComponent<Avatar> ();
-			if (aa != null) {
-				PublicAnimationPlayer.PlayAnimation (aa.roleObj.transform, "run", 0, 1f);
+			Avatar avatar = this.aObjTemp.GetComponent<Avatar> ();
+			if (avatar != null) {
+				PublicAnimationPlayer.PlayAnimation (avatar.roleObj.transform, "run", 0, 1f);
 			}
 			Game.Instance.CreateRole (hdInfo.IDBoss, this.gameObject, "OnCreateBoss", 0f, "PanelShiLianNew");
 		}

@@ -14,10 +14,7 @@ public class MUIReadmePanel : MUIPanel
         set
         {
             sDesc = value;
-            string showstr = sDesc;
-			sDesc = showstr;
-
-			lableDesc.text = showstr;
+			lableDesc.text = sDesc;
 
 			NGUITools.AddWidgetCollider(lableDesc.gameObject);
         }

@@ -353,6 +353,9 @@ public class MLableType : MonoBehaviour
 			case mColor.red:
 				SetColor(255,0,0);
 			break ;
+			case mColor.yellow:
+				SetColor(255,153,51);
+			break ;
 			case mColor.Pink:
 				SetColor(188,51,197);
 			break ;

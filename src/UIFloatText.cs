@@ -163,7 +163,7 @@ public class UIFloatText : UIBaseFloat
             }
             else 
             {
-                uLabel.font = FactoryNGUI.GetFontNums(6);
+                uLabel.font = FactoryNGUI.GetFontNums(5);
                 uLabel.text = FactoryNGUI.GetString(strValue);
             }
             uLabel.MakePixelPerfect();

@@ -659,8 +659,8 @@ public class TestLoadObj : MonoBehaviour
 
 
 	/// <summary>
-	/// Parses a count-prefixed bundle of length-prefixed records. Indexing [0] requires at least
-	/// one record; an empty bundle throws.
+	/// Parses one "xksts-" file as WriteXiakeStrongSpendInfo writes it: a single record, with no
+	/// count or length prefix.
 	/// </summary>
 	public void DealXiaKeStrongSpendInfo(byte[] data)
 	{
@@ -669,12 +669,12 @@ public class TestLoadObj : MonoBehaviour
 
 		List<XiaKeStrongNeedInfo> listXiaKePeiShe = new List<XiaKeStrongNeedInfo>(0);
 
-		int numsdata = (int)br.ReadShort();
+		int numsdata = 1;
 
 		MDebug.Log("XiaKe-Strong:" + numsdata);
 		for (int i = 0; i < numsdata; i++)
 		{
-			int numGetData = (int)br.ReadShort();
+			int numGetData = data.Length;
 			byte[] item = new byte[numGetData];
 			br.Read(item, 0, numGetData);
 			XiaKeStrongNeedInfo xks = MFile.ReadAsObject<XiaKeStrongNeedInfo>(item);

@@ -55,6 +55,16 @@ public class StoreTests
     }
 
     [Fact]
+    public void AStrengthenCostFileWrittenByTestLoadObjIsReadBackByItsReader()
+    {
+        TestLoadObj writer = new GameObject("TestLoadObj").AddComponent<TestLoadObj>();
+        writer.WriteXiakeStrongSpendInfo();
+
+        byte[] data = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "db", "xk", "xksts-1"));
+        Assert.Null(Record.Exception(() => writer.DealXiaKeStrongSpendInfo(data)));
+    }
+
+    [Fact]
     public void AnErrorNoticeIsReportedAndShown()
     {
         ProtoRespon respon = ReadBack(new ProtoRespon

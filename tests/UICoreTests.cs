@@ -49,6 +49,39 @@ public class UICoreTests
     }
 
     [Fact]
+    public void TheYellowLabelPresetColoursTheLabel()
+    {
+        GameObject go = new GameObject("LabelYellow");
+        UILabel label = go.AddComponent<UILabel>();
+        MLableType preset = go.AddComponent<MLableType>();
+        preset.LableColor = MLableType.mColor.yellow;
+
+        preset.lableType = MLableType.mType.None;
+
+        Assert.Equal(new[] { 1f, 153 / 255f, 51 / 255f }, new[] { label.color.r, label.color.g, label.color.b });
+    }
+
+    [Fact]
+    public void AFloatTextMessageWithoutASignTakesTheTextFontNotTheNumberFont()
+    {
+        FactoryNGUI factory = FactoryNGUI.GetInstance();
+        UIFont[] fonts = factory.fontNums;
+        factory.fontNums = new UIFont[7];
+        for (int i = 0; i < factory.fontNums.Length; i++) factory.fontNums[i] = new GameObject("Font" + i).AddComponent<UIFont>();
+        UIFloatText floatText = new GameObject("FloatText").AddComponent<UIFloatText>();
+        floatText.uLabel = floatText.gameObject.AddComponent<UILabel>();
+
+        floatText.Text = "Miss";
+        UIFont shown = floatText.uLabel.font;
+        floatText.Text = "-20";
+        UIFont[] set = factory.fontNums;
+        factory.fontNums = fonts;
+
+        Assert.Same(set[5], shown);
+        Assert.Same(set[6], floatText.uLabel.font);
+    }
+
+    [Fact]
     public void TheWaitBarShowsAndHides()
     {
         UIFactory.Instance.ShowWaitBar("Wait");
